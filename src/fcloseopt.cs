@@ -1,0 +1,276 @@
+namespace QuanoRix
+{
+    using System;
+    using System.ComponentModel;
+    using System.Drawing;
+    using System.Windows.Forms;
+
+    public class fcloseopt : Form
+    {
+        private Button button_cancel;
+        private Button button_yesok;
+        private IContainer components = null;
+        private ImageList imageList_radio;
+        /// <summary>
+        /// 1 selects the link option and 2 the file option; starts at 1 to match label_link's
+        /// initial blue highlight.
+        /// </summary>
+        public int is_stop_ketang = 1;
+        private Label label_file;
+        private Label label_link;
+        private Label label_tips;
+        private Label label_title;
+        private Panel panel1;
+        private PictureBox pictureBox_file;
+        private PictureBox pictureBox_link;
+        private PictureBox pictureBox_tips;
+
+        public fcloseopt()
+        {
+            this.InitializeComponent();
+        }
+
+        private void button_cancel_Click(object sender, EventArgs e)
+        {
+            // The stop check still runs on cancel, with whatever choice ctrlribbon already held.
+            ctrlribbon.stop_ketang_verify();
+            base.Close();
+        }
+
+        private void button_yesok_Click(object sender, EventArgs e)
+        {
+            // Only confirming copies the choice to ctrlribbon; cancelling leaves ctrlribbon's
+            // previous value in place.
+            ctrlribbon.is_stop_ketang = this.is_stop_ketang;
+            ctrlribbon.stop_ketang_verify();
+            base.Close();
+        }
+
+        private void change_choose()
+        {
+            // Any value other than 1 is drawn as the file option. Image 0 is the "radio_yes" key
+            // and 1 is "radio_not".
+            if (this.is_stop_ketang == 1)
+            {
+                this.pictureBox_link.Image = this.imageList_radio.Images[0];
+                this.pictureBox_file.Image = this.imageList_radio.Images[1];
+                this.label_link.BackColor = Color.FromArgb(0x23, 0xad, 0xf2);
+                this.label_file.BackColor = Color.FromArgb(0xae, 0xb5, 0xba);
+            }
+            else
+            {
+                this.pictureBox_link.Image = this.imageList_radio.Images[1];
+                this.pictureBox_file.Image = this.imageList_radio.Images[0];
+                this.label_link.BackColor = Color.FromArgb(0xae, 0xb5, 0xba);
+                this.label_file.BackColor = Color.FromArgb(0x23, 0xad, 0xf2);
+            }
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            // components owns imageList_radio, so it is released here.
+            if (disposing && (this.components != null))
+            {
+                this.components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        private void InitializeComponent()
+        {
+            this.components = new System.ComponentModel.Container();
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(fcloseopt));
+            this.panel1 = new System.Windows.Forms.Panel();
+            this.label_title = new System.Windows.Forms.Label();
+            this.button_cancel = new System.Windows.Forms.Button();
+            this.button_yesok = new System.Windows.Forms.Button();
+            this.label_tips = new System.Windows.Forms.Label();
+            this.pictureBox_tips = new System.Windows.Forms.PictureBox();
+            this.label_file = new System.Windows.Forms.Label();
+            this.label_link = new System.Windows.Forms.Label();
+            this.pictureBox_file = new System.Windows.Forms.PictureBox();
+            this.pictureBox_link = new System.Windows.Forms.PictureBox();
+            this.imageList_radio = new System.Windows.Forms.ImageList(this.components);
+            this.panel1.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.pictureBox_tips)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.pictureBox_file)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.pictureBox_link)).BeginInit();
+            this.SuspendLayout();
+            // 
+            // panel1
+            // 
+            this.panel1.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(244)))), ((int)(((byte)(244)))), ((int)(((byte)(244)))));
+            this.panel1.Controls.Add(this.label_title);
+            this.panel1.Location = new System.Drawing.Point(-2, 2);
+            this.panel1.Name = "panel1";
+            this.panel1.Size = new System.Drawing.Size(382, 40);
+            this.panel1.TabIndex = 9;
+            // 
+            // label_title
+            // 
+            this.label_title.AutoSize = true;
+            this.label_title.Font = new System.Drawing.Font("微软雅黑", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+            this.label_title.ForeColor = System.Drawing.Color.Black;
+            this.label_title.Location = new System.Drawing.Point(119, 6);
+            this.label_title.Name = "label_title";
+            this.label_title.Size = new System.Drawing.Size(132, 27);
+            this.label_title.TabIndex = 0;
+            this.label_title.Text = LanguageHelper.get_message(75);
+            this.label_title.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+            // 
+            // button_cancel
+            // 
+            this.button_cancel.Font = new System.Drawing.Font("微软雅黑", 12F);
+            this.button_cancel.ForeColor = System.Drawing.Color.Black;
+            this.button_cancel.Location = new System.Drawing.Point(234, 0xbf);
+            this.button_cancel.Name = "button_cancel";
+            this.button_cancel.Size = new System.Drawing.Size(100, 40);
+            this.button_cancel.TabIndex = 0x11;
+            this.button_cancel.Text = LanguageHelper.get_message(27);
+            this.button_cancel.UseVisualStyleBackColor = true;
+            this.button_cancel.Click += new System.EventHandler(this.button_cancel_Click);
+            // 
+            // button_yesok
+            // 
+            this.button_yesok.Font = new System.Drawing.Font("微软雅黑", 12F);
+            this.button_yesok.ForeColor = System.Drawing.Color.FromArgb(0x29, 140, 0xe1);
+            this.button_yesok.Location = new System.Drawing.Point(50, 0xbf);
+            this.button_yesok.Name = "button_yesok";
+            this.button_yesok.Size = new System.Drawing.Size(100, 40);
+            this.button_yesok.TabIndex = 0x10;
+            this.button_yesok.Text = LanguageHelper.get_message(26);
+            this.button_yesok.UseVisualStyleBackColor = true;
+            this.button_yesok.Click += new System.EventHandler(this.button_yesok_Click);
+            // 
+            // label_tips
+            // 
+            this.label_tips.AutoSize = true;
+            this.label_tips.Font = new System.Drawing.Font("微软雅黑", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+            this.label_tips.ForeColor = System.Drawing.Color.FromArgb(0x99, 0x99, 0x99);
+            this.label_tips.Location = new System.Drawing.Point(0x33, 0x8d);
+            this.label_tips.Name = "label_tips";
+            this.label_tips.Size = new System.Drawing.Size(0x117, 20);
+            this.label_tips.TabIndex = 15;
+            this.label_tips.Text = LanguageHelper.get_message(76);
+            // 
+            // pictureBox_tips
+            // 
+            this.pictureBox_tips.Image = ((System.Drawing.Image)(resources.GetObject("pictureBox_tips.Image")));
+            this.pictureBox_tips.Location = new System.Drawing.Point(0x23, 0x92);
+            this.pictureBox_tips.Name = "pictureBox_tips";
+            this.pictureBox_tips.Size = new System.Drawing.Size(12, 12);
+            this.pictureBox_tips.TabIndex = 14;
+            this.pictureBox_tips.TabStop = false;
+            // 
+            // label_file
+            // 
+            this.label_file.AutoSize = true;
+            this.label_file.BackColor = System.Drawing.Color.FromArgb(0xae, 0xb5, 0xba);
+            this.label_file.Font = new System.Drawing.Font("微软雅黑", 10F);
+            this.label_file.ForeColor = System.Drawing.Color.White;
+            this.label_file.Location = new System.Drawing.Point(0xec, 0x4b);
+            this.label_file.Name = "label_file";
+            this.label_file.Padding = new System.Windows.Forms.Padding(10, 4, 10, 4);
+            this.label_file.Size = new System.Drawing.Size(0x62, 0x1f);
+            this.label_file.TabIndex = 13;
+            this.label_file.Text = LanguageHelper.get_message(77);
+            this.label_file.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+            this.label_file.Click += new System.EventHandler(this.label_file_Click);
+            // 
+            // label_link
+            // 
+            this.label_link.AutoSize = true;
+            this.label_link.BackColor = System.Drawing.Color.FromArgb(0x23, 0xad, 0xf2);
+            this.label_link.Font = new System.Drawing.Font("微软雅黑", 10F);
+            this.label_link.ForeColor = System.Drawing.Color.White;
+            this.label_link.Location = new System.Drawing.Point(60, 0x4b);
+            this.label_link.Name = "label_link";
+            this.label_link.Padding = new System.Windows.Forms.Padding(10, 4, 10, 4);
+            this.label_link.Size = new System.Drawing.Size(0x62, 0x1f);
+            this.label_link.TabIndex = 12;
+            this.label_link.Text = LanguageHelper.get_message(78);
+            this.label_link.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+            this.label_link.Click += new System.EventHandler(this.label_link_Click);
+            // 
+            // pictureBox_file
+            // 
+            this.pictureBox_file.Image = ((System.Drawing.Image)(resources.GetObject("pictureBox_file.Image")));
+            this.pictureBox_file.Location = new System.Drawing.Point(210, 0x55);
+            this.pictureBox_file.Name = "pictureBox_file";
+            this.pictureBox_file.Size = new System.Drawing.Size(14, 14);
+            this.pictureBox_file.TabIndex = 11;
+            this.pictureBox_file.TabStop = false;
+            this.pictureBox_file.Click += new System.EventHandler(this.pictureBox_file_Click);
+            // 
+            // pictureBox_link
+            // 
+            this.pictureBox_link.Image = ((System.Drawing.Image)(resources.GetObject("pictureBox_link.Image")));
+            this.pictureBox_link.Location = new System.Drawing.Point(0x23, 0x55);
+            this.pictureBox_link.Name = "pictureBox_link";
+            this.pictureBox_link.Size = new System.Drawing.Size(14, 14);
+            this.pictureBox_link.TabIndex = 10;
+            this.pictureBox_link.TabStop = false;
+            this.pictureBox_link.Click += new System.EventHandler(this.pictureBox_link_Click);
+            // 
+            // imageList_radio
+            // 
+            this.imageList_radio.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("imageList_radio.ImageStream")));
+            this.imageList_radio.TransparentColor = System.Drawing.Color.Transparent;
+            this.imageList_radio.Images.SetKeyName(0, "radio_yes.png");
+            this.imageList_radio.Images.SetKeyName(1, "radio_not.png");
+            // 
+            // fcloseopt
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(8F, 15F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.BackColor = System.Drawing.Color.White;
+            this.ClientSize = new System.Drawing.Size(378, 0xfb);
+            this.Controls.Add(this.panel1);
+            this.Controls.Add(this.button_cancel);
+            this.Controls.Add(this.button_yesok);
+            this.Controls.Add(this.label_tips);
+            this.Controls.Add(this.pictureBox_tips);
+            this.Controls.Add(this.label_file);
+            this.Controls.Add(this.label_link);
+            this.Controls.Add(this.pictureBox_file);
+            this.Controls.Add(this.pictureBox_link);
+            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
+            this.MaximizeBox = false;
+            this.MinimizeBox = false;
+            this.Name = "fcloseopt";
+            this.ShowIcon = false;
+            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
+            this.panel1.ResumeLayout(false);
+            this.panel1.PerformLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.pictureBox_tips)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.pictureBox_file)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.pictureBox_link)).EndInit();
+            this.ResumeLayout(false);
+            this.PerformLayout();
+        }
+
+        private void label_file_Click(object sender, EventArgs e)
+        {
+            this.is_stop_ketang = 2;
+            this.change_choose();
+        }
+
+        private void label_link_Click(object sender, EventArgs e)
+        {
+            this.is_stop_ketang = 1;
+            this.change_choose();
+        }
+
+        private void pictureBox_file_Click(object sender, EventArgs e)
+        {
+            this.is_stop_ketang = 2;
+            this.change_choose();
+        }
+
+        private void pictureBox_link_Click(object sender, EventArgs e)
+        {
+            this.is_stop_ketang = 1;
+            this.change_choose();
+        }
+    }
+}
