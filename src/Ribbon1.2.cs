@@ -1,7 +1,5 @@
 using System.Windows.Forms;
-using QuanoRix.Properties;
 using Microsoft.Office.Tools.Ribbon;
-using Microsoft.VisualStudio.Tools.Applications.Runtime;
 using QuanoRix;
 
 namespace QuanoRix

@@ -8,8 +8,6 @@ using Microsoft.Office.Interop.PowerPoint;
 using WebSocketSharp;
 using System.IO.Pipes;
 using QuanoRix;
-using QuanoRix.noip;
-using QuanoRix.homework;
 namespace QuanoRix
 {
     public partial class Ribbon1
@@ -17,7 +15,7 @@ namespace QuanoRix
         /// <summary>
         /// Asks the server to open a lesson for the current course, class and chapter.
         /// </summary>
-        private void check_kaike_new()
+        internal void check_kaike_new()
         {
             // A positive id means a lesson is already open, so no second request is sent.
             if (ketangobj.ketangid > 0)

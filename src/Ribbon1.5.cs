@@ -20,7 +20,7 @@ namespace QuanoRix
     {
         public void close_other_forms()
         {
-            foreach (Form obj in System.Windows.Forms.Application.OpenForms)
+            foreach (Form obj in new System.Collections.ArrayList(System.Windows.Forms.Application.OpenForms))
             {
                 obj.Close();
                 obj.Dispose();

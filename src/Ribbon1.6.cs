@@ -8,25 +8,15 @@ using Microsoft.Office.Interop.PowerPoint;
 using Office = Microsoft.Office.Core;
 using PPT = Microsoft.Office.Interop.PowerPoint;
 using Helpers;
-using IWshRuntimeLibrary;  //创建快捷方式的组件
-using QQ2564874169.Miniblink;
-using AxShockwaveFlashObjects;
 using Newtonsoft;
 using Newtonsoft.Json;
 using WebSocketSharp;
 using System.Windows;
 using Microsoft.Office.Tools.Ribbon;
-using Microsoft.Office.Tools.Word;
-using Word = Microsoft.Office.Interop.Word;
-using Microsoft.Office.Tools.Excel;
-using Excel = Microsoft.Office.Interop.Excel;
-using AxWMPLib;
-using WMPLib;
 using NAudio;
 using NAudio.Wave;
 using System.Windows.Forms.DataVisualization.Charting;
 using ICSharpCode.SharpZipLib.Zip;
-using Ink;
 using System.Runtime.InteropServices.ComTypes;
 using Microsoft.CSharp;
 
@@ -43,45 +33,45 @@ namespace QuanoRix
             if (receive_json.type == "ping")
             {
                 data = "{\"type\":\"pong\"}";
-                Globals.ThisAddIn.wsocket_slide.Send(data);
+                wsocket_slide.Send(data);
             }
             else if (receive_json.type =="slide")
             {
                 if (receive_json.content=="next")
                 {
-                    Globals.ThisAddIn.slsview.Next();
+                    slsview.Next();
                     // The index is read after the move, so the report names the slide actually
                     // shown, not the one requested.
-                    Globals.ThisAddIn.page = Globals.ThisAddIn.slsview.Slide.SlideIndex;
+                    page = slsview.Slide.SlideIndex;
                     // The image address is prefix + name + "_" + index + ".png"; for example,
                     // slide 3 yields picpreurl + picprename + "_3.png".
-                    data = "{\"type\":\"page\",\"client_name\":\"" + userobj.truename + "\",\"room_id\":\"" + ketangobj.courseid + "\",\"client_logo\":\"" + userobj.logo + "\",\"user_id\":\"" + userobj.userid + "\",\"content\":\"" + Globals.ThisAddIn.picpreurl + Globals.ThisAddIn.picprename + "_" + Globals.ThisAddIn.page + ".png\",\"pptdocid\":\"" + Globals.ThisAddIn.pptdocid + "\"}";
-                    Globals.ThisAddIn.wsocket_slide.Send(data);
+                    data = "{\"type\":\"page\",\"client_name\":\"" + userobj.truename + "\",\"room_id\":\"" + ketangobj.courseid + "\",\"client_logo\":\"" + userobj.logo + "\",\"user_id\":\"" + userobj.userid + "\",\"content\":\"" + picpreurl + picprename + "_" + page + ".png\",\"pptdocid\":\"" + pptdocid + "\"}";
+                    wsocket_slide.Send(data);
 
                 }
                 else if (receive_json.content == "prev")
                 {
-                    Globals.ThisAddIn.slsview.Previous();
-                    Globals.ThisAddIn.page = Globals.ThisAddIn.slsview.Slide.SlideIndex;
-                    data = "{\"type\":\"page\",\"client_name\":\"" + userobj.truename + "\",\"room_id\":\"" + ketangobj.courseid + "\",\"client_logo\":\"" + userobj.logo + "\",\"user_id\":\"" + userobj.userid + "\",\"content\":\"" + Globals.ThisAddIn.picpreurl + Globals.ThisAddIn.picprename + "_" + Globals.ThisAddIn.page + ".png\",\"pptdocid\":\"" + Globals.ThisAddIn.pptdocid + "\"}";
-                    Globals.ThisAddIn.wsocket_slide.Send(data);
+                    slsview.Previous();
+                    page = slsview.Slide.SlideIndex;
+                    data = "{\"type\":\"page\",\"client_name\":\"" + userobj.truename + "\",\"room_id\":\"" + ketangobj.courseid + "\",\"client_logo\":\"" + userobj.logo + "\",\"user_id\":\"" + userobj.userid + "\",\"content\":\"" + picpreurl + picprename + "_" + page + ".png\",\"pptdocid\":\"" + pptdocid + "\"}";
+                    wsocket_slide.Send(data);
                 }
                 else if (receive_json.content == "start")
                 {
                     // Run must come first, because SlideShowWindow belongs to the show it starts.
-                    Globals.ThisAddIn.slsseting.Run();
+                    slsseting.Run();
                     // The view is fetched again here because next, prev and stop all act on
                     // slsview, which must point at this new show.
-                    Globals.ThisAddIn.slsview = Globals.ThisAddIn.prst.SlideShowWindow.View;
-                    Globals.ThisAddIn.page = Globals.ThisAddIn.slsview.Slide.SlideIndex;
-                    data = "{\"type\":\"page\",\"client_name\":\"" + userobj.truename + "\",\"room_id\":\"" + ketangobj.courseid + "\",\"client_logo\":\"" + userobj.logo + "\",\"user_id\":\"" + userobj.userid + "\",\"content\":\"" + Globals.ThisAddIn.picpreurl + Globals.ThisAddIn.picprename + "_" + Globals.ThisAddIn.page + ".png\",\"pptdocid\":\"" + Globals.ThisAddIn.pptdocid + "\"}";
-                    Globals.ThisAddIn.wsocket_slide.Send(data);
+                    slsview = prst.SlideShowWindow.View;
+                    page = slsview.Slide.SlideIndex;
+                    data = "{\"type\":\"page\",\"client_name\":\"" + userobj.truename + "\",\"room_id\":\"" + ketangobj.courseid + "\",\"client_logo\":\"" + userobj.logo + "\",\"user_id\":\"" + userobj.userid + "\",\"content\":\"" + picpreurl + picprename + "_" + page + ".png\",\"pptdocid\":\"" + pptdocid + "\"}";
+                    wsocket_slide.Send(data);
                 }
 
                 else if (receive_json.content == "stop")
                 {
                     // Unlike the other slide commands, stopping sends no page report.
-                    Globals.ThisAddIn.slsview.Exit();
+                    slsview.Exit();
                 }
             }
 
@@ -90,7 +80,7 @@ namespace QuanoRix
                 if (receive_json.playtype == "ceyan_result")
                 {
                     // Any open result window is closed first, so only one shows at a time.
-                    Globals.ThisAddIn.close_other_forms();
+                    close_other_forms();
                     // playobjectid may arrive as a number or a numeric string; other text makes
                     // Convert.ToInt32 throw.
                     int ceyanid = Convert.ToInt32(receive_json.playobjectid);
@@ -101,7 +91,7 @@ namespace QuanoRix
                 }
                 else if (receive_json.playtype == "wenda_result")
                 {
-                    Globals.ThisAddIn.close_other_forms();
+                    close_other_forms();
                     int wendaid = Convert.ToInt32(receive_json.playobjectid);
                     faskdetail rd = new faskdetail(wendaid);
                     rd.ShowDialog();
@@ -109,7 +99,7 @@ namespace QuanoRix
                 }
                 else if (receive_json.playtype == "toupiao_result")
                 {
-                    Globals.ThisAddIn.close_other_forms();
+                    close_other_forms();
                     int toupiaoid = Convert.ToInt32(receive_json.playobjectid);
                     ftoudetail rd = new ftoudetail(toupiaoid);
                     rd.ShowDialog();
@@ -118,7 +108,7 @@ namespace QuanoRix
             }
             else if (receive_json.type == "stoponppt")
             {
-                Globals.ThisAddIn.close_other_forms();
+                close_other_forms();
             }
         }
     }

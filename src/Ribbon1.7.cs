@@ -5,17 +5,12 @@ using System.Diagnostics;
 using System.Drawing.Imaging;
 using System.Security.Cryptography;
 using System.Windows.Forms;
-using System.Windows.Automation;
 using Office = Microsoft.Office.Core;
 using PPT = Microsoft.Office.Interop.PowerPoint;
 using WebSocketSharp;
 using WebSocketSharp.Net;
 using Newtonsoft.Json;
 
-using QuanoRix.HDBase;
-using QuanoRix.HDClassPPT;
-using QuanoRix.HDModel;
-using QuanoRix.MyHelps;
 
 namespace QuanoRix
 {

@@ -161,6 +161,7 @@ namespace QuanoRix
                 System.Windows.Forms.MessageBox.Show(LanguageHelper.get_message(194));
                 return;
             }
+            pptdocid = Helpers.Md5Helper.EncryptWithMD5(Globals.ThisAddIn.Application.ActivePresentation.FullName);
             waitingbar = new fwaitingbar();waitingbar.Show(); //显示一个加载中界面...
             this.send_ketang_kejian();
             send_ketang_msg();

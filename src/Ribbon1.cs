@@ -16,10 +16,8 @@ namespace QuanoRix
     {
         public void send_ketang_kejian()
         {
-            // Binds to the running application through its CLSID and works on whichever
-            // presentation is active.
-            Microsoft.Office.Interop.PowerPoint.Application apptp = (Microsoft.Office.Interop.PowerPoint.Application)Activator.CreateInstance(
-                                      Type.GetTypeFromCLSID(new Guid("91493441-5A91-11CF-8700-00AA0060263B")));
+            // Works on whichever presentation is active in the running application.
+            Microsoft.Office.Interop.PowerPoint.Application apptp = Globals.ThisAddIn.Application;
             Presentation p_p = apptp.ActivePresentation;
             Slides preSlides = p_p.Slides;
             int n = preSlides.Count;

@@ -71,7 +71,7 @@ namespace QuanoRix
         public static string xfyun_voice_APPID = "YOUR_XFYUN_APP_ID";
         //秘钥
         public static string xfyun_voice_APIKey = "YOUR_XFYUN_API_KEY";
-        public static string xfyun_voice_websocket = "ws://rtasr.xfyun.cn/v1/ws";
+        public static string xfyun_voice_websocket = System.Environment.GetEnvironmentVariable("QUANORIX_SPEECH_WS") ?? "ws://rtasr.xfyun.cn/v1/ws";
 
 
     }

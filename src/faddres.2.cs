@@ -4,6 +4,7 @@ using System.Text;
 using System.Windows.Forms;
 using System.Net;
 using Newtonsoft.Json;
+using static Helpers.Md5Helper;
 
 namespace QuanoRix
 {

@@ -66,8 +66,7 @@ namespace QuanoRix
                     else
                     {
                         dynamic x_data = getdata_json_1.data;
-                        Type ppt_class = Type.GetTypeFromCLSID(new System.Guid("91493441-5A91-11cf-8700-00AA0060263B"));
-                        Microsoft.Office.Interop.PowerPoint.Application ppt = (Microsoft.Office.Interop.PowerPoint.Application)Activator.CreateInstance(ppt_class);
+                        Microsoft.Office.Interop.PowerPoint.Application ppt = Globals.ThisAddIn.Application;
                         Microsoft.Office.Interop.PowerPoint.Presentation ppt_Presentation = ppt.ActivePresentation;
                         Microsoft.Office.Interop.PowerPoint.Slides ppt_Slides = ppt_Presentation.Slides;
                         Microsoft.Office.Interop.PowerPoint.Slide ppt_Slide;

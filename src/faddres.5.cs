@@ -2,8 +2,6 @@ using System;
 using System.Windows.Forms;
 using Newtonsoft.Json;
 using System.Net;
-using AxShockwaveFlashObjects;
-using AxWMPLib;
 using NAudio.Wave;
 using System.Media;
 

@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Data;
 using System.Windows.Forms;
 using System.Net;
-using WPF;
 using System.IO;
 using System.Text;
 using System.Security.Cryptography;
@@ -64,7 +63,7 @@ namespace QuanoRix {
 
 			wClient.Headers.Add("Cookie", config.langcookie_pc + "=" + LanguageHelper.get_language());
 
-			byte[] result = wClient.DownloadData(userobj.xdomain + "/nortera/addres/index?userid=" + userobj.userid + "&apikey=" + userobj.xapikey);
+			byte[] result = wClient.DownloadData(userobj.xdomain + "/huaketang/addres/index?userid=" + userobj.userid + "&apikey=" + userobj.xapikey);
 
 			string outstr = Encoding.ASCII.GetString(result);
 

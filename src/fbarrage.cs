@@ -12,7 +12,6 @@ namespace QuanoRix
     public partial class fbarrage : Form
     {
         public fwaiting waiting;
-        public ftest test;
         public WebSocket wsocket_barrage;
         public int last_randX = 0;
         public int last_randY = 0;

@@ -7,6 +7,7 @@ namespace QuanoRix
 
     public class fcloseopt : Form
     {
+        public Ribbon1 ctrlribbon;
         private Button button_cancel;
         private Button button_yesok;
         private IContainer components = null;

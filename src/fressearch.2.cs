@@ -19,7 +19,7 @@ namespace QuanoRix
             WebClient wc = new WebClient();
             // The language cookie makes the server answer in the user's language.
             wc.Headers.Add("Cookie", config.langcookie_pc + "=" + LanguageHelper.get_language());
-            byte[] getByte = wc.DownloadData(userobj.xdomain + "/nortera/addres/resource?userid=" + userobj.userid + "&resourceid="+resourceid+"&apikey=" + userobj.xapikey);
+            byte[] getByte = wc.DownloadData(userobj.xdomain + "/huaketang/addres/resource?userid=" + userobj.userid + "&resourceid="+resourceid+"&apikey=" + userobj.xapikey);
             string spaceinfo = System.Text.Encoding.ASCII.GetString(getByte);
             wc.Dispose();
             dynamic json;

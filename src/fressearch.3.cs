@@ -31,7 +31,7 @@ namespace QuanoRix
             }
             WebClient MyWebClient = new WebClient();
             MyWebClient.Headers.Add("Cookie", config.langcookie_pc + "=" + LanguageHelper.get_language());
-            byte[] pageData = MyWebClient.DownloadData(this.userobj.xdomain + "/huaketang/addres/resource?userid=" + this.userobj.userid + "&resourceid=" + this.resourceid + "&apikey=" + this.userobj.xapikey);
+            byte[] pageData = MyWebClient.DownloadData(userobj.xdomain + "/huaketang/addres/resource?userid=" + userobj.userid + "&resourceid=" + this.resourceid + "&apikey=" + userobj.xapikey);
             // The reply is read as ASCII, so any byte above 127 becomes '?'.
             string addressJson = Encoding.ASCII.GetString(pageData);
             MyWebClient.Dispose();

@@ -14,6 +14,7 @@ namespace QuanoRix
     {
         public double signednum = 0, nosignnum = 0, totalperson = 0, signratio = 0;
         public System.Threading.Timer _timer_gengx;
+        public Ribbon1 ctrlribbon;
         public fnotsign notsign;
 
         public bool cangengx = true;
