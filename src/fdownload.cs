@@ -136,13 +136,13 @@ namespace QuanoRix
             // 
             this.title.HeaderText = LanguageHelper.get_message(296);
             this.title.Name = "title";
-            this.title.Width = 340;
+            this.title.Width = 330;
             // 
             // addtime
             // 
             this.addtime.HeaderText = LanguageHelper.get_message(297);
+            this.addtime.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.Fill;
             this.addtime.Name = "addtime";
-            this.addtime.Width = 190;
             // 
             // filepath
             // 
@@ -156,9 +156,9 @@ namespace QuanoRix
             this.button_download.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.button_download.Font = new System.Drawing.Font("微软雅黑", 10F);
             this.button_download.ForeColor = System.Drawing.Color.White;
-            this.button_download.Location = new System.Drawing.Point(220, 355);
+            this.button_download.Location = new System.Drawing.Point(200, 355);
             this.button_download.Name = "button_download";
-            this.button_download.Size = new System.Drawing.Size(140, 40);
+            this.button_download.Size = new System.Drawing.Size(180, 40);
             this.button_download.TabIndex = 1;
             this.button_download.Text = LanguageHelper.get_message(295);
             this.button_download.UseVisualStyleBackColor = false;

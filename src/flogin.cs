@@ -72,14 +72,16 @@ namespace QuanoRix
             // login_success opens the lesson dialog modally, so this dialog and the backdrop are
             // out of sight first.
             this.Hide();
-            backgro.Close();
+            backgro.Dispose();
             ctrlribbon.login_success();
             this.Close();
         }
 
         private void flogin_FormClosed(object sender, FormClosedEventArgs e)
         {
-            backgro.Close();
+            // Dispose rather than Close: Mono ignores Close on a window that this modal dialog
+            // has disabled.
+            backgro.Dispose();
         }
 
         protected override void Dispose(bool disposing)

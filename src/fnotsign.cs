@@ -30,6 +30,11 @@ namespace QuanoRix
         {
             set
             {
+                // fsigncode's refresh timer may still tick after both windows are closed.
+                if (this.IsDisposed)
+                {
+                    return;
+                }
                 dataGridView1.Rows.Clear();
                 foreach (var item in value)
                 {
@@ -42,6 +47,13 @@ namespace QuanoRix
                     dataGridView1.Rows[n].Cells["realname"].Value = item.realname.ToString();
                 }
             }
+        }
+
+        private void fnotsign_EnabledChanged(object sender, EventArgs e)
+        {
+            // Mono disables this window while fsigncode is modal and then ignores fsigncode's
+            // Close, so the list stays enabled.
+            this.Enabled = true;
         }
 
         protected override void Dispose(bool disposing)
@@ -105,6 +117,7 @@ namespace QuanoRix
             this.StartPosition = System.Windows.Forms.FormStartPosition.Manual;
             this.Text = LanguageHelper.get_message(288);
             this.TopMost = true;
+            this.EnabledChanged += new System.EventHandler(this.fnotsign_EnabledChanged);
             ((System.ComponentModel.ISupportInitialize)(this.dataGridView1)).EndInit();
             this.ResumeLayout(false);
         }

@@ -17,12 +17,14 @@ namespace QuanoRix
             InitializeComponent();
         }
 
-        private void fwaiting_VisibleChanged(object sender, EventArgs e)
+        protected override void SetVisibleCore(bool value)
         {
-            // Callers show this window and then block the UI thread, so it paints itself now.
-            if (this.Visible)
+            base.SetVisibleCore(value);
+            // Callers show this window and then block the UI thread, so it is painted once now
+            // (Mono paints only after the shown window's events are handled).
+            if (value)
             {
-                this.Refresh();
+                Application.DoEvents();
             }
         }
 
@@ -62,7 +64,6 @@ namespace QuanoRix
             this.Name = "fwaiting";
             this.ShowInTaskbar = false;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
-            this.VisibleChanged += new System.EventHandler(this.fwaiting_VisibleChanged);
             this.ResumeLayout(false);
         }
     }

@@ -26,18 +26,22 @@ namespace QuanoRix
         {
             progressBar1.Minimum = min_step;
             progressBar1.Maximum = max_step;
-            progressBar1.Value = Math.Max(min_step, Math.Min(step, max_step));
+            progressBar1.Value = step;
             label_waiting.Text = LanguageHelper.get_message(290) + " " + step + "/" + max_step;
             // The caller keeps the UI thread busy, so the window is repainted here.
             this.Refresh();
+            this.label_waiting.Refresh();
+            this.progressBar1.Refresh();
         }
 
-        private void fwaitingbar_VisibleChanged(object sender, EventArgs e)
+        protected override void SetVisibleCore(bool value)
         {
-            // Callers show this window and then block the UI thread, so it paints itself now.
-            if (this.Visible)
+            base.SetVisibleCore(value);
+            // Callers show this window and then block the UI thread, so it is painted once now
+            // (Mono paints only after the shown window's events are handled).
+            if (value)
             {
-                this.Refresh();
+                Application.DoEvents();
             }
         }
 
@@ -88,7 +92,6 @@ namespace QuanoRix
             this.ShowInTaskbar = false;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.TopMost = true;
-            this.VisibleChanged += new System.EventHandler(this.fwaitingbar_VisibleChanged);
             this.ResumeLayout(false);
         }
     }

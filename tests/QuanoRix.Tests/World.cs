@@ -1,0 +1,171 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Reflection;
+using System.Text;
+using System.Threading;
+using System.Windows.Forms;
+using Newtonsoft.Json;
+using PowerPointHost;
+using QuanoRix;
+using Xunit;
+
+namespace QuanoRix.Tests
+{
+    /// <summary>
+    /// One run of the whole program for all tests: the server stand-in on a free loopback port,
+    /// reached through the proxy setting, and the add-in in the PowerPoint stand-in on its own UI
+    /// thread. The test thread plays the teacher: it clicks, waits for forms and answers them.
+    /// </summary>
+    public static class World
+    {
+        public static Host Host;
+        public static string Server;
+        static Process server_process;
+
+        static World()
+        {
+            string root = AppDomain.CurrentDomain.BaseDirectory;
+            while (!Directory.Exists(Path.Combine(root, "stubs"))) root = Path.GetDirectoryName(root.TrimEnd('/'));
+            var psi = new ProcessStartInfo("dotnet", "Server.dll --urls http://127.0.0.1:0")
+            {
+                WorkingDirectory = Path.Combine(root, "stubs/Server/bin/Debug/net10.0"),
+                UseShellExecute = false,
+                RedirectStandardOutput = true,
+            };
+            server_process = Process.Start(psi);
+            string line;
+            while ((line = server_process.StandardOutput.ReadLine()) != null && !line.Contains("http://")) { }
+            Server = line.Substring(line.IndexOf("http://")).Trim().TrimEnd('/');
+            new Thread(() => { while (server_process.StandardOutput.ReadLine() != null) { } }) { IsBackground = true }.Start();
+            AppDomain.CurrentDomain.ProcessExit += (s, e) => { try { server_process.Kill(); } catch (Exception) { } };
+            WebRequest.DefaultWebProxy = new WebProxy(Server);
+            Environment.SetEnvironmentVariable("QUANORIX_SPEECH_WS", Server.Replace("http://", "ws://") + "/speech");
+
+            // The UI thread must not touch World's statics while this initializer runs.
+            var ready = new ManualResetEvent(false);
+            Host host = null;
+            var ui = new Thread(() =>
+            {
+                host = Host.Start(null);
+                host.Window.Load += (s, e) => ready.Set();
+                Application.Run(host.Window);
+            });
+            ui.SetApartmentState(ApartmentState.STA);
+            ui.IsBackground = true;
+            ui.Start();
+            ready.WaitOne();
+            Host = host;
+        }
+
+        public static Ribbon1 Ribbon { get { return (Ribbon1)Host.Ribbon; } }
+
+        /// <summary>Runs code on the UI thread and waits for it.</summary>
+        public static T Ui<T>(Func<T> f) { return (T)Host.Window.Invoke(f); }
+        public static void Ui(Action a) { Host.Window.Invoke(a); }
+
+        /// <summary>Starts code on the UI thread without waiting: for clicks that open dialogs.</summary>
+        public static void Do(Action a) { Host.Window.BeginInvoke(a); }
+
+        /// <summary>Clicks a ribbon button as the user does; returns at once, dialogs stay open.</summary>
+        public static void Click(string button)
+        {
+            var b = Host.FindButton(button);
+            Do(() => b.PerformClick());
+        }
+
+        public static T WaitFor<T>(Func<T, bool> match = null, int timeout = 20000) where T : Form
+        {
+            var sw = Stopwatch.StartNew();
+            while (sw.ElapsedMilliseconds < timeout)
+            {
+                T f = Ui(() => Application.OpenForms.OfType<T>().LastOrDefault(x => x.Visible && (match == null || match(x))));
+                if (f != null) return f;
+                Thread.Sleep(100);
+            }
+            throw new TimeoutException("no " + typeof(T).Name + " shown");
+        }
+
+        /// <summary>Waits for the next message box, answers it and returns its text.</summary>
+        public static string Message(DialogResult answer = DialogResult.OK)
+        {
+            Form box = WaitFor<Form>(f => f.GetType().Name == "MessageBoxForm");
+            string text = (string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box);
+            Ui(() => { box.DialogResult = answer; });
+            return text;
+        }
+
+        public static void WaitClosed(Form f, int timeout = 20000)
+        {
+            var sw = Stopwatch.StartNew();
+            while (Ui(() => Application.OpenForms.Cast<Form>().Contains(f) && f.Visible))
+            {
+                if (sw.ElapsedMilliseconds > timeout) throw new TimeoutException(f.GetType().Name + " still open");
+                Thread.Sleep(100);
+            }
+        }
+
+        /// <summary>A form's control or field by its name in the designer code.</summary>
+        public static T Get<T>(object form, string name)
+        {
+            var t = form.GetType();
+            FieldInfo fi = null;
+            while (fi == null && t != null) { fi = t.GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance); t = t.BaseType; }
+            return (T)fi.GetValue(form);
+        }
+
+        public static void Call(object target, string method, params object[] args)
+        {
+            var m = target.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance);
+            Ui(() => { m.Invoke(target, m.GetParameters().Length == 2 ? new object[] { target, EventArgs.Empty } : args); });
+        }
+
+        /// <summary>A request to the server as a student or an onlooker; the reply parsed.</summary>
+        public static dynamic Student(string pathAndQuery)
+        {
+            using (var wc = new WebClient { Encoding = Encoding.UTF8 })
+                return JsonConvert.DeserializeObject(wc.DownloadString(Server + pathAndQuery));
+        }
+
+        /// <summary>Back to a signed-out add-in with only the PowerPoint window open.</summary>
+        public static void Reset()
+        {
+            Ui(() =>
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().Where(x => x != Host.Window).ToList())
+                {
+                    f.Close();
+                }
+            });
+            Ui(() => Host.FindButton("button_logout").PerformClick());
+            Ui(() => { LanguageHelper.set_language("en"); });
+        }
+
+        /// <summary>Signs in through the sign-in dialog and prepares the lesson in fbeike.</summary>
+        public static void SignIn(string user = "teacher1", string password = "pass1", bool remember = false, int course = 0, int kclass = 0)
+        {
+            Click("button_login");
+            var login = WaitFor<flogin>();
+            Ui(() =>
+            {
+                Get<TextBox>(login, "textBox_username").Text = user;
+                Get<TextBox>(login, "textBox_password").Text = password;
+                Get<CheckBox>(login, "checkBox_remember").Checked = remember;
+            });
+            Do(() => Get<Button>(login, "button_login").PerformClick());
+            var beike = WaitFor<fbeike>();
+            Ui(() =>
+            {
+                Get<ComboBox>(beike, "comboBox_course").SelectedIndex = course;
+                Get<ComboBox>(beike, "comboBox_kclass").SelectedIndex = kclass;
+            });
+            Do(() => Get<Button>(beike, "button_yesok").PerformClick());
+            WaitClosed(beike);
+        }
+    }
+
+    [CollectionDefinition("world", DisableParallelization = true)]
+    public class WorldCollection { }
+}
