@@ -41,6 +41,8 @@ namespace QuanoRix.Tests
             Server = line.Substring(line.IndexOf("http://")).Trim().TrimEnd('/');
             new Thread(() => { while (server_process.StandardOutput.ReadLine() != null) { } }) { IsBackground = true }.Start();
             AppDomain.CurrentDomain.ProcessExit += (s, e) => { try { server_process.Kill(); } catch (Exception) { } };
+            // xunit runs the tests in their own AppDomain and unloads it before the process ends.
+            AppDomain.CurrentDomain.DomainUnload += (s, e) => { try { server_process.Kill(); } catch (Exception) { } };
             WebRequest.DefaultWebProxy = new WebProxy(Server);
             Environment.SetEnvironmentVariable("QUANORIX_SPEECH_WS", Server.Replace("http://", "ws://") + "/speech");
 
@@ -164,8 +166,36 @@ namespace QuanoRix.Tests
             Do(() => Get<Button>(beike, "button_yesok").PerformClick());
             WaitClosed(beike);
         }
+
+        /// <summary>The row of a form's dataGridView1 whose cell in column holds value, else -1.</summary>
+        public static int RowOf(Form f, string column, string value)
+        {
+            var grid = Get<DataGridView>(f, "dataGridView1");
+            return Ui(() => grid.Rows.Cast<DataGridViewRow>().Where(r => Convert.ToString(r.Cells[column].Value) == value).Select(r => r.Index).DefaultIfEmpty(-1).First());
+        }
+
+        /// <summary>Clicks the link in a row of a form's dataGridView1 (its "caozuo" column); returns at once.</summary>
+        public static void ClickRow(Form f, int row)
+        {
+            var grid = Get<DataGridView>(f, "dataGridView1");
+            var raise = typeof(DataGridView).GetMethod("OnCellContentClick", BindingFlags.NonPublic | BindingFlags.Instance);
+            Do(() => raise.Invoke(grid, new object[] { new DataGridViewCellEventArgs(grid.Columns["caozuo"].Index, row) }));
+        }
     }
 
     [CollectionDefinition("world", DisableParallelization = true)]
-    public class WorldCollection { }
+    public class WorldCollection : ICollectionFixture<WorldCollection.End>
+    {
+        /// <summary>After the last test: closes the dialogs left open and ends the UI thread's
+        /// message loop, for under Mono the AppDomain often does not unload while it runs.</summary>
+        public class End : IDisposable
+        {
+            public void Dispose()
+            {
+                World.Reset();
+                World.Do(Application.ExitThread);
+                Thread.Sleep(500);
+            }
+        }
+    }
 }

@@ -1,0 +1,169 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Text.RegularExpressions;
+using System.Windows.Forms;
+using System.Windows.Forms.DataVisualization.Charting;
+using Xunit;
+using static QuanoRix.Tests.World;
+
+namespace QuanoRix.Tests
+{
+    [Collection("world")]
+    public class QuizVoteTests
+    {
+        public QuizVoteTests() { Reset(); }
+
+        static void Fill(Form f, string title, params string[] options)
+        {
+            Ui(() =>
+            {
+                Get<TextBox>(f, "textBox1").Text = title;
+                for (int i = 0; i < options.Length; i++) Get<TextBox>(f, "textBox_option_" + (char)('a' + i)).Text = options[i];
+            });
+        }
+
+        static double[] Counts(Form f)
+        {
+            var points = Get<Chart>(f, "chart_options").Series[0].Points;
+            return Ui(() => Get<List<KeyValuePair<string, double>>>(points, "list").Select(p => p.Value).ToArray());
+        }
+
+        [Fact]
+        public void Quiz_list_adds_a_multiple_choice_question_and_shows_the_students_answers()
+        {
+            SignIn();
+            Click("button_ceyanlist");
+            var list = WaitFor<fceyan>();
+            Assert.NotEqual(-1, RowOf(list, "questtitle", "What is the unit of speed?"));
+            Do(() => Get<Button>(list, "button_add").PerformClick());
+            var add = WaitFor<fceyanadd>();
+            Do(() => Get<RadioButton>(add, "radioButton_typeid_2").Checked = true);
+            var add2 = WaitFor<fceyanadd2>();
+            Fill(add2, "Which are units of length?", "metre", "second", "mile", "gram");
+            Ui(() => { Get<CheckBox>(add2, "checkBox_answer_a").Checked = true; Get<CheckBox>(add2, "checkBox_answer_c").Checked = true; });
+            Do(() => Get<Button>(add2, "button_save").PerformClick());
+            Assert.Equal(LanguageHelper.get_message(4), Message());
+
+            var list2 = WaitFor<fceyan>(f => f != list);
+            int row = RowOf(list2, "questtitle", "Which are units of length?");
+            Assert.NotEqual(-1, row);
+            string id = Ui(() => Convert.ToString(Get<DataGridView>(list2, "dataGridView1").Rows[row].Cells["questid"].Value));
+            Assert.Equal("success", (string)Student("/student/ceyan?questid=" + id + "&student=stu1&answer=AC").code);
+            Assert.Equal("success", (string)Student("/student/ceyan?questid=" + id + "&student=stu2&answer=A").code);
+            ClickRow(list2, row);
+            var detail = WaitFor<fceydetail>();
+            Assert.EndsWith(": 2", Ui(() => Get<Label>(detail, "label_tijiao_done").Text));
+            Assert.EndsWith(": 50%", Ui(() => Get<Label>(detail, "label_ratio_right").Text));
+            Assert.Equal(new double[] { 2, 0, 1, 0 }, Counts(detail));
+        }
+
+        [Fact]
+        public void Vote_list_adds_a_vote_and_shows_the_students_votes()
+        {
+            SignIn();
+            Click("button_toupiaolist");
+            var list = WaitFor<ftoupiao>();
+            Do(() => Get<Button>(list, "button_add").PerformClick());
+            var add = WaitFor<ftouadd>();
+            Fill(add, "Where shall we go?", "Museum", "Park", "Zoo", "Lab");
+            Do(() => Get<Button>(add, "button_save").PerformClick());
+            Assert.Equal(LanguageHelper.get_message(4), Message());
+
+            var list2 = WaitFor<ftoupiao>(f => f != list);
+            int row = RowOf(list2, "questtitle", "Where shall we go?");
+            Assert.NotEqual(-1, row);
+            string id = Ui(() => Convert.ToString(Get<DataGridView>(list2, "dataGridView1").Rows[row].Cells["questid"].Value));
+            foreach (var v in new[] { "stu1=B", "stu2=B", "stu3=D" })
+                Assert.Equal("success", (string)Student("/student/toupiao?questid=" + id + "&student=" + v.Replace("=", "&answer=")).code);
+            ClickRow(list2, row);
+            var detail = WaitFor<ftoudetail>();
+            Assert.Equal("3", Ui(() => Get<Label>(detail, "label_signed_numb").Text));
+            Assert.Equal(new double[] { 0, 2, 0, 1 }, Counts(detail));
+        }
+
+        // Opens an authoring form, fills it, saves it, and returns the form body it posts (the
+        // request is held here and answered with a failure, so nothing is stored).
+        static string Sent<T>(Action<T> fill) where T : Form, new()
+        {
+            Do(() => new T().ShowDialog());
+            var f = WaitFor<T>();
+            Ui(() => fill(f));
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            var proxy = WebRequest.DefaultWebProxy;
+            WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:" + ((IPEndPoint)listener.LocalEndpoint).Port);
+            try
+            {
+                Do(() => Get<Button>(f, "button_save").PerformClick());
+                while (true)
+                    using (var c = listener.AcceptTcpClient())
+                    {
+                        var s = c.GetStream();
+                        var head = new StringBuilder();
+                        while (!head.ToString().EndsWith("\r\n\r\n")) head.Append((char)s.ReadByte());
+                        if (head.ToString().Contains("100-continue")) s.Write(Encoding.ASCII.GetBytes("HTTP/1.1 100 Continue\r\n\r\n"), 0, 25);
+                        var m = Regex.Match(head.ToString(), @"Content-Length: *(\d+)", RegexOptions.IgnoreCase);
+                        var body = new byte[m.Success ? int.Parse(m.Groups[1].Value) : 0];
+                        for (int n = 0; n < body.Length;) n += s.Read(body, n, body.Length - n);
+                        byte[] reply = Encoding.ASCII.GetBytes("HTTP/1.1 200 OK\r\nContent-Type: application/json\r\nContent-Length: 30\r\nConnection: close\r\n\r\n{\"code\":\"error\",\"msg\":\"held\"} ");
+                        s.Write(reply, 0, reply.Length);
+                        if (!head.ToString().Contains("/addok")) continue;
+                        Assert.Equal(LanguageHelper.get_message(3) + "held", Message());
+                        Ui(() => f.Close());
+                        return Encoding.UTF8.GetString(body);
+                    }
+            }
+            finally
+            {
+                WebRequest.DefaultWebProxy = proxy;
+                listener.Stop();
+            }
+        }
+
+        // fceyanadd/2/3: the answer is the last letter of the chosen controls' names; the
+        // checkboxes sit in the panel from D to A, so their letters are reversed into A-to-D order.
+        [Fact]
+        public void Quiz_answer_letters_follow_the_chosen_options()
+        {
+            Assert.EndsWith("&answer=C", Sent<fceyanadd>(f =>
+            {
+                Fill(f, "One", "a", "b", "c", "d");
+                Get<RadioButton>(f, "radioButton_answer_c").Checked = true;
+            }));
+            string multiple = Sent<fceyanadd2>(f =>
+            {
+                Fill(f, "Several", "a", "b", "c", "d");
+                foreach (var x in "abd") Get<CheckBox>(f, "checkBox_answer_" + x).Checked = true;
+            });
+            Assert.StartsWith("typeid=2&", multiple);
+            Assert.EndsWith("&answer=ABD", multiple);
+            string truefalse = Sent<fceyanadd3>(f =>
+            {
+                Fill(f, "True?");
+                Get<RadioButton>(f, "radioButton_answer_b").Checked = true;
+            });
+            Assert.Equal("typeid=3&content=True%3F&answer=B", truefalse);
+        }
+
+        [Fact]
+        public void Authoring_without_a_question_or_an_option_is_refused()
+        {
+            Do(() => new fceyanadd().ShowDialog());
+            var quiz = WaitFor<fceyanadd>();
+            Fill(quiz, " ", "a", "b", "c", "d");
+            Do(() => Get<Button>(quiz, "button_save").PerformClick());
+            Assert.Equal(LanguageHelper.get_message(59), Message());
+
+            Do(() => new ftouadd().ShowDialog());
+            var vote = WaitFor<ftouadd>();
+            Fill(vote, "Topic", "a", "b", "c", "");
+            Do(() => Get<Button>(vote, "button_save").PerformClick());
+            Assert.Equal(LanguageHelper.get_message(173), Message());
+            Assert.True(Ui(() => quiz.Visible && vote.Visible));
+        }
+    }
+}
