@@ -8,13 +8,14 @@ namespace QuanoRix
 {
     /// <summary>
     /// The course's quiz questions; add opens fceyanadd, a row opens its results in fceydetail.
+    /// ftoupiao lists the votes the same way.
     /// </summary>
     public class fceyan : Form
     {
         private DataGridView dataGridView1;
         private DataGridViewTextBoxColumn questid;
-        private DataGridViewTextBoxColumn questtitle;
-        private DataGridViewTextBoxColumn questtype;
+        protected DataGridViewTextBoxColumn questtitle;
+        protected DataGridViewTextBoxColumn questtype;
         private DataGridViewTextBoxColumn addtime;
         private Button button_add;
         private DataGridViewLinkColumn caozuo;
@@ -34,7 +35,7 @@ namespace QuanoRix
             {
                 WebClient wc = new WebClient();
                 wc.Headers.Add("Cookie", config.langcookie_wx + "=" + LanguageHelper.get_language());
-                byte[] bytes = wc.DownloadData(config.mdomain + "/index.php/pptceyan/index?schoolid=" + userobj.schoolid + "&userid=" + userobj.userid
+                byte[] bytes = wc.DownloadData(config.mdomain + "/index.php/" + list_action() + "/index?schoolid=" + userobj.schoolid + "&userid=" + userobj.userid
                     + "&courseid=" + ketangobj.courseid + "&apikey=" + userobj.xapikey);
                 wc.Dispose();
                 obj = JsonConvert.DeserializeObject(Encoding.UTF8.GetString(bytes));
@@ -54,18 +55,33 @@ namespace QuanoRix
                 int n = dataGridView1.Rows.Add();
                 dataGridView1.Rows[n].Cells["questid"].Value = item.id.ToString();
                 dataGridView1.Rows[n].Cells["questtitle"].Value = item.title.ToString();
-                dataGridView1.Rows[n].Cells["questtype"].Value = item.typename.ToString();
+                dataGridView1.Rows[n].Cells["questtype"].Value = (string)item.typename;
                 dataGridView1.Rows[n].Cells["addtime"].Value = item.addtime.ToString();
                 dataGridView1.Rows[n].Cells["caozuo"].Value = LanguageHelper.get_message(350);
             }
         }
 
+        protected virtual string list_action()
+        {
+            return "pptceyan";
+        }
+
+        protected virtual void open_add()
+        {
+            new fceyanadd().ShowDialog();
+        }
+
+        protected virtual void open_detail(int questid)
+        {
+            new fceydetail(questid).ShowDialog();
+        }
+
         private void button_add_Click(object sender, EventArgs e)
         {
-            // After saving, fceyanadd opens a fresh list of its own, so this one leaves the screen
-            // first and closes when the authoring window returns.
+            // After saving, the authoring window opens a fresh list of its own, so this one leaves
+            // the screen first and closes when the authoring window returns.
             this.Hide();
-            new fceyanadd().ShowDialog();
+            open_add();
             this.Close();
         }
 
@@ -73,8 +89,7 @@ namespace QuanoRix
         {
             if (e.RowIndex >= 0 && e.ColumnIndex == caozuo.Index)
             {
-                fceydetail fd = new fceydetail(Convert.ToInt32(dataGridView1.Rows[e.RowIndex].Cells["questid"].Value));
-                fd.ShowDialog();
+                open_detail(Convert.ToInt32(dataGridView1.Rows[e.RowIndex].Cells["questid"].Value));
             }
         }
 
