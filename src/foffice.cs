@@ -8,11 +8,12 @@ namespace QuanoRix
 {
     /// <summary>
     /// Shows a converted document page by page. swfpath names page 1 ("1.png"), so page i is
-    /// swfpath with "1.png" replaced by i + ".png", as faddres.4.cs builds it.
+    /// swfpath with "1.png" replaced by i + ".png", as faddres.4.cs builds it. fzspicture pages
+    /// through a space item's pictures the same way.
     /// </summary>
     public class foffice : Form
     {
-        private PictureBox pictureBox_page;
+        protected PictureBox pictureBox_page;
         private Button button_prev;
         private Button button_next;
         private Label label_page;
@@ -24,11 +25,21 @@ namespace QuanoRix
             show_page();
         }
 
+        protected virtual int page_count()
+        {
+            return spaceobj.totalpage;
+        }
+
+        protected virtual string page_url(int i)
+        {
+            return spaceobj.swfpath.Replace("1.png", i + ".png");
+        }
+
         private void show_page()
         {
-            label_page.Text = page + " / " + spaceobj.totalpage;
+            label_page.Text = page + " / " + page_count();
             WebClient web = new WebClient();
-            byte[] data = web.DownloadData(spaceobj.swfpath.Replace("1.png", page + ".png"));
+            byte[] data = web.DownloadData(page_url(page));
             web.Dispose();
             pictureBox_page.Image = Image.FromStream(new MemoryStream(data));
         }
@@ -44,7 +55,7 @@ namespace QuanoRix
 
         private void button_next_Click(object sender, EventArgs e)
         {
-            if (page < spaceobj.totalpage)
+            if (page < page_count())
             {
                 page++;
                 show_page();
