@@ -1,7 +1,9 @@
 using System.IO;
+using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 using static QuanoRix.Tests.World;
+using PPT = Microsoft.Office.Interop.PowerPoint;
 
 namespace QuanoRix.Tests
 {
@@ -18,6 +20,52 @@ namespace QuanoRix.Tests
             Assert.True(Ribbon.hdke_group2.Visible);
             Assert.False(Ribbon.hdke_group1.Visible);
             Assert.NotEqual(0, ketangobj.courseid);
+        }
+
+        [Fact]
+        public void Remembered_user_is_signed_in_again_when_the_add_in_starts()
+        {
+            SignIn(remember: true);
+            string key = userobj.xapikey;
+            // The add-in starts again: nothing in memory, then the host raises the ribbon's Load.
+            Ui(() =>
+            {
+                userobj.username = ""; userobj.userid = 0; userobj.xapikey = ""; userobj.truename = "";
+                Ribbon.hdke_group1.Visible = true; Ribbon.hdke_group2.Visible = false;
+                Ribbon.OnLoad();
+            });
+            try
+            {
+                Assert.Equal("teacher1", userobj.username);
+                Assert.Equal(1, userobj.userid);
+                Assert.Equal(key, userobj.xapikey);
+                Assert.True(Ribbon.hdke_group2.Visible);
+                Assert.False(Ribbon.hdke_group1.Visible);
+                Assert.Equal("Alice Chen\r\n", Ribbon.menu_onluser.Label);
+            }
+            finally
+            {
+                // Load subscribed the PowerPoint events a second time: take the extra ones off.
+                var f = BindingFlags.NonPublic | BindingFlags.Instance;
+                var next = (PPT.EApplication_SlideShowNextSlideEventHandler)System.Delegate.CreateDelegate(
+                    typeof(PPT.EApplication_SlideShowNextSlideEventHandler), Ribbon, typeof(Ribbon1).GetMethod("ppt_SlideShowNextSlide", f));
+                var close = (PPT.EApplication_PresentationBeforeCloseEventHandler)System.Delegate.CreateDelegate(
+                    typeof(PPT.EApplication_PresentationBeforeCloseEventHandler), Ribbon, typeof(Ribbon1).GetMethod("ppt_PresentationBeforeClose", f));
+                Host.Application.SlideShowNextSlide -= next;
+                Host.Application.PresentationBeforeClose -= close;
+            }
+        }
+
+        [Fact]
+        public void Empty_password_is_refused_before_any_request()
+        {
+            Click("button_login");
+            var login = WaitFor<flogin>();
+            Ui(() => Get<TextBox>(login, "textBox_username").Text = "teacher1");
+            Do(() => Get<Button>(login, "button_login").PerformClick());
+            Assert.Equal(LanguageHelper.get_message(284), Message());
+            Assert.Equal("", userobj.username);
+            Assert.True(Ui(() => login.Visible));
         }
     }
 }

@@ -27,7 +27,7 @@ namespace QuanoRix.Tests
 
         static World()
         {
-            string root = AppDomain.CurrentDomain.BaseDirectory;
+            string root = Path.GetDirectoryName(typeof(World).Assembly.Location);
             while (!Directory.Exists(Path.Combine(root, "stubs"))) root = Path.GetDirectoryName(root.TrimEnd('/'));
             var psi = new ProcessStartInfo("dotnet", "Server.dll --urls http://127.0.0.1:0")
             {
@@ -163,6 +163,22 @@ namespace QuanoRix.Tests
             });
             Do(() => Get<Button>(beike, "button_yesok").PerformClick());
             WaitClosed(beike);
+        }
+
+        /// <summary>Starts the lesson through button_kaike (course and class chosen) and closes fsigncode.</summary>
+        public static void StartLesson()
+        {
+            Click("button_kaike");
+            var f = WaitFor<fsigncode>();
+            Ui(() => f.Close());
+            WaitClosed(f);
+        }
+
+        /// <summary>Cleanup: closes the lesson the add-in holds on the server, so the next sign-in starts without one.</summary>
+        public static void EndLesson()
+        {
+            if (ketangobj.ketangid > 0)
+                Student("/index.php/pptkaike/stoppok?userid=" + userobj.userid + "&apikey=" + userobj.xapikey + "&vfcode=" + ketangobj.vfcode);
         }
     }
 

@@ -1,0 +1,183 @@
+using System;
+using System.Diagnostics;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+using static QuanoRix.Tests.World;
+
+namespace QuanoRix.Tests
+{
+    [Collection("world")]
+    public class LessonTests : IDisposable
+    {
+        public LessonTests() { Reset(); }
+
+        public void Dispose() { EndLesson(); config.gengxtimer = 15000; }
+
+        /// <summary>Signs in through flogin and returns the fbeike that login_success opens.</summary>
+        static fbeike Login()
+        {
+            Click("button_login");
+            var login = WaitFor<flogin>();
+            Ui(() => { Get<TextBox>(login, "textBox_username").Text = "teacher1"; Get<TextBox>(login, "textBox_password").Text = "pass1"; });
+            Do(() => Get<Button>(login, "button_login").PerformClick());
+            return WaitFor<fbeike>();
+        }
+
+        static void Until(Func<bool> ok, int timeout = 10000)
+        {
+            var sw = Stopwatch.StartNew();
+            while (!Ui(ok)) { Assert.True(sw.ElapsedMilliseconds < timeout, "timed out"); Thread.Sleep(100); }
+        }
+
+        static bool MessageOpen() { return Ui(() => Application.OpenForms.Cast<Form>().Any(f => f.GetType().Name == "MessageBoxForm" && f.Visible)); }
+
+        [Fact]
+        public void Preparing_stores_the_chosen_course_class_and_chapter_and_refuses_an_empty_choice()
+        {
+            var beike = Login();
+            Ui(() => Get<ComboBox>(beike, "comboBox_kclass").SelectedIndex = -1);
+            Do(() => Get<Button>(beike, "button_yesok").PerformClick());
+            Assert.Equal(LanguageHelper.get_message(194), Message());
+            Assert.Equal(0, ketangobj.courseid);
+            Ui(() => { Get<ComboBox>(beike, "comboBox_course").SelectedIndex = 1; });
+            Do(() => Get<Button>(beike, "button_yesok").PerformClick());
+            WaitClosed(beike);
+            Assert.Equal(new object[] { 2, "Chemistry", 11, "Class 7-1", 207, "Chapter 1 Matter" },
+                new object[] { ketangobj.courseid, ketangobj.coursename, ketangobj.kclassid, ketangobj.kclassname, ketangobj.treeid, ketangobj.treename });
+        }
+
+        [Fact]
+        public void A_button_needing_a_course_refuses_when_none_is_prepared()
+        {
+            var beike = Login();
+            Ui(() => beike.Close());
+            WaitClosed(beike);
+            Click("button_upload");
+            Assert.Equal(LanguageHelper.get_message(194), Message());
+        }
+
+        [Fact]
+        public void Starting_shows_the_sign_in_code_and_follows_the_students_signing_in()
+        {
+            SignIn();
+            config.gengxtimer = 300;
+            Click("button_kaike");
+            var f = WaitFor<fsigncode>();
+            Assert.True(ketangobj.ketangid > 0);
+            var notsign = Get<DataGridView>(f.notsign, "dataGridView1");
+            Until(() => notsign.Rows.Count == 3);
+            Assert.Equal("Signed in", (string)Student("/student/sign?student=stu1&code=" + ketangobj.vfcode).msg);
+            Until(() => Get<Label>(f, "label_signed_numb").Text == "1");
+            Assert.Equal("2", Ui(() => Get<Label>(f, "label_nosign_numb").Text));
+            var grid = Get<DataGridView>(f, "dataGridView1");
+            Assert.Equal("1", Ui(() => grid.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells["realname"].Value == "Tom Li").Cells["signed"].Value));
+            Until(() => notsign.Rows.Count == 2);
+            Assert.DoesNotContain("Tom Li", Ui(() => notsign.Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells["realname"].Value).ToList()));
+        }
+
+        [Fact]
+        public void Signed_ratio_is_rounded_to_a_whole_percent()
+        {
+            SignIn();
+            StartLesson();
+            Student("/student/sign?student=stu1&code=" + ketangobj.vfcode);
+            Student("/student/sign?student=stu2&code=" + ketangobj.vfcode);
+            Click("button_kaike");
+            var f = WaitFor<fsigncode>();
+            Assert.Equal("67%", Ui(() => Get<Label>(f, "label_ratio_numb").Text));   // 2 of 3 = 66.67
+        }
+
+        [Fact]
+        public void Start_without_a_prepared_course_chooses_one_in_fkaike_and_goes_on_to_the_code()
+        {
+            var beike = Login();
+            Ui(() => beike.Close());
+            WaitClosed(beike);
+            Click("button_kaike");
+            var kaike = WaitFor<fkaike>();
+            Do(() => Get<Button>(kaike, "button_yesok").PerformClick());
+            var f = WaitFor<fsigncode>();
+            Assert.True(ketangobj.ketangid > 0);
+            Assert.Equal(1, ketangobj.courseid);
+            Assert.Equal(LanguageHelper.get_message(19) + ": Physics", Ui(() => Get<Label>(f, "label_coursename").Text));
+        }
+
+        [Theory]
+        [InlineData(-179, false)]        // 2h59m ago
+        [InlineData(-180, true)]         // 3h00m ago
+        [InlineData(-25 * 60, true)]     // 1 day 1 hour ago
+        [InlineData(181, true)]          // 3h01m ahead
+        public void An_old_lesson_prompts_before_the_code_is_shown(int minutes, bool prompt)
+        {
+            SignIn();
+            StartLesson();
+            ketangobj.kaiketime = DateTime.Now.AddMinutes(minutes).ToString("yyyy-MM-dd HH:mm:ss");
+            Click("button_kaike");
+            if (prompt) Assert.Equal(LanguageHelper.get_message(221), Message(DialogResult.Cancel));
+            WaitFor<fsigncode>(null, 5000);
+            Assert.False(MessageOpen());
+        }
+
+        [Fact]
+        public void Join_code_shows_the_lessons_code_or_asks_to_start_first()
+        {
+            SignIn();
+            Click("button_vfcode");
+            Assert.Equal(LanguageHelper.get_message(219), Message());
+            StartLesson();
+            Click("button_vfcode");
+            Assert.Equal(LanguageHelper.get_message(168) + ": " + ketangobj.vfcode, Message());
+        }
+
+        [Fact]
+        public void Stopping_closes_the_lesson_on_the_server()
+        {
+            SignIn();
+            StartLesson();
+            string code = ketangobj.vfcode;
+            Click("button_stopk");
+            Assert.Equal(LanguageHelper.get_message(220), Message());
+            Assert.Equal(0, ketangobj.ketangid);
+            Assert.Equal("No open lesson with this code", (string)Student("/student/sign?student=stu1&code=" + code).msg);
+        }
+
+        [Fact]
+        public void Closing_the_presentation_during_a_lesson_asks_first()
+        {
+            SignIn();
+            StartLesson();
+            var p = Host.Application.ActivePresentation;
+            Do(() => p.Close());
+            var opt = WaitFor<fcloseopt>();
+            Do(() => Get<Button>(opt, "button_cancel").PerformClick());
+            WaitClosed(opt);
+            Assert.True(ketangobj.ketangid > 0);
+            Do(() => p.Close());
+            opt = WaitFor<fcloseopt>();
+            Call(opt, "label_link_Click");   // "Stop the lesson"
+            Do(() => Get<Button>(opt, "button_yesok").PerformClick());
+            Assert.Equal(LanguageHelper.get_message(220), Message());
+            Assert.Equal(0, ketangobj.ketangid);
+            Assert.Contains(p, Ui(() => Host.Application.Presentations.Cast<object>().ToList()));
+        }
+
+        [Fact]
+        public void Feedback_refuses_empty_text_and_stores_what_is_sent()
+        {
+            SignIn();
+            StartLesson();
+            Click("button_feedback");
+            var f = WaitFor<feedback>();
+            Do(() => Get<Button>(f, "button_send").PerformClick());
+            Assert.Equal(LanguageHelper.get_message(301), Message());
+            string text = "Clear lesson " + Guid.NewGuid();
+            Ui(() => Get<TextBox>(f, "textBox_content").Text = text);
+            Do(() => Get<Button>(f, "button_send").PerformClick());
+            Assert.Equal(LanguageHelper.get_message(302), Message());
+            var stored = ((Newtonsoft.Json.Linq.JArray)Student("/student/feedback").data).Single(x => (string)x["content"] == text);
+            Assert.Equal(ketangobj.ketangid, (int)stored["ketangid"]);
+        }
+    }
+}
