@@ -70,7 +70,10 @@ namespace QuanoRix
         public void start_slide_play()
         {
             wsocket_slide = new WebSocket("ws://" + userobj.socketip + ":" + userobj.socketport + "/");
-            wsocket_slide.OnMessage += wsocket_slide_OnMessage;
+            // Messages are handled on the UI thread, which shows the result screens, and are
+            // posted so that a screen left open does not hold up the next message.
+            System.Threading.SynchronizationContext ui = System.Threading.SynchronizationContext.Current;
+            wsocket_slide.OnMessage += (s, e) => ui.Post(x => wsocket_slide_OnMessage(s, e), null);
             wsocket_slide.OnOpen += wsocket_slide_OnOpen;
             wsocket_slide.OnClose += wsocket_slide_OnClose;
             wsocket_slide.OnError += wsocket_slide_OnError;

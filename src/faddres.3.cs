@@ -109,7 +109,7 @@ namespace QuanoRix
                     }
                     slideIndex = currentSlide.SlideIndex;
                     shape = currentSlide.Shapes.AddTextbox(Microsoft.Office.Core.MsoTextOrientation.msoTextOrientationHorizontal, 20f, 20f, 500f, 50f);
-                    shape.TextFrame.TextRange.InsertAfter(obj3.title);
+                    shape.TextFrame.TextRange.InsertAfter(obj3.title.ToString());
                     shape.ActionSettings[Microsoft.Office.Interop.PowerPoint.PpMouseActivation.ppMouseClick].Action = Microsoft.Office.Interop.PowerPoint.PpActionType.ppActionHyperlink;
                     shape.ActionSettings[Microsoft.Office.Interop.PowerPoint.PpMouseActivation.ppMouseClick].Hyperlink.Address = address;
                     font = shape.TextFrame.TextRange.Font;

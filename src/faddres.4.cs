@@ -86,7 +86,7 @@ namespace QuanoRix
                         if (allow_text_types.IndexOf(x_data.fileext.ToString()) >= 0)
                         {
                             WebClient webclient_2 = new WebClient();
-                            byte[] getdata_2 = webclient_2.DownloadData(x_data.filepath);
+                            byte[] getdata_2 = webclient_2.DownloadData(x_data.filepath.ToString());
                             String getdata_str_2 = System.Text.Encoding.ASCII.GetString(getdata_2);
                             webclient_2.Dispose();
                             if (getdata_str_2.Length == 0)

@@ -246,7 +246,8 @@ namespace Microsoft.Office.Interop.PowerPoint
                         }
                     }
                 }
-                bmp.Save(FileName, ImageFormat.Png);
+                // Through a managed stream, which honours MONO_IOMAP as the add-in's "\\" paths need.
+                using (var s = File.Create(FileName)) bmp.Save(s, ImageFormat.Png);
             }
         }
     }

@@ -20,7 +20,8 @@ namespace PowerPointHost
         public static Host Start(string presentationFile)
         {
             // The installer's registration, which config.get_install_folder reads back.
-            string folder = Path.GetDirectoryName(typeof(QuanoRix.Ribbon1).Assembly.Location).Replace('\\', '/');
+            // CodeBase, not Location: the test runner loads shadow copies from elsewhere.
+            string folder = Path.GetDirectoryName(new Uri(typeof(QuanoRix.Ribbon1).Assembly.CodeBase).LocalPath).Replace('\\', '/');
             using (var key = Registry.CurrentUser.CreateSubKey(QuanoRix.config.regkeypath))
                 key.SetValue("Manifest", "file:///" + folder + "/QuanoRix.vsto|vstolocal");
 

@@ -104,7 +104,7 @@ namespace QuanoRix.Tests
             var sw = Stopwatch.StartNew();
             while (Ui(() => Application.OpenForms.Cast<Form>().Contains(f) && f.Visible))
             {
-                if (sw.ElapsedMilliseconds > timeout) throw new TimeoutException(f.GetType().Name + " still open");
+                if (sw.ElapsedMilliseconds > timeout) throw new TimeoutException(f.GetType().Name + " still open; open: " + Ui(() => string.Join(", ", Application.OpenForms.Cast<Form>().Select(x => x.GetType().Name + ":" + x.Text))));
                 Thread.Sleep(100);
             }
         }
@@ -139,6 +139,8 @@ namespace QuanoRix.Tests
                 foreach (Form f in Application.OpenForms.Cast<Form>().Where(x => x != Host.Window).ToList())
                 {
                     f.Close();
+                    // Mono ignores Close on a dialog that asked to close while its own dialog had it disabled.
+                    if (f.Visible) f.Dispose();
                 }
             });
             Ui(() => Host.FindButton("button_logout").PerformClick());
@@ -196,6 +198,46 @@ namespace QuanoRix.Tests
         {
             if (ketangobj.ketangid > 0)
                 Student("/index.php/pptkaike/stoppok?userid=" + userobj.userid + "&apikey=" + userobj.xapikey + "&vfcode=" + ketangobj.vfcode);
+        }
+
+        // ---- helpers of ResourceTests, PresentingTests, ClassroomTests ----
+
+        /// <summary>Raises a control's event through its protected On... method on the UI thread.</summary>
+        public static void Fire(object control, string onMethod, EventArgs e, bool wait = true)
+        {
+            var m = control.GetType().GetMethod(onMethod, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance, null, new[] { e.GetType() }, null);
+            if (wait) Ui(() => { m.Invoke(control, new object[] { e }); });
+            else Do(() => m.Invoke(control, new object[] { e }));
+        }
+
+        /// <summary>A file of the server's seed data (stubs/Server/data/files).</summary>
+        public static string DataFile(string name)
+        {
+            string root = Path.GetDirectoryName(typeof(World).Assembly.Location);
+            while (!Directory.Exists(Path.Combine(root, "stubs"))) root = Path.GetDirectoryName(root.TrimEnd('/'));
+            return Path.Combine(root, "stubs/Server/data/files", name);
+        }
+
+        /// <summary>Ends a slide show and a lesson that a test left running.</summary>
+        public static void EndShowAndLesson()
+        {
+            Ui(() => { while (Host.Application.SlideShowWindows.Count > 0) Host.Application.SlideShowWindows[1].View.Exit(); });
+            if (userobj.username.Length > 0 && ketangobj.ketangid > 0)
+            {
+                Click("button_stopk");
+                Message();
+            }
+        }
+
+        /// <summary>Waits until the condition, read on the test thread, holds.</summary>
+        public static void WaitUntil(Func<bool> condition, int timeout = 20000)
+        {
+            var sw = Stopwatch.StartNew();
+            while (!condition())
+            {
+                if (sw.ElapsedMilliseconds > timeout) throw new TimeoutException("condition not met");
+                Thread.Sleep(100);
+            }
         }
     }
 
