@@ -72,7 +72,7 @@ namespace QuanoRix
             wsocket_slide = new WebSocket("ws://" + userobj.socketip + ":" + userobj.socketport + "/");
             // Messages are handled on the UI thread, which shows the result screens, and are
             // posted so that a screen left open does not hold up the next message.
-            System.Threading.SynchronizationContext ui = System.Threading.SynchronizationContext.Current;
+            System.Threading.SynchronizationContext ui = new WindowsFormsSynchronizationContext();
             wsocket_slide.OnMessage += (s, e) => ui.Post(x => wsocket_slide_OnMessage(s, e), null);
             wsocket_slide.OnOpen += wsocket_slide_OnOpen;
             wsocket_slide.OnClose += wsocket_slide_OnClose;
