@@ -10,7 +10,7 @@ namespace QuanoRix
 
         public static string get_language()
         {
-            string language = "zh_cn";
+            string language = "en";
             // A non-empty config.language returns at once, so the file is read only until
             // set_language stores a value.
             if (config.language != "")
@@ -25,7 +25,7 @@ namespace QuanoRix
             {
                 workingfolder = config.workingfolder;
             }
-            // Without the file the "zh_cn" default stands; file text is returned untrimmed.
+            // Without the file the "en" default stands; file text is returned untrimmed.
             if (System.IO.File.Exists(workingfolder + "\\" + cookiename))
             {
                 language = System.IO.File.ReadAllText(workingfolder + "\\" + cookiename);

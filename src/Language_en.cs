@@ -198,7 +198,6 @@ namespace QuanoRix
             messagearr[332] = "Type: ";
             messagearr[333] = "Size: ";
             messagearr[334] = "Format: ";
-            messagearr[335] = "Download and open";
             messagearr[336] = "Link: ";
             messagearr[337] = "Time: ";
             messagearr[338] = "Attached files:";

@@ -198,7 +198,6 @@ namespace QuanoRix
             messagearr[332] = "类型：";
             messagearr[333] = "大小：";
             messagearr[334] = "格式：";
-            messagearr[335] = "下载并打开";
             messagearr[336] = "链接：";
             messagearr[337] = "时间：";
             messagearr[338] = "附件：";

@@ -25,6 +25,7 @@ namespace QuanoRix
                 obj.Close();
                 obj.Dispose();
             }
+            System.Windows.Forms.Application.DoEvents();
         }
 
         private void button_guanzhu_Click(object sender, RibbonControlEventArgs e)

@@ -264,7 +264,6 @@ namespace QuanoRix
             //
             this.button_voice_off.Name = "button_voice_off";
             this.button_voice_off.Label = LanguageHelper.get_message(268);
-            this.button_voice_off.Visible = false;
             this.button_voice_off.Click += new Microsoft.Office.Tools.Ribbon.RibbonControlEventHandler(this.button_voice_off_Click);
             //
             // button_feedback

@@ -26,7 +26,7 @@ namespace QuanoRix
                     }catch(Exception){}
                     wc.Dispose();
                     if(System.IO.File.Exists(installfolder+"\\"+userobj.wx_openid+".png")){
-                        userobj.wx_facepic_temp = installfolder+"\\"+userobj.wx_openid+".png";
+                        userobj.wx_facepic_temp = System.IO.Path.Combine(installfolder, userobj.wx_openid+".png");
                     }    
                 }
                 if(userobj.wx_facepic_temp.Length>0){
@@ -85,6 +85,8 @@ namespace QuanoRix
             userobj.truename = "";
             userobj.wx_openid = "";
             userobj.wx_facepic = "";
+            userobj.wx_facepic_temp = "";
+            menu_onluser.Image = null;
             userobj.xdomain = "";
             userobj.mdomain = "";
             userobj.socketip = "";

@@ -191,6 +191,7 @@ namespace QuanoRix
                 ketangobj.vfimage = "";
                 ketangobj.signcode = "";
                 ketangobj.kaiketime = "";
+                is_stop_ketang = 0;
                 System.Windows.Forms.MessageBox.Show(LanguageHelper.get_message(220));
                 // After a stop, the socket is closed so that slide changes are no longer sent.
                 close_websocket();

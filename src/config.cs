@@ -54,7 +54,7 @@ namespace QuanoRix
 		public static string system32folder = "C:\\Windows\\System32";
 		public static string system64folder = "C:\\Windows\\SysWOW64";
 		public static string workingfolder = "";
-		public static string language = "en";
+		public static string language = "";
         public static string langcookie_pc = "3ea06cf829f15cba9365b90a6e05d3dc";
         public static string langcookie_wx = "94ba56eb59d3e981ab573f4f17960a8a";
         //百度语音转文字配置

@@ -107,7 +107,7 @@ namespace QuanoRix
                             string img_name = System.IO.Path.GetFileName(x_data.filepath.ToString());
                             // The temp file takes its name from the last segment of the URL, so a
                             // later download with the same name overwrites it.
-                            string img_file = temppath + "\\" + img_name;
+                            string img_file = System.IO.Path.Combine(temppath, img_name);
                             WebClient webclient_2 = new WebClient();
                             webclient_2.DownloadFile(x_data.filepath.ToString(), img_file);
                             webclient_2.Dispose();
@@ -116,6 +116,7 @@ namespace QuanoRix
                                 System.Drawing.Image img = System.Drawing.Image.FromFile(img_file);
                                 int width = img.Width;
                                 int height = img.Height;
+                                img.Dispose();
                                 int width_2 = 500;
                                 // Width is fixed at 500 points and height keeps the aspect ratio,
                                 // so a 1000x600 image becomes 500x300.
@@ -161,7 +162,7 @@ namespace QuanoRix
                                         // For example, ".../1.png" becomes ".../3.png" for page 3.
                                         string pdf_p_path = x_data.swfpath.ToString().Replace("1.png", i + ".png");
                                         string pdf_p_name = System.IO.Path.GetFileName(pdf_p_path);
-                                        string pdf_p_file = temppath + "\\" + pdf_p_name;
+                                        string pdf_p_file = System.IO.Path.Combine(temppath, pdf_p_name);
                                         WebClient webclient_3 = new WebClient();
                                         webclient_3.DownloadFile(pdf_p_path, pdf_p_file);
                                         webclient_3.Dispose();
@@ -178,6 +179,7 @@ namespace QuanoRix
                                            System.Drawing.Image img = System.Drawing.Image.FromFile(pdf_p_file);
                                             int width = img.Width;
                                             int height = img.Height;
+                                            img.Dispose();
                                             int width_2 = 600;
                                             // Pages use a 600-point width, so a 1200x1600 page
                                             // image becomes 600x800.

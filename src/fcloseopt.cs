@@ -33,15 +33,15 @@ namespace QuanoRix
 
         private void button_cancel_Click(object sender, EventArgs e)
         {
-            // The stop check still runs on cancel, with whatever choice ctrlribbon already held.
+            // The stop check still runs on cancel, with ctrlribbon's choice, which is 0 (keep the
+            // lesson) until a confirmed choice and again after each stop.
             ctrlribbon.stop_ketang_verify();
             base.Close();
         }
 
         private void button_yesok_Click(object sender, EventArgs e)
         {
-            // Only confirming copies the choice to ctrlribbon; cancelling leaves ctrlribbon's
-            // previous value in place.
+            // Only confirming copies the choice to ctrlribbon.
             ctrlribbon.is_stop_ketang = this.is_stop_ketang;
             ctrlribbon.stop_ketang_verify();
             base.Close();

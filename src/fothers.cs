@@ -1,47 +1,25 @@
 using System;
-using System.Diagnostics;
-using System.IO;
-using System.Net;
 using System.Windows.Forms;
 
 namespace QuanoRix
 {
     /// <summary>
-    /// A resource no viewer shows: its title, type, size and extension, and a button that downloads
-    /// it into the temp folder and opens it.
+    /// A resource no viewer shows: its title, type, size and extension.
     /// </summary>
     public class fothers : Form
     {
         private Label label_title;
         private Label label_info;
-        private Button button_open;
 
         public fothers()
         {
             InitializeComponent();
         }
 
-        private void button_open_Click(object sender, EventArgs e)
-        {
-            try
-            {
-                string localfile = Path.Combine(Path.GetTempPath(), Path.GetFileName(spaceobj.filepath));
-                WebClient web = new WebClient();
-                web.DownloadFile(spaceobj.filepath, localfile);
-                web.Dispose();
-                Process.Start(localfile);
-            }
-            catch (Exception ex)
-            {
-                MessageBox.Show(LanguageHelper.get_message(12) + ex.Message);
-            }
-        }
-
         private void InitializeComponent()
         {
             this.label_title = new System.Windows.Forms.Label();
             this.label_info = new System.Windows.Forms.Label();
-            this.button_open = new System.Windows.Forms.Button();
             this.SuspendLayout();
             // 
             // label_title
@@ -62,22 +40,11 @@ namespace QuanoRix
                 + LanguageHelper.get_message(333) + Helpers.Md5Helper.FormatFileSize(Convert.ToDouble(spaceobj.filesize) * 1024) + "\n"
                 + LanguageHelper.get_message(334) + spaceobj.fileexten;
             // 
-            // button_open
-            // 
-            this.button_open.Font = new System.Drawing.Font("微软雅黑", 10F);
-            this.button_open.Location = new System.Drawing.Point(260, 150);
-            this.button_open.Name = "button_open";
-            this.button_open.Size = new System.Drawing.Size(160, 32);
-            this.button_open.TabIndex = 0;
-            this.button_open.Text = LanguageHelper.get_message(335);
-            this.button_open.Click += new System.EventHandler(this.button_open_Click);
-            // 
             // fothers
             // 
-            this.ClientSize = new System.Drawing.Size(440, 200);
+            this.ClientSize = new System.Drawing.Size(440, 160);
             this.Controls.Add(this.label_title);
             this.Controls.Add(this.label_info);
-            this.Controls.Add(this.button_open);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
             this.MaximizeBox = false;
             this.MinimizeBox = false;

@@ -101,7 +101,7 @@ namespace QuanoRix
                 else if (allow_image_types.IndexOf(addres.data.fileext.ToString()) >= 0)
                 {
                     WebClient MyWebClient1 = new WebClient();
-                    string localfilepath = temppath + "\\" + Path.GetFileName(filepath);
+                    string localfilepath = Path.Combine(temppath, Path.GetFileName(filepath));
                     MyWebClient1.DownloadFile(filepath, localfilepath);
                     MyWebClient1.Dispose();
 
@@ -155,7 +155,7 @@ namespace QuanoRix
                         string swfpath = addres.data.swfpath.ToString().Replace("1.png", i + ".png");
 
                         string localfilename = Path.GetFileName(swfpath);
-                        string localfilepath1 = temppath + "\\" + localfilename;
+                        string localfilepath1 = Path.Combine(temppath, localfilename);
                         WebClient MyWebClient11 = new WebClient();
                         MyWebClient11.DownloadFile(swfpath, localfilepath1);
                         MyWebClient11.Dispose();

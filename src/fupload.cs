@@ -29,7 +29,8 @@ namespace QuanoRix
         private void button_upload_Click(object sender, EventArgs e)
         {
             Microsoft.Office.Interop.PowerPoint.Presentation ppt = Globals.ThisAddIn.Application.ActivePresentation;
-            // A presentation that was never saved has no file yet, so it is saved into temppath.
+            // A presentation that was never saved has no file yet, so it is saved into temppath;
+            // one that has a file is saved first, so the upload holds its latest changes.
             if (ppt.Path == "")
             {
                 string newfile = temppath + "\\" + ppt.Name;
@@ -38,6 +39,10 @@ namespace QuanoRix
                     newfile = newfile + ".pptx";
                 }
                 ppt.SaveAs(newfile);
+            }
+            else
+            {
+                ppt.Save();
             }
             string file = ppt.FullName;
             dynamic obj;

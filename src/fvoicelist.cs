@@ -1,5 +1,4 @@
 using System;
-using System.ComponentModel;
 using System.Net;
 using System.Text;
 using System.Windows.Forms;
@@ -55,8 +54,6 @@ namespace QuanoRix
                 dataGridView1.Rows[n].Cells["fanyi"].Value = item.fanyi.ToString();
                 dataGridView1.Rows[n].Cells["addtime"].Value = item.addtime.ToString();
             }
-            // Ids grow with each save, so the highest id is the newest transcript.
-            dataGridView1.Sort(dataGridView1.Columns["id"], ListSortDirection.Descending);
         }
 
         private void InitializeComponent()

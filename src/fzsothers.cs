@@ -1,7 +1,4 @@
-using System;
-using System.Diagnostics;
 using System.IO;
-using System.Net;
 using System.Windows.Forms;
 using Newtonsoft.Json.Linq;
 
@@ -9,7 +6,7 @@ namespace QuanoRix
 {
     /// <summary>
     /// A space item that is neither pictures nor video: its text, link, time and attached files
-    /// (spaceobj.swfpatharr), each of which can be downloaded into the temp folder and opened.
+    /// (spaceobj.swfpatharr) by name.
     /// </summary>
     public class fzsothers : Form
     {
@@ -18,7 +15,6 @@ namespace QuanoRix
         private Label label_time;
         private Label label_files;
         private ListBox listBox_files;
-        private Button button_open;
 
         public fzsothers()
         {
@@ -29,27 +25,6 @@ namespace QuanoRix
             }
         }
 
-        private void button_open_Click(object sender, EventArgs e)
-        {
-            if (listBox_files.SelectedIndex < 0)
-            {
-                return;
-            }
-            try
-            {
-                string url = spaceobj.swfpatharr[listBox_files.SelectedIndex]["filepath"].ToString();
-                string localfile = Path.Combine(Path.GetTempPath(), Path.GetFileName(url));
-                WebClient web = new WebClient();
-                web.DownloadFile(url, localfile);
-                web.Dispose();
-                Process.Start(localfile);
-            }
-            catch (Exception ex)
-            {
-                MessageBox.Show(LanguageHelper.get_message(12) + ex.Message);
-            }
-        }
-
         private void InitializeComponent()
         {
             this.textBox_content = new System.Windows.Forms.TextBox();
@@ -57,7 +32,6 @@ namespace QuanoRix
             this.label_time = new System.Windows.Forms.Label();
             this.label_files = new System.Windows.Forms.Label();
             this.listBox_files = new System.Windows.Forms.ListBox();
-            this.button_open = new System.Windows.Forms.Button();
             this.SuspendLayout();
             // 
             // textBox_content
@@ -99,26 +73,15 @@ namespace QuanoRix
             this.listBox_files.Name = "listBox_files";
             this.listBox_files.Size = new System.Drawing.Size(460, 100);
             this.listBox_files.TabIndex = 0;
-            this.listBox_files.DoubleClick += new System.EventHandler(this.button_open_Click);
-            // 
-            // button_open
-            // 
-            this.button_open.Location = new System.Drawing.Point(320, 332);
-            this.button_open.Name = "button_open";
-            this.button_open.Size = new System.Drawing.Size(160, 30);
-            this.button_open.TabIndex = 1;
-            this.button_open.Text = LanguageHelper.get_message(335);
-            this.button_open.Click += new System.EventHandler(this.button_open_Click);
             // 
             // fzsothers
             // 
-            this.ClientSize = new System.Drawing.Size(500, 376);
+            this.ClientSize = new System.Drawing.Size(500, 336);
             this.Controls.Add(this.textBox_content);
             this.Controls.Add(this.label_url);
             this.Controls.Add(this.label_time);
             this.Controls.Add(this.label_files);
             this.Controls.Add(this.listBox_files);
-            this.Controls.Add(this.button_open);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
             this.MaximizeBox = false;
             this.MinimizeBox = false;

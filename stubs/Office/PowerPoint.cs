@@ -16,7 +16,7 @@ namespace Microsoft.Office.Interop.PowerPoint
 {
     public enum PpSlideLayout { ppLayoutBlank = 12 }
     public enum PpMouseActivation { ppMouseClick = 1 }
-    public enum PpActionType { ppActionNone = 0, ppActionHyperlink = 7 }
+    public enum PpActionType { ppActionHyperlink = 7 }
 
     public delegate void EApplication_SlideShowNextSlideEventHandler(SlideShowWindow Wn);
     public delegate void EApplication_PresentationBeforeCloseEventHandler(Presentation Pres, ref bool Cancel);
@@ -79,7 +79,6 @@ namespace Microsoft.Office.Interop.PowerPoint
         int unnamed;
 
         public int Count { get { return list.Count; } }
-        public Presentation this[int index] { get { return list[index - 1]; } }
         public IEnumerator GetEnumerator() { return list.GetEnumerator(); }
 
         public Presentation Add(MsoTriState WithWindow)
@@ -263,7 +262,6 @@ namespace Microsoft.Office.Interop.PowerPoint
         internal Shape Add(string type, string file, float left, float top, float width, float height)
         {
             var s = new Shape { Type = type, FileName = file, Left = left, Top = top, Width = width, Height = height };
-            s.Name = (type == "textbox" ? "TextBox " : type == "picture" ? "Picture " : "Media ") + (list.Count + 1);
             list.Add(s);
             return s;
         }
@@ -288,7 +286,6 @@ namespace Microsoft.Office.Interop.PowerPoint
     {
         public TextFrame TextFrame { get; } = new TextFrame();
         public ActionSettings ActionSettings { get; } = new ActionSettings();
-        public string Name { get; set; }
         public float Left { get; set; }
         public float Top { get; set; }
         public float Width { get; set; }

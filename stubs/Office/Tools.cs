@@ -13,10 +13,8 @@ namespace Microsoft.Office.Tools
     public class AddInBase : Component
     {
         public event EventHandler Startup;
-        public event EventHandler Shutdown;
 
         public void OnStartup() { if (Startup != null) Startup(this, EventArgs.Empty); }
-        public void OnShutdown() { if (Shutdown != null) Shutdown(this, EventArgs.Empty); }
     }
 
     public class Factory
@@ -31,10 +29,7 @@ namespace Microsoft.Office.Tools.Ribbon
     public enum RibbonControlSize { RibbonControlSizeRegular, RibbonControlSizeLarge }
 
     public delegate void RibbonControlEventHandler(object sender, RibbonControlEventArgs e);
-    public class RibbonControlEventArgs : EventArgs
-    {
-        public RibbonControl Control { get; internal set; }
-    }
+    public class RibbonControlEventArgs : EventArgs { }
 
     public delegate void RibbonUIEventHandler(object sender, RibbonUIEventArgs e);
     public class RibbonUIEventArgs : EventArgs { }
@@ -96,11 +91,10 @@ namespace Microsoft.Office.Tools.Ribbon
     public class RibbonButton : RibbonControl
     {
         public Image Image { get; set; }
-        public bool ShowImage { get; set; }
         public RibbonControlSize ControlSize { get; set; }
         public event RibbonControlEventHandler Click;
 
-        public void PerformClick() { if (Click != null) Click(this, new RibbonControlEventArgs { Control = this }); }
+        public void PerformClick() { if (Click != null) Click(this, new RibbonControlEventArgs()); }
     }
 
     public class RibbonMenu : RibbonControl

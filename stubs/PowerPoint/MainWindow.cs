@@ -156,8 +156,9 @@ namespace PowerPointHost
                 {
                     if (!shown(b)) continue;
                     bool large = (int)b.Tag == 32;
-                    var size = b.GetPreferredSize(Size.Empty);
-                    size = large ? new Size(Math.Max(56, size.Width), 84) : new Size(size.Width + 4, 28);
+                    // Sized from the text: Mono's GetPreferredSize answers with the current size.
+                    int text = TextRenderer.MeasureText(b.Text ?? "", b.Font).Width + 12;
+                    var size = large ? new Size(Math.Max(56, text), 84) : new Size(text + (b.Image == null ? 0 : 20), 28);
                     if (cy > 16 && (large || cy + size.Height > 16 + 84)) { cx += width + 2; cy = 16; width = 0; }
                     b.SetBounds(cx, cy, size.Width, size.Height);
                     width = Math.Max(width, size.Width);

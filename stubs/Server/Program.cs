@@ -31,7 +31,7 @@ Any("/index.php/pptlogin/index", c =>
     var t = St.U.teachers.FirstOrDefault(x => x.username == H.P(c, "username") && x.password == H.P(c, "password"));
     if (t == null) return H.Err("Wrong username or password");
     return H.Ok(new { schoolid = St.U.school.id, userid = t.userid, roleid = t.roleid, username = t.username, truename = t.truename, wx_openid = t.wx_openid,
-        wx_facepic = "", xdomain = St.Base, mdomain = St.Base, socketip = "127.0.0.1", socketport = St.Port, xapikey = St.Key(t), logo = St.Url("logo.png") });
+        wx_facepic = t.facepic == null ? "" : St.Url(t.facepic), xdomain = St.Base, mdomain = St.Base, socketip = "127.0.0.1", socketport = St.Port, xapikey = St.Key(t), logo = St.Url("logo.png") });
 });
 T("/index.php/pptbeike/course", (c, t) => H.Ok(St.Courses.Where(x => x.teacherid == t.userid).Select(x => new { x.id, x.name })));
 T("/index.php/pptbeike/kclass", (c, t) => St.Own(t, H.I(c, "courseid")) is Course k ? H.Ok(k.classes) : H.Err("Course not found"));

@@ -3,7 +3,7 @@ using System.Security.Cryptography;
 using System.Text;
 using System.Text.Json;
 
-class Teacher { public int userid, roleid; public string username, password, truename, wx_openid; }
+class Teacher { public int userid, roleid; public string username, password, truename, wx_openid, facepic; }
 class Student { public int userid, kclassid; public string username, realname; }
 class Item { public int id; public string name; }
 class Node { public int id; public string name; public List<int> resources = new(); public List<Node> sections = new(), knowledges = new(); }

@@ -53,7 +53,7 @@ namespace QuanoRix.Tests
         }
 
         [Fact]
-        public void Choosing_chinese_switches_the_texts_and_is_kept_in_the_language_file()
+        public void Choosing_chinese_switches_the_texts_and_is_kept_at_the_next_start()
         {
             var zh = new Language_zh_cn().messagearr;
             Click("button_language");
@@ -61,8 +61,9 @@ namespace QuanoRix.Tests
             Do(() => Get<Button>(f, "button_confirm").PerformClick());   // 中文 is preselected
             Assert.Equal(zh[243], Message());
             Assert.Equal(zh[168], LanguageHelper.get_message(168));
-            config.language = "";   // as a fresh start that reads the file
-            Assert.Equal("zh_cn", LanguageHelper.get_language());
+            // The add-in starts again: config back to its first values, then a new ribbon.
+            Ui(() => typeof(config).TypeInitializer.Invoke(null, null));
+            Assert.Equal(zh[247], Ui(() => new Ribbon1().button_login.Label));
             LanguageHelper.set_language("en");
             Assert.Equal(new Language_en().messagearr[168], LanguageHelper.get_message(168));
         }

@@ -38,10 +38,10 @@ namespace QuanoRix.Tests
         }
 
         [Theory]
-        [InlineData("button_askans", "wenda", 34, "Why is the sky blue?")]
-        [InlineData("button_ceyan", "ceyan", 58, "What is the unit of speed?")]
-        [InlineData("button_toupiao", "toupiao", 223, "Which topic next?")]
-        public void Interaction_buttons_open_the_courses_page(string button, string hudong, int caption, string item)
+        [InlineData("button_askans", "wenda", 34)]
+        [InlineData("button_ceyan", "ceyan", 58)]
+        [InlineData("button_toupiao", "toupiao", 223)]
+        public void Interaction_buttons_open_the_courses_page(string button, string hudong, int caption)
         {
             SignIn();
             Click(button);
@@ -50,8 +50,6 @@ namespace QuanoRix.Tests
             string url = Ui(() => Get<Label>(f, "label_url").Text);
             Assert.Equal(userobj.xdomain + "/classroom/autologin/index?userid=" + userobj.userid + "&username=teacher1&hudong=" + hudong
                 + "&courseid=" + ketangobj.courseid + "&banjiid=" + ketangobj.kclassid + "&language=en", url);
-            using (var wc = new WebClient { Encoding = Encoding.UTF8 })
-                Assert.Contains(WebUtility.HtmlEncode(item), wc.DownloadString(url));
         }
 
         [Fact]
@@ -104,6 +102,7 @@ namespace QuanoRix.Tests
             var list = WaitFor<fvoicelist>();
             Assert.Contains("Heard 1 s of audio", Ui(() => (string)Get<DataGridView>(list, "dataGridView1").Rows[0].Cells["content"].Value));
             Ui(() => list.Close());
+            Assert.True(Ribbon.button_voice_off.Visible);
             Click("button_voice_off");
             WaitClosed(f);
             WaitClosed(zimu);

@@ -1,7 +1,5 @@
 using System;
-using System.Diagnostics;
 using System.Linq;
-using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 using static QuanoRix.Tests.World;
@@ -15,28 +13,12 @@ namespace QuanoRix.Tests
 
         public void Dispose() { EndLesson(); config.gengxtimer = 15000; }
 
-        /// <summary>Signs in through flogin and returns the fbeike that login_success opens.</summary>
-        static fbeike Login()
-        {
-            Click("button_login");
-            var login = WaitFor<flogin>();
-            Ui(() => { Get<TextBox>(login, "textBox_username").Text = "teacher1"; Get<TextBox>(login, "textBox_password").Text = "pass1"; });
-            Do(() => Get<Button>(login, "button_login").PerformClick());
-            return WaitFor<fbeike>();
-        }
-
-        static void Until(Func<bool> ok, int timeout = 10000)
-        {
-            var sw = Stopwatch.StartNew();
-            while (!Ui(ok)) { Assert.True(sw.ElapsedMilliseconds < timeout, "timed out"); Thread.Sleep(100); }
-        }
-
         static bool MessageOpen() { return Ui(() => Application.OpenForms.Cast<Form>().Any(f => f.GetType().Name == "MessageBoxForm" && f.Visible)); }
 
         [Fact]
         public void Preparing_stores_the_chosen_course_class_and_chapter_and_refuses_an_empty_choice()
         {
-            var beike = Login();
+            var beike = SignIn(prepare: false);
             Ui(() => Get<ComboBox>(beike, "comboBox_kclass").SelectedIndex = -1);
             Do(() => Get<Button>(beike, "button_yesok").PerformClick());
             Assert.Equal(LanguageHelper.get_message(194), Message());
@@ -51,7 +33,7 @@ namespace QuanoRix.Tests
         [Fact]
         public void A_button_needing_a_course_refuses_when_none_is_prepared()
         {
-            var beike = Login();
+            var beike = SignIn(prepare: false);
             Ui(() => beike.Close());
             WaitClosed(beike);
             Click("button_upload");
@@ -67,13 +49,13 @@ namespace QuanoRix.Tests
             var f = WaitFor<fsigncode>();
             Assert.True(ketangobj.ketangid > 0);
             var notsign = Get<DataGridView>(f.notsign, "dataGridView1");
-            Until(() => notsign.Rows.Count == 3);
+            WaitUntil(() => Ui(() => notsign.Rows.Count == 3));
             Assert.Equal("Signed in", (string)Student("/student/sign?student=stu1&code=" + ketangobj.vfcode).msg);
-            Until(() => Get<Label>(f, "label_signed_numb").Text == "1");
+            WaitUntil(() => Ui(() => Get<Label>(f, "label_signed_numb").Text == "1"));
             Assert.Equal("2", Ui(() => Get<Label>(f, "label_nosign_numb").Text));
             var grid = Get<DataGridView>(f, "dataGridView1");
             Assert.Equal("1", Ui(() => grid.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells["realname"].Value == "Tom Li").Cells["signed"].Value));
-            Until(() => notsign.Rows.Count == 2);
+            WaitUntil(() => Ui(() => notsign.Rows.Count == 2));
             Assert.DoesNotContain("Tom Li", Ui(() => notsign.Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells["realname"].Value).ToList()));
         }
 
@@ -92,7 +74,7 @@ namespace QuanoRix.Tests
         [Fact]
         public void Start_without_a_prepared_course_chooses_one_in_fkaike_and_goes_on_to_the_code()
         {
-            var beike = Login();
+            var beike = SignIn(prepare: false);
             Ui(() => beike.Close());
             WaitClosed(beike);
             Click("button_kaike");
@@ -161,6 +143,16 @@ namespace QuanoRix.Tests
             Assert.Equal(LanguageHelper.get_message(220), Message());
             Assert.Equal(0, ketangobj.ketangid);
             Assert.Contains(p, Ui(() => Host.Application.Presentations.Cast<object>().ToList()));
+            // The stop choice is not carried into the next lesson: Cancel keeps it running.
+            Click("button_kaike");   // the stop cleared the course, so fkaike chooses it again
+            Do(() => Get<Button>(WaitFor<fkaike>(), "button_yesok").PerformClick());
+            var code = WaitFor<fsigncode>();
+            Ui(() => code.Close());
+            Do(() => p.Close());
+            opt = WaitFor<fcloseopt>(x => x != opt);
+            Do(() => Get<Button>(opt, "button_cancel").PerformClick());
+            WaitClosed(opt);
+            Assert.True(ketangobj.ketangid > 0);
         }
 
         [Fact]

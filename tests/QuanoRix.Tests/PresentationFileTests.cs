@@ -32,20 +32,25 @@ namespace QuanoRix.Tests
         }
 
         [Fact]
-        public void Upload_puts_the_presentation_on_the_servers_list()
+        public void Upload_puts_the_presentation_on_the_servers_list_with_its_latest_changes()
         {
             SignIn();
             int before = Uploaded().Count;
-            Click("button_upload");
-            var f = WaitFor<fupload>();
-            Do(() => Get<Button>(f, "button_upload").PerformClick());
-            Assert.Equal(LanguageHelper.get_message(293), Message());
-            var list = Uploaded();
-            Assert.Equal(before + 1, list.Count);
             var p = Host.Application.ActivePresentation;
-            Assert.Equal(p.Name, (string)list.Last()["title"]);
-            using (var wc = new WebClient())
-                Assert.Equal(File.ReadAllBytes(p.FullName), wc.DownloadData((string)list.Last()["filepath"]));
+            for (int i = 1; i <= 2; i++)
+            {
+                Click("button_upload");
+                var f = WaitFor<fupload>();
+                Do(() => Get<Button>(f, "button_upload").PerformClick());
+                Assert.Equal(LanguageHelper.get_message(293), Message());
+                var list = Uploaded();
+                Assert.Equal(before + i, list.Count);
+                Assert.Equal(p.Name, (string)list.Last()["title"]);
+                using (var wc = new WebClient())
+                    Assert.Equal(i == 2, System.Text.Encoding.UTF8.GetString(wc.DownloadData((string)list.Last()["filepath"])).Contains("Changed slide"));
+                // A change after the first upload, which the second one must hold.
+                if (i == 1) Ui(() => p.Slides[1].Shapes.AddTextbox(Microsoft.Office.Core.MsoTextOrientation.msoTextOrientationHorizontal, 0, 0, 200, 40).TextFrame.TextRange.Text = "Changed slide");
+            }
         }
 
         [Fact]

@@ -85,13 +85,17 @@ namespace QuanoRix.Tests
             Command("type=slide&content=stop");
             WaitUntil(() => Host.Application.SlideShowWindows.Count == 0);
 
-            foreach (var screen in new[] { Tuple.Create("ceyan_result", typeof(fceydetail)), Tuple.Create("wenda_result", typeof(faskdetail)), Tuple.Create("toupiao_result", typeof(ftoudetail)) })
+            // Each result screen replaces the one before; stoponppt closes the last.
+            System.Windows.Forms.Form shown = null;
+            foreach (var screen in new[] { Tuple.Create("wenda_result", typeof(faskdetail)), Tuple.Create("toupiao_result", typeof(ftoudetail)), Tuple.Create("ceyan_result", typeof(fceydetail)) })
             {
                 Command("type=playonppt&playtype=" + screen.Item1 + "&playobjectid=1");
                 var f = WaitFor<System.Windows.Forms.Form>(x => x.GetType() == screen.Item2);
-                Command("type=stoponppt");
-                WaitClosed(f);
+                if (shown != null) WaitClosed(shown);
+                shown = f;
             }
+            Command("type=stoponppt");
+            WaitClosed(shown);
         }
     }
 }

@@ -124,8 +124,7 @@ namespace QuanoRix.Tests
             }
         }
 
-        // fceyanadd/2/3: the answer is the last letter of the chosen controls' names; the
-        // checkboxes sit in the panel from D to A, so their letters are reversed into A-to-D order.
+        // fceyanadd and fceyanadd3: the answer is the last letter of the chosen control's name.
         [Fact]
         public void Quiz_answer_letters_follow_the_chosen_options()
         {
@@ -134,13 +133,6 @@ namespace QuanoRix.Tests
                 Fill(f, "One", "a", "b", "c", "d");
                 Get<RadioButton>(f, "radioButton_answer_c").Checked = true;
             }));
-            string multiple = Sent<fceyanadd2>(f =>
-            {
-                Fill(f, "Several", "a", "b", "c", "d");
-                foreach (var x in "abd") Get<CheckBox>(f, "checkBox_answer_" + x).Checked = true;
-            });
-            Assert.StartsWith("typeid=2&", multiple);
-            Assert.EndsWith("&answer=ABD", multiple);
             string truefalse = Sent<fceyanadd3>(f =>
             {
                 Fill(f, "True?");

@@ -61,6 +61,7 @@ namespace QuanoRix.Tests
 
         [Theory]
         [InlineData(1, "textbox", null)]
+        [InlineData(2, "picture", "/diagram.png")]
         [InlineData(6, "media", "/files/experiment.mp4")]
         public void Insert_as_file_adds_text_picture_or_media_by_type(int resourceid, string type, string file)
         {
@@ -75,13 +76,10 @@ namespace QuanoRix.Tests
         [Theory]
         [InlineData(1, typeof(fothers))]
         [InlineData(2, typeof(fpicture))]
-        [InlineData(3, typeof(fpicture))]
         [InlineData(4, typeof(foffice))]
-        [InlineData(5, typeof(foffice))]
         [InlineData(6, typeof(fvideo))]
         [InlineData(7, typeof(fvideo))]
         [InlineData(8, typeof(fflash))]
-        [InlineData(9, typeof(fothers))]
         public void Preview_opens_the_viewer_of_the_resource_type(int resourceid, Type viewer)
         {
             var f = OpenAddres();

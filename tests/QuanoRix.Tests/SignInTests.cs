@@ -13,13 +13,17 @@ namespace QuanoRix.Tests
         public SignInTests() { Reset(); }
 
         [Fact]
-        public void Sign_in_fills_the_user_and_shows_the_class_group()
+        public void Sign_in_fills_the_user_and_shows_the_class_group_and_the_users_picture()
         {
+            SignIn("teacher2", "pass2");
+            Assert.Equal(32, Ribbon.menu_onluser.Image.Width);
+            Reset();
             SignIn();
             Assert.Equal("teacher1", userobj.username);
             Assert.True(Ribbon.hdke_group2.Visible);
             Assert.False(Ribbon.hdke_group1.Visible);
             Assert.NotEqual(0, ketangobj.courseid);
+            Assert.Null(Ribbon.menu_onluser.Image);
         }
 
         [Fact]

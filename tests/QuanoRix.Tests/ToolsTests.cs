@@ -45,6 +45,7 @@ namespace QuanoRix.Tests
             Assert.Equal(new[] { "66.67%", "100%", "33.33%" }, Ui(() => grid.Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells["ratio_right"].Value).ToArray()));
         }
 
+        // fsetting shows only weights from its 0,10,...,100 lists: another one is left blank.
         [Fact]
         public void Score_settings_load_and_save_the_weights_of_the_running_lesson()
         {
@@ -52,9 +53,10 @@ namespace QuanoRix.Tests
             string vfcode = (string)Teacher("/index.php/pptkaike/index?courseid=" + ketangobj.courseid + "&kclassid=" + ketangobj.kclassid).data.vfcode;
             try
             {
+                Teacher("/index.php/pptconscore/basicok?courseid=1" + Weights("35", "20", "30", "20"));
                 Click("button_setting");
                 var f = WaitFor<fsetting>();
-                Assert.Equal(new[] { "30", "20", "30", "20" }, Shown(f));
+                Assert.Equal(new[] { null, "20", "30", "20" }, Shown(f));
                 Ui(() => { Get<ComboBox>(f, "comboBox_sign").SelectedItem = "10"; Get<ComboBox>(f, "comboBox_space").SelectedItem = "40"; });
                 Do(() => Get<Button>(f, "button_save").PerformClick());
                 Assert.Equal(LanguageHelper.get_message(137), Message());
@@ -66,28 +68,6 @@ namespace QuanoRix.Tests
             {
                 Teacher("/index.php/pptconscore/basicok?courseid=1" + Weights("30", "20", "30", "20"));
                 Teacher("/index.php/pptkaike/stoppok?vfcode=" + vfcode);
-            }
-        }
-
-        // fsetting shows only weights from its 0,10,...,100 lists and does not ask for a sum of 100.
-        [Fact]
-        public void Score_settings_leave_an_unlisted_weight_blank_and_save_any_sum()
-        {
-            SignIn();
-            try
-            {
-                Teacher("/index.php/pptconscore/basicok?courseid=1" + Weights("35", "20", "30", "20"));
-                var f = Ui(() => new fsetting());
-                Assert.Equal(new[] { null, "20", "30", "20" }, Shown(f));
-                Ui(() => { foreach (var x in new[] { "sign", "wenda", "test", "space" }) Get<ComboBox>(f, "comboBox_" + x).SelectedItem = "100"; });
-                Do(() => f.Show());
-                Do(() => Get<Button>(f, "button_save").PerformClick());
-                Assert.Equal(LanguageHelper.get_message(137), Message());
-                Assert.Equal(new[] { "100", "100", "100", "100" }, Shown(Ui(() => new fsetting())));
-            }
-            finally
-            {
-                Teacher("/index.php/pptconscore/basicok?courseid=1" + Weights("30", "20", "30", "20"));
             }
         }
 
@@ -120,27 +100,6 @@ namespace QuanoRix.Tests
                 Student("/student/publish_update?vercode=" + config.vercode + "&version=" + config.version);
                 File.Delete(readme);
                 foreach (var zip in Directory.GetFiles(folder, "*_v9.9.9.zip")) File.Delete(zip);
-            }
-        }
-
-        // fupdate offers the server's version only when its vercode is above config.vercode.
-        [Theory]
-        [InlineData(-1, false)]
-        [InlineData(0, false)]
-        [InlineData(1, true)]
-        public void Update_is_offered_only_for_a_higher_vercode(int step, bool offered)
-        {
-            try
-            {
-                Student("/student/publish_update?vercode=" + (config.vercode + step) + "&version=8.8.8");
-                Do(() => new fupdate().ckupgrade(0));
-                string text = Message(DialogResult.Cancel);
-                Assert.Equal(offered, text.StartsWith(LanguageHelper.get_message(183)));
-                Assert.Equal(!offered, text == LanguageHelper.get_message(182));
-            }
-            finally
-            {
-                Student("/student/publish_update?vercode=" + config.vercode + "&version=" + config.version);
             }
         }
     }

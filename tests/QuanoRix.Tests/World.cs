@@ -147,8 +147,9 @@ namespace QuanoRix.Tests
             Ui(() => { LanguageHelper.set_language("en"); });
         }
 
-        /// <summary>Signs in through the sign-in dialog and prepares the lesson in fbeike.</summary>
-        public static void SignIn(string user = "teacher1", string password = "pass1", bool remember = false, int course = 0, int kclass = 0)
+        /// <summary>Signs in through the sign-in dialog and prepares the lesson in fbeike, or with
+        /// prepare false leaves fbeike open; returns fbeike.</summary>
+        public static fbeike SignIn(string user = "teacher1", string password = "pass1", bool remember = false, int course = 0, int kclass = 0, bool prepare = true)
         {
             Click("button_login");
             var login = WaitFor<flogin>();
@@ -160,6 +161,7 @@ namespace QuanoRix.Tests
             });
             Do(() => Get<Button>(login, "button_login").PerformClick());
             var beike = WaitFor<fbeike>();
+            if (!prepare) return beike;
             Ui(() =>
             {
                 Get<ComboBox>(beike, "comboBox_course").SelectedIndex = course;
@@ -167,6 +169,7 @@ namespace QuanoRix.Tests
             });
             Do(() => Get<Button>(beike, "button_yesok").PerformClick());
             WaitClosed(beike);
+            return beike;
         }
 
         /// <summary>The row of a form's dataGridView1 whose cell in column holds value, else -1.</summary>
