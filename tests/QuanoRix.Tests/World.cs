@@ -49,16 +49,18 @@ namespace QuanoRix.Tests
             // The UI thread must not touch World's statics while this initializer runs.
             var ready = new ManualResetEvent(false);
             Host host = null;
+            Exception failed = null;
             var ui = new Thread(() =>
             {
-                host = Host.Start(null);
+                try { host = Host.Start(null); }
+                catch (Exception e) { failed = e; ready.Set(); return; }
                 host.Window.Load += (s, e) => ready.Set();
                 Application.Run(host.Window);
             });
             ui.SetApartmentState(ApartmentState.STA);
             ui.IsBackground = true;
             ui.Start();
-            ready.WaitOne();
+            if (!ready.WaitOne(60000) || failed != null) throw new InvalidOperationException("the add-in did not start", failed);
             Host = host;
         }
 
