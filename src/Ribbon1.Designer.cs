@@ -20,13 +20,14 @@ namespace QuanoRix
             if(userobj.username.Length>0){
                 if(userobj.wx_facepic.Length>0){
                     //proccess weixin user header
+                    string facepic_file = System.IO.Path.Combine(installfolder, userobj.wx_openid+".png");
                     System.Net.WebClient wc = new System.Net.WebClient();
                     try{
-                        wc.DownloadFile(userobj.wx_facepic, installfolder+"\\"+userobj.wx_openid+".png");
+                        wc.DownloadFile(userobj.wx_facepic, facepic_file);
                     }catch(Exception){}
                     wc.Dispose();
-                    if(System.IO.File.Exists(installfolder+"\\"+userobj.wx_openid+".png")){
-                        userobj.wx_facepic_temp = System.IO.Path.Combine(installfolder, userobj.wx_openid+".png");
+                    if(System.IO.File.Exists(facepic_file)){
+                        userobj.wx_facepic_temp = facepic_file;
                     }    
                 }
                 if(userobj.wx_facepic_temp.Length>0){

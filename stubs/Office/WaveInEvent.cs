@@ -12,7 +12,6 @@ namespace NAudio.Wave
     {
         const int BufferMilliseconds = 100;
         volatile bool recording;
-        Thread thread;
 
         public WaveFormat WaveFormat { get; set; } = new WaveFormat(16000, 16, 1);
         public event EventHandler<WaveInEventArgs> DataAvailable;
@@ -23,8 +22,7 @@ namespace NAudio.Wave
             string wav = Environment.GetEnvironmentVariable("QUANORIX_MICROPHONE_WAV");
             WaveFileReader source = string.IsNullOrEmpty(wav) ? null : new WaveFileReader(wav);
             recording = true;
-            thread = new Thread(() => Record(source)) { IsBackground = true };
-            thread.Start();
+            new Thread(() => Record(source)) { IsBackground = true }.Start();
         }
 
         void Record(WaveFileReader source)
