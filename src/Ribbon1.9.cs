@@ -56,6 +56,15 @@ namespace QuanoRix
                     userobj.socketip = json_user_obj.socketip.ToString();
                     userobj.socketport = Convert.ToInt32(json_user_obj.socketport);
                     userobj.xapikey = json_user_obj.xapikey.ToString();
+                    // The picture that login_success downloaded is shown again.
+                    string facepic_file = System.IO.Path.Combine(installfolder, userobj.wx_openid + ".png");
+                    if (userobj.wx_facepic.Length > 0 && System.IO.File.Exists(facepic_file))
+                    {
+                        userobj.wx_facepic_temp = facepic_file;
+                        System.Drawing.Image img_io = System.Drawing.Image.FromFile(facepic_file);
+                        menu_onluser.Image = new System.Drawing.Bitmap(img_io);
+                        img_io.Dispose();
+                    }
                     this.hdke_group1.Visible = false;
                     this.hdke_group2.Visible = true;
                     this.menu_onluser.Label = userobj.truename + "\r\n";

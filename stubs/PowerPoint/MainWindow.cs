@@ -132,7 +132,7 @@ namespace PowerPointHost
                 if (!large) button.TextAlign = button.ImageAlign = ContentAlignment.MiddleLeft;
                 button.Tag = large ? 32 : 16;
                 var ribbon_button = item as RibbonButton;
-                if (ribbon_button != null) button.Click += (s, e) => ribbon_button.PerformClick();
+                if (ribbon_button != null) button.Click += (s, e) => click(ribbon_button);
                 else button.Click += (s, e) => menu_for(((RibbonMenu)item).Items).Show(button, 0, button.Height);
                 box.Controls.Add(button);
                 bound.Add(new Bound { control = button, item = item });
@@ -169,6 +169,13 @@ namespace PowerPointHost
             }
         }
 
+        // As in PowerPoint, a ribbon callback that throws fails alone and the window stays up.
+        static void click(RibbonButton button)
+        {
+            try { button.PerformClick(); }
+            catch (Exception ex) { Console.Error.WriteLine(ex); }
+        }
+
         ContextMenuStrip menu_for(IList<RibbonControl> items)
         {
             var menu = new ContextMenuStrip();
@@ -183,7 +190,7 @@ namespace PowerPointHost
                 var entry = new ToolStripMenuItem(item.Label);
                 var b = item as RibbonButton;
                 var m = item as RibbonMenu;
-                if (b != null) { entry.Image = b.Image; entry.Click += (s, e) => b.PerformClick(); }
+                if (b != null) { entry.Image = b.Image; entry.Click += (s, e) => click(b); }
                 if (m != null) { entry.Image = m.Image; fill_menu(entry.DropDownItems, m.Items); }
                 target.Add(entry);
             }

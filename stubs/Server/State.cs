@@ -15,7 +15,7 @@ class Reply { public int student; public string content, addtime; }
 class Question { public int id, courseid, student; public string content, addtime; public List<Reply> replies = new(); }
 class HwQuestion { public int id, typeid; public string title, answer; }
 class Homework { public int id, courseid, kclassid; public string title; public List<HwQuestion> questions = new(); public Dictionary<string, List<string>> results = new(); }
-class SpaceItem { public int id, courseid, kclassid, student; public string content, addtime; public List<string> files = new(); }
+class SpaceItem { public int id, courseid, kclassid, student; public string content, link, addtime; public List<string> files = new(); }
 class Activity { public List<Quiz> quizzes, votes; public List<Question> questions; public List<Homework> homework; public List<SpaceItem> space; public Dictionary<string, int> scores; }
 class Users { public Item school; public List<Teacher> teachers; public List<Student> students; }
 class Update { public int vercode; public string version; }
@@ -154,7 +154,7 @@ static class St
         var first = files.FirstOrDefault();
         int kind = first == null ? 0 : Media(first.fileext);
         return new { id = s.id, content = s.content, authorname = U.students.FirstOrDefault(x => x.userid == s.student)?.realname ?? "", addtime = s.addtime,
-            typeid = kind == 4 || kind == 5 ? 1 : kind == 2 ? 2 : 0, link = "", filepath = first?.filepath ?? "", convert2ext = "", isconverted = 0,
+            typeid = kind == 4 || kind == 5 ? 1 : kind == 2 ? 2 : 0, link = s.link ?? "", filepath = first?.filepath ?? "", convert2ext = "", isconverted = 0,
             totalpage = files.Count, swfpath = "", file_json = JsonSerializer.Serialize(files) };
     }
 }

@@ -63,7 +63,7 @@ static class StudentSide
         // Files come as multipart fields (any name); without files the post is text only.
         R(app, "/student/space", c => As(c, H.I(c, "courseid"), s =>
         {
-            var item = new SpaceItem { id = St.Next(), courseid = H.I(c, "courseid"), kclassid = s.kclassid, student = s.userid, content = H.P(c, "content"), addtime = St.Now };
+            var item = new SpaceItem { id = St.Next(), courseid = H.I(c, "courseid"), kclassid = s.kclassid, student = s.userid, content = H.P(c, "content"), link = H.P(c, "link"), addtime = St.Now };
             foreach (var f in c.Request.HasFormContentType ? c.Request.Form.Files : Enumerable.Empty<IFormFile>())
             {
                 string key = "space/" + item.id + "/" + H.Name(f);

@@ -59,7 +59,10 @@ namespace QuanoRix.Tests
             string file = Path.Combine(Path.GetTempPath(), "quanorix_song.mp3");
             File.WriteAllBytes(file, new byte[64]);
             using (var wc = new WebClient())
+            {
                 wc.UploadFile(Server + "/student/space?student=stu2&courseid=" + ketangobj.courseid + "&content=My+song", file);
+                wc.DownloadString(Server + "/student/space?student=stu2&courseid=" + ketangobj.courseid + "&content=Notes&link=https://example.org/notes");
+            }
             Click("button_space");
             var f = WaitFor<fspace>();
             var grid = Get<DataGridView>(f, "dataGridView1");
@@ -67,8 +70,13 @@ namespace QuanoRix.Tests
             Assert.Equal("Mia Wang", Ui(() => grid.Rows[row].Cells["authorname"].Value));
             Ui(() => grid.CurrentCell = grid.Rows[row].Cells["caozuo"]);
             Fire(grid, "OnCellContentClick", new DataGridViewCellEventArgs(4, row), false);
-            WaitFor<fvideo>();
+            var video = WaitFor<fvideo>();
             Assert.EndsWith("/quanorix_song.mp3", spaceobj.filepath);
+            Ui(() => video.Close());
+            row = Ui(() => grid.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells["resourcetitle"].Value == "Notes").Index);
+            Ui(() => grid.CurrentCell = grid.Rows[row].Cells["caozuo"]);
+            Fire(grid, "OnCellContentClick", new DataGridViewCellEventArgs(4, row), false);
+            Assert.EndsWith("https://example.org/notes", Ui(() => Get<Label>(WaitFor<fzsothers>(), "label_url").Text));
         }
 
         [Fact]

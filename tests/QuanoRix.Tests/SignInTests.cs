@@ -29,23 +29,24 @@ namespace QuanoRix.Tests
         [Fact]
         public void Remembered_user_is_signed_in_again_when_the_add_in_starts()
         {
-            SignIn(remember: true);
+            SignIn("teacher2", "pass2", remember: true);
             string key = userobj.xapikey;
             // The add-in starts again: nothing in memory, then the host raises the ribbon's Load.
             Ui(() =>
             {
-                userobj.username = ""; userobj.userid = 0; userobj.xapikey = ""; userobj.truename = "";
+                userobj.username = ""; userobj.userid = 0; userobj.xapikey = ""; userobj.truename = ""; userobj.wx_facepic_temp = ""; Ribbon.menu_onluser.Image = null;
                 Ribbon.hdke_group1.Visible = true; Ribbon.hdke_group2.Visible = false;
                 Ribbon.OnLoad();
             });
             try
             {
-                Assert.Equal("teacher1", userobj.username);
-                Assert.Equal(1, userobj.userid);
+                Assert.Equal("teacher2", userobj.username);
+                Assert.Equal(2, userobj.userid);
                 Assert.Equal(key, userobj.xapikey);
                 Assert.True(Ribbon.hdke_group2.Visible);
                 Assert.False(Ribbon.hdke_group1.Visible);
-                Assert.Equal("Alice Chen\r\n", Ribbon.menu_onluser.Label);
+                Assert.Equal("王老师\r\n", Ribbon.menu_onluser.Label);
+                Assert.Equal(32, Ribbon.menu_onluser.Image.Width);
             }
             finally
             {
