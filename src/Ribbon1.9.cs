@@ -61,9 +61,7 @@ namespace QuanoRix
                     if (userobj.wx_facepic.Length > 0 && System.IO.File.Exists(facepic_file))
                     {
                         userobj.wx_facepic_temp = facepic_file;
-                        System.Drawing.Image img_io = System.Drawing.Image.FromFile(facepic_file);
-                        menu_onluser.Image = new System.Drawing.Bitmap(img_io);
-                        img_io.Dispose();
+                        show_facepic();
                     }
                     this.hdke_group1.Visible = false;
                     this.hdke_group2.Visible = true;

@@ -16,6 +16,14 @@ namespace QuanoRix
             this.login.ShowDialog();
         }
         
+        // Shows userobj.wx_facepic_temp on the user menu from a copy, so that the file stays unlocked.
+        private void show_facepic(){
+            System.Drawing.Image img_io = System.Drawing.Image.FromFile(userobj.wx_facepic_temp);
+            System.Drawing.Image img_io2 = new System.Drawing.Bitmap(img_io);
+            menu_onluser.Image = img_io2;
+            img_io.Dispose();
+        }
+
         public void login_success(){
             if(userobj.username.Length>0){
                 if(userobj.wx_facepic.Length>0){
@@ -31,10 +39,7 @@ namespace QuanoRix
                     }    
                 }
                 if(userobj.wx_facepic_temp.Length>0){
-                    System.Drawing.Image img_io = System.Drawing.Image.FromFile(userobj.wx_facepic_temp);
-                    System.Drawing.Image img_io2 = new System.Drawing.Bitmap(img_io);
-                    menu_onluser.Image = img_io2;
-                    img_io.Dispose();
+                    show_facepic();
                 }
                 this.hdke_group1.Visible = false;
                 this.hdke_group2.Visible = true;
