@@ -26,7 +26,7 @@ namespace QuanoRix
                 webclient.Headers.Add("Cookie", config.langcookie_wx + "=" + LanguageHelper.get_language());
                 // A failed request throws out of this method; only the parsing below is caught.
                 byte[] postData = webclient.DownloadData(config.mdomain + @"/index.php/pptkaike/checkold?schoolid=" + userobj.schoolid + "&userid=" + userobj.userid + "&apikey=" + userobj.xapikey);
-                string getString = Encoding.ASCII.GetString(postData);
+                string getString = Encoding.UTF8.GetString(postData);
                 webclient.Dispose();
                 dynamic jsonobj;
                 try

@@ -27,7 +27,7 @@ namespace QuanoRix
             // Runs synchronously, and network or HTTP errors thrown here are not caught in this
             // method.
             Byte[] wcBytes = wc.DownloadData(config.mdomain + "/index.php/pptkaike/index?schoolid=" + userobj.schoolid+"&userid="+userobj.userid+"&courseid="+ketangobj.courseid+"&treeid="+ketangobj.treeid+"&kclassid="+ketangobj.kclassid+"&apikey="+userobj.xapikey);
-            string baiduMessage = Encoding.ASCII.GetString(wcBytes);
+            string baiduMessage = Encoding.UTF8.GetString(wcBytes);
             wc.Dispose();
             dynamic api_response;
             try

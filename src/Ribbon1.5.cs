@@ -114,7 +114,7 @@ namespace QuanoRix
             WebClient MyWebClient = new WebClient();
             MyWebClient.Headers.Add("Cookie", config.langcookie_pc + "=" + LanguageHelper.get_language());
             Byte[] buff = MyWebClient.DownloadData(userobj.xdomain + "/apiv3/zhibocx/status?schoolid=" + userobj.schoolid + "&userid="+ userobj.userid +"&courseid=" + ketangobj.courseid + "&classid=" + ketangobj.kclassid);
-            string s = System.Text.Encoding.ASCII.GetString(buff);
+            string s = System.Text.Encoding.UTF8.GetString(buff);
             MyWebClient.Dispose();
             dynamic result;
 

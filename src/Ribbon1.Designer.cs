@@ -183,7 +183,7 @@ namespace QuanoRix
             System.Net.WebClient wc_down = new System.Net.WebClient();
             wc_down.Headers.Add("Cookie",config.langcookie_wx+"="+LanguageHelper.get_language());
             byte []ret_by = wc_down.DownloadData(durl);
-            String retstr = System.Text.Encoding.ASCII.GetString(ret_by);
+            String retstr = System.Text.Encoding.UTF8.GetString(ret_by);
             wc_down.Dispose();
         }
         

@@ -160,7 +160,7 @@ namespace QuanoRix
             WebClient web_client = new WebClient();
             web_client.Headers.Add("Cookie", config.langcookie_wx + "=" + LanguageHelper.get_language());
             byte[] responseBytes = web_client.DownloadData(select_url);
-            string responseJson = Encoding.ASCII.GetString(responseBytes);
+            string responseJson = Encoding.UTF8.GetString(responseBytes);
             web_client.Dispose();
             dynamic obj;
 

@@ -22,7 +22,7 @@ namespace QuanoRix
             WebClient MyWebClient = new WebClient();
             MyWebClient.Headers.Add("Cookie", config.langcookie_pc + "=" + LanguageHelper.get_language());///增加语言参数
             byte[] pageData = MyWebClient.DownloadData(userobj.xdomain+"/huaketang/addres/tree?userid=" + userobj.userid + "&courseid=" + courseid + "&apikey=" + userobj.xapikey);
-            string pageHtml = Encoding.ASCII.GetString(pageData);
+            string pageHtml = Encoding.UTF8.GetString(pageData);
             MyWebClient.Dispose();
             dynamic htmldata;
             try

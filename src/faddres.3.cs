@@ -65,7 +65,7 @@ namespace QuanoRix
                     // The language cookie makes the service return msg in the user's language.
                     client.Headers.Add("Cookie", config.langcookie_pc + "=" + LanguageHelper.get_language());
                     byte[] bytes = client.DownloadData(userobj.xdomain + "/huaketang/addres/resource?userid=" + userobj.userid + "&resourceid=" + str2 + "&apikey=" + userobj.xapikey);
-                    string result = Encoding.ASCII.GetString(bytes);
+                    string result = Encoding.UTF8.GetString(bytes);
                     client.Dispose();
                     try
                     {

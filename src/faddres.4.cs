@@ -43,7 +43,7 @@ namespace QuanoRix
                     // language.
                     webclient_1.Headers.Add("Cookie", config.langcookie_pc + "=" + LanguageHelper.get_language());
                     byte[] getdata_1 = webclient_1.DownloadData(userobj.xdomain + "/huaketang/addres/resource?userid=" + userobj.userid + "&resourceid=" + f_type + "&apikey=" + userobj.xapikey);
-                    String getdata_str_1 = System.Text.Encoding.ASCII.GetString(getdata_1);
+                    String getdata_str_1 = System.Text.Encoding.UTF8.GetString(getdata_1);
                     webclient_1.Dispose();
                     dynamic getdata_json_1;
                     try
@@ -87,7 +87,7 @@ namespace QuanoRix
                         {
                             WebClient webclient_2 = new WebClient();
                             byte[] getdata_2 = webclient_2.DownloadData(x_data.filepath.ToString());
-                            String getdata_str_2 = System.Text.Encoding.ASCII.GetString(getdata_2);
+                            String getdata_str_2 = System.Text.Encoding.UTF8.GetString(getdata_2);
                             webclient_2.Dispose();
                             if (getdata_str_2.Length == 0)
                             {

@@ -40,7 +40,7 @@ namespace QuanoRix
 		            // The language cookie lets the server word its msg in the user's language.
 		            web.Headers.Add("Cookie", config.langcookie_pc + "=" + LanguageHelper.get_language());
 			        mybyte = web.DownloadData(userobj.xdomain + "/huaketang/addres/resource?userid=" + userobj.userid + "&resourceid=" + resourceid + "&apikey=" + userobj.xapikey);
-			        response = System.Text.Encoding.ASCII.GetString(mybyte);
+			        response = System.Text.Encoding.UTF8.GetString(mybyte);
 			        web.Dispose();
 			        try
 			        {

@@ -65,7 +65,7 @@ namespace QuanoRix {
 
 			byte[] result = wClient.DownloadData(userobj.xdomain + "/huaketang/addres/index?userid=" + userobj.userid + "&apikey=" + userobj.xapikey);
 
-			string outstr = Encoding.ASCII.GetString(result);
+			string outstr = Encoding.UTF8.GetString(result);
 
 			wClient.Dispose();
 

@@ -67,7 +67,7 @@ namespace QuanoRix {
             string posturl = config.mdomain + "/index.php/pptceyan/detail?schoolid=" + userobj.schoolid + "&userid=" + userobj.userid + "&courseid=" + ketangobj.courseid + "&questid=" + curquestionid + "&banjiid=" + ketangobj.kclassid + "&apikey=" + userobj.xapikey; 
             try {
                 byte[] resultBytes = webclient.DownloadData(posturl);
-                responseString = Encoding.ASCII.GetString(resultBytes);
+                responseString = Encoding.UTF8.GetString(resultBytes);
             }
             catch (Exception ex) { 
                 cangengx = true;

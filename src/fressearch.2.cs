@@ -20,7 +20,7 @@ namespace QuanoRix
             // The language cookie makes the server answer in the user's language.
             wc.Headers.Add("Cookie", config.langcookie_pc + "=" + LanguageHelper.get_language());
             byte[] getByte = wc.DownloadData(userobj.xdomain + "/huaketang/addres/resource?userid=" + userobj.userid + "&resourceid="+resourceid+"&apikey=" + userobj.xapikey);
-            string spaceinfo = System.Text.Encoding.ASCII.GetString(getByte);
+            string spaceinfo = System.Text.Encoding.UTF8.GetString(getByte);
             wc.Dispose();
             dynamic json;
             try

@@ -33,7 +33,7 @@ namespace QuanoRix
             MyWebClient.Headers.Add("Cookie", config.langcookie_pc + "=" + LanguageHelper.get_language());
             byte[] pageData = MyWebClient.DownloadData(userobj.xdomain + "/huaketang/addres/resource?userid=" + userobj.userid + "&resourceid=" + this.resourceid + "&apikey=" + userobj.xapikey);
             // The reply is read as ASCII, so any byte above 127 becomes '?'.
-            string addressJson = Encoding.ASCII.GetString(pageData);
+            string addressJson = Encoding.UTF8.GetString(pageData);
             MyWebClient.Dispose();
 
             dynamic addres = null;
@@ -86,7 +86,7 @@ namespace QuanoRix
                     pageData = MyWebClient1.DownloadData(filepath);
                     // The text resource is decoded as ASCII too. An empty reply is shown as an
                     // error.
-                    string resultStr = Encoding.ASCII.GetString(pageData);
+                    string resultStr = Encoding.UTF8.GetString(pageData);
                     MyWebClient1.Dispose();
                     if (resultStr.Length == 0)
                     {

@@ -63,7 +63,7 @@ namespace QuanoRix
             //url路径
             Byte[] pageData = myWebClient.DownloadData(userobj.xdomain + "/huaketang/ressearch/index?userid=" + userobj.userid + "&apikey=" + userobj.xapikey + "&keyword=" + Helpers.HttpHelper.UrlEncode(keyword));
             // Bytes above 0x7F decode as '?', so only ASCII text in the reply survives intact.
-            string pageHtml = System.Text.Encoding.ASCII.GetString(pageData);
+            string pageHtml = System.Text.Encoding.UTF8.GetString(pageData);
             myWebClient.Dispose();
             //使用ASCII解析网页并且赋到一个string类型里去
             dynamic json;

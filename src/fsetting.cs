@@ -30,7 +30,7 @@ namespace QuanoRix
             WebClient mywebclient = new WebClient();
             mywebclient.Headers.Add("Cookie", config.langcookie_wx + "=" + LanguageHelper.get_language());
             byte[] responseData = mywebclient.DownloadData(config.mdomain + "/index.php/pptconscore/index?schoolid=" + userobj.schoolid + "&userid=" + userobj.userid + "&courseid=" + ketangobj.courseid + "&apikey=" + userobj.xapikey);
-            String recvdata = Encoding.ASCII.GetString(responseData);            
+            String recvdata = Encoding.UTF8.GetString(responseData);            
             mywebclient.Dispose();
             
             dynamic myjson;

@@ -141,7 +141,7 @@ namespace QuanoRix
             {
                 Byte[] pageData = MyWebClient.DownloadData(config.mdomain + "/index.php/pptsigned/index?schoolid=" + userobj.schoolid + "&userid=" + userobj.userid + "&courseid=" + courseid + "&apikey=" + userobj.xapikey); //从指定网站下载数据
 
-                mstr = System.Text.Encoding.ASCII.GetString(pageData);
+                mstr = System.Text.Encoding.UTF8.GetString(pageData);
             }
             catch (Exception) 
             {

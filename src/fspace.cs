@@ -76,7 +76,7 @@ namespace QuanoRix
             try
             {
                 byte[] buffer = objClient.DownloadData(config.mdomain + "/index.php/pptspace/index?schoolid=" + userobj.schoolid + "&userid=" + userobj.userid + "&courseid=" + ketangobj.courseid + "&kclassid=" + ketangobj.kclassid + "&apikey=" + userobj.xapikey);
-                strWebData = Encoding.ASCII.GetString(buffer);
+                strWebData = Encoding.UTF8.GetString(buffer);
             }
             catch (System.Exception)
             {

@@ -33,7 +33,7 @@ namespace QuanoRix
                 userobj.schoolid + "&userid=" +
                 userobj.userid + "&workid=" + curworkid + "&kclassid=" + ketangobj.kclassid + "&apikey=" + userobj.xapikey);
 
-            string strgetworkdoneratio = Encoding.ASCII.GetString(getworkdoneratio);
+            string strgetworkdoneratio = Encoding.UTF8.GetString(getworkdoneratio);
             wc_getworkdoneratio.Dispose();
 
             dynamic objworkdoneratio;
@@ -97,7 +97,7 @@ namespace QuanoRix
                 userobj.schoolid + "&userid=" +
                 userobj.userid + "&workid=" + curworkid + "&kclassid=" + ketangobj.kclassid + "&apikey=" + userobj.xapikey);
 
-            string strgetquestratioright = Encoding.ASCII.GetString(getquestratioright);
+            string strgetquestratioright = Encoding.UTF8.GetString(getquestratioright);
 
             wc_getquestratioright.Dispose();
 

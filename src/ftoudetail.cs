@@ -70,7 +70,7 @@ namespace QuanoRix
             {
                 //下载数据到客户端
                 Byte[] buffer = wc.DownloadData(madr);
-                rt = Encoding.ASCII.GetString(buffer);
+                rt = Encoding.UTF8.GetString(buffer);
             }
             catch (Exception)
             {

@@ -249,14 +249,14 @@ app.WaitForShutdown();
 
 static class H
 {
-    static readonly JsonSerializerOptions Opts = new() { IncludeFields = true };
+    // Non-ASCII text is written as it is, in UTF-8, as the school's server sends it.
+    static readonly JsonSerializerOptions Opts = new() { IncludeFields = true, Encoder = System.Text.Encodings.Web.JavaScriptEncoder.UnsafeRelaxedJsonEscaping };
     public static string P(HttpContext c, string k)
     {
         if (c.Request.Query.TryGetValue(k, out var q)) return q.ToString();
         return c.Request.HasFormContentType && c.Request.Form.TryGetValue(k, out var f) ? f.ToString() : "";
     }
     public static int I(HttpContext c, string k) => int.TryParse(P(c, k), out int v) ? v : 0;
-    // The default encoder writes every non-ASCII character as \uXXXX: the add-in decodes replies as ASCII.
     public static string JsonText(object o) => JsonSerializer.Serialize(o, Opts);
     public static IResult Json(object o) => Results.Text(JsonText(o), "application/json; charset=utf-8");
     public static IResult Out(object o) => o as IResult ?? Json(o);

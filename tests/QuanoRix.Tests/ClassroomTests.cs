@@ -67,7 +67,7 @@ namespace QuanoRix.Tests
             var f = WaitFor<fspace>();
             var grid = Get<DataGridView>(f, "dataGridView1");
             int row = Ui(() => grid.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells["resourcetitle"].Value == "My song").Index);
-            Assert.Equal("Mia Wang", Ui(() => grid.Rows[row].Cells["authorname"].Value));
+            Assert.Equal("Mia Wang 王美", Ui(() => grid.Rows[row].Cells["authorname"].Value));
             Ui(() => grid.CurrentCell = grid.Rows[row].Cells["caozuo"]);
             Fire(grid, "OnCellContentClick", new DataGridViewCellEventArgs(4, row), false);
             var video = WaitFor<fvideo>();

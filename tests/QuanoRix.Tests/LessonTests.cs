@@ -26,7 +26,7 @@ namespace QuanoRix.Tests
             Ui(() => { Get<ComboBox>(beike, "comboBox_course").SelectedIndex = 1; });
             Do(() => Get<Button>(beike, "button_yesok").PerformClick());
             WaitClosed(beike);
-            Assert.Equal(new object[] { 2, "Chemistry", 11, "Class 7-1", 207, "Chapter 1 Matter" },
+            Assert.Equal(new object[] { 2, "Chemistry 化学", 11, "Class 7-1", 207, "Chapter 1 Matter" },
                 new object[] { ketangobj.courseid, ketangobj.coursename, ketangobj.kclassid, ketangobj.kclassname, ketangobj.treeid, ketangobj.treename });
         }
 
@@ -54,9 +54,9 @@ namespace QuanoRix.Tests
             WaitUntil(() => Ui(() => Get<Label>(f, "label_signed_numb").Text == "1"));
             Assert.Equal("2", Ui(() => Get<Label>(f, "label_nosign_numb").Text));
             var grid = Get<DataGridView>(f, "dataGridView1");
-            Assert.Equal("1", Ui(() => grid.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells["realname"].Value == "Tom Li").Cells["signed"].Value));
+            Assert.Equal("1", Ui(() => grid.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells["realname"].Value == "Tom Li 李涛").Cells["signed"].Value));
             WaitUntil(() => Ui(() => notsign.Rows.Count == 2));
-            Assert.DoesNotContain("Tom Li", Ui(() => notsign.Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells["realname"].Value).ToList()));
+            Assert.DoesNotContain("Tom Li 李涛", Ui(() => notsign.Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells["realname"].Value).ToList()));
         }
 
         [Fact]

@@ -53,7 +53,7 @@ namespace QuanoRix.Tests
         {
             var shape = Insert(2, true);
             Assert.Equal("textbox", shape.Type);
-            Assert.Equal("Speed diagram", shape.TextFrame.TextRange.Text);
+            Assert.Equal("Speed diagram 速度图", shape.TextFrame.TextRange.Text);
             var click = shape.ActionSettings[PpMouseActivation.ppMouseClick];
             Assert.Equal(PpActionType.ppActionHyperlink, click.Action);
             Assert.Equal(Server + "/files/diagram.png", click.Hyperlink.Address);
@@ -88,6 +88,7 @@ namespace QuanoRix.Tests
             var shown = WaitFor<Form>(x => x != f && x != Host.Window && x.GetType().Namespace == "QuanoRix");
             Assert.Equal(viewer, shown.GetType());
             Assert.Equal(resourceid, spaceobj.resourceid);
+            Assert.StartsWith(spaceobj.resourcetitle + "(", Ui(() => Get<TreeView>(f, "treeView1").Nodes.Find("resour-" + resourceid, true).Single().Text));
         }
 
         [Fact]
@@ -100,7 +101,7 @@ namespace QuanoRix.Tests
             Do(() => Get<Button>(f, "button_search").PerformClick());
             var s = WaitFor<fressearch>();
             var grid = Get<DataGridView>(s, "dataGridView1");
-            Assert.Equal(new[] { "Lesson notes" }, Ui(() => grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["title"].Value.ToString()).ToArray()));
+            Assert.Equal(new[] { "Lesson notes 笔记" }, Ui(() => grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["title"].Value.ToString()).ToArray()));
             Do(() => Get<Button>(s, "button_save").PerformClick());
             WaitClosed(s);
             Assert.Equal(before + 1, Host.Application.ActivePresentation.Slides[3].Shapes.Count);
@@ -131,10 +132,11 @@ namespace QuanoRix.Tests
             dump = nodes => string.Join(",", nodes.Cast<TreeNode>().Select(n => n.Name + (n.Nodes.Count > 0 ? "(" + dump(n.Nodes) + ")" : "")));
             Assert.Equal("chapter-201(resour-1,section-202(resour-2,resour-3,knowled-203(resour-4,resour-5)),section-204(resour-6,resour-7,knowled-205(resour-8,resour-9))),chapter-206",
                 Ui(() => dump(tree.Nodes)));
-            Assert.Equal("Lesson notes(TXT," + Helpers.Md5Helper.FormatFileSize(Math.Round(new System.IO.FileInfo(DataFile("notes.txt")).Length / 1024.0, 2) * 1024) + ")",
+            Assert.Equal("Lesson notes 笔记(TXT," + Helpers.Md5Helper.FormatFileSize(Math.Round(new System.IO.FileInfo(DataFile("notes.txt")).Length / 1024.0, 2) * 1024) + ")",
                 Ui(() => tree.Nodes.Find("resour-1", true).Single().Text));
 
             var grid = Get<DataGridView>(f, "dataGridView1");
+            Assert.Equal("Chemistry 化学", Ui(() => grid.Rows[1].Cells["name"].Value.ToString()));
             Fire(grid, "OnCellClick", new DataGridViewCellEventArgs(1, 1));
             Assert.Equal("chapter-207(resour-2)", Ui(() => dump(tree.Nodes)));
         }

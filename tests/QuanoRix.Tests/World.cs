@@ -136,6 +136,7 @@ namespace QuanoRix.Tests
         /// <summary>Back to a signed-out add-in with only the PowerPoint window open.</summary>
         public static void Reset()
         {
+            WebRequest.DefaultWebProxy = new WebProxy(Server);
             Ui(() =>
             {
                 foreach (Form f in Application.OpenForms.Cast<Form>().Where(x => x != Host.Window).ToList())
@@ -148,6 +149,9 @@ namespace QuanoRix.Tests
             Ui(() => Host.FindButton("button_logout").PerformClick());
             Ui(() => { LanguageHelper.set_language("en"); });
         }
+
+        /// <summary>The add-in's requests meet a closed port, as when the server cannot be reached, until Reset.</summary>
+        public static void Offline() { WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:1"); }
 
         /// <summary>Signs in through the sign-in dialog and prepares the lesson in fbeike, or with
         /// prepare false leaves fbeike open; returns fbeike.</summary>
