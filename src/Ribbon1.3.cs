@@ -24,19 +24,22 @@ namespace QuanoRix
             {
                 WebClient webclient = new WebClient();
                 webclient.Headers.Add("Cookie", config.langcookie_wx + "=" + LanguageHelper.get_language());
-                // A failed request throws out of this method; only the parsing below is caught.
-                byte[] postData = webclient.DownloadData(config.mdomain + @"/index.php/pptkaike/checkold?schoolid=" + userobj.schoolid + "&userid=" + userobj.userid + "&apikey=" + userobj.xapikey);
-                string getString = Encoding.UTF8.GetString(postData);
-                webclient.Dispose();
                 dynamic jsonobj;
+                // A failed request is reported like a reply that does not parse.
                 try
                 {
+                    byte[] postData = webclient.DownloadData(config.mdomain + @"/index.php/pptkaike/checkold?schoolid=" + userobj.schoolid + "&userid=" + userobj.userid + "&apikey=" + userobj.xapikey);
+                    string getString = Encoding.UTF8.GetString(postData);
                     jsonobj = JsonConvert.DeserializeObject(getString);
                 }
                 catch (Exception ex)
                 {
                     MessageBox.Show(LanguageHelper.get_message(12) + ex.Message);
                     return;
+                }
+                finally
+                {
+                    webclient.Dispose();
                 }
                 if (jsonobj.code != "success")
                 {

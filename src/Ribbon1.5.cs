@@ -71,6 +71,8 @@ namespace QuanoRix
             obsprocess.StartInfo.CreateNoWindow = false;
             obsprocess.StartInfo.WindowStyle = ProcessWindowStyle.Normal;
             obsprocess.Start();
+            // The redirected output is read and dropped, so a full pipe never blocks the tool.
+            obsprocess.BeginOutputReadLine();
 
             // Registration is sent right after Start returns, without waiting for the streaming
             // tool to connect.
@@ -164,8 +166,12 @@ namespace QuanoRix
 
         private void button_voice_off_Click(object sender, RibbonControlEventArgs e)
         {
-            // voice is assigned only in button_voice_Click, so the voice panel must have been
-            // opened first.
+            // voice is assigned only in button_voice_Click: before the voice panel is opened, or
+            // after it is closed, there is nothing to stop.
+            if (voice == null || voice.IsDisposed)
+            {
+                return;
+            }
             voice.stop_voice();
             voice.stop_barrage();
             voice.Close();

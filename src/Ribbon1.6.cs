@@ -45,7 +45,7 @@ namespace QuanoRix
                     page = slsview.Slide.SlideIndex;
                     // The image address is prefix + name + "_" + index + ".png"; for example,
                     // slide 3 yields picpreurl + picprename + "_3.png".
-                    data = "{\"type\":\"page\",\"client_name\":\"" + userobj.truename + "\",\"room_id\":\"" + ketangobj.courseid + "\",\"client_logo\":\"" + userobj.logo + "\",\"user_id\":\"" + userobj.userid + "\",\"content\":\"" + picpreurl + picprename + "_" + page + ".png\",\"pptdocid\":\"" + pptdocid + "\"}";
+                    data = "{\"type\":\"page\",\"client_name\":" + JsonConvert.ToString(userobj.truename) + ",\"room_id\":\"" + ketangobj.courseid + "\",\"client_logo\":" + JsonConvert.ToString(userobj.logo) + ",\"user_id\":\"" + userobj.userid + "\",\"content\":\"" + picpreurl + picprename + "_" + page + ".png\",\"pptdocid\":\"" + pptdocid + "\"}";
                     wsocket_slide.Send(data);
 
                 }
@@ -53,7 +53,7 @@ namespace QuanoRix
                 {
                     slsview.Previous();
                     page = slsview.Slide.SlideIndex;
-                    data = "{\"type\":\"page\",\"client_name\":\"" + userobj.truename + "\",\"room_id\":\"" + ketangobj.courseid + "\",\"client_logo\":\"" + userobj.logo + "\",\"user_id\":\"" + userobj.userid + "\",\"content\":\"" + picpreurl + picprename + "_" + page + ".png\",\"pptdocid\":\"" + pptdocid + "\"}";
+                    data = "{\"type\":\"page\",\"client_name\":" + JsonConvert.ToString(userobj.truename) + ",\"room_id\":\"" + ketangobj.courseid + "\",\"client_logo\":" + JsonConvert.ToString(userobj.logo) + ",\"user_id\":\"" + userobj.userid + "\",\"content\":\"" + picpreurl + picprename + "_" + page + ".png\",\"pptdocid\":\"" + pptdocid + "\"}";
                     wsocket_slide.Send(data);
                 }
                 else if (receive_json.content == "start")
@@ -64,7 +64,7 @@ namespace QuanoRix
                     // slsview, which must point at this new show.
                     slsview = prst.SlideShowWindow.View;
                     page = slsview.Slide.SlideIndex;
-                    data = "{\"type\":\"page\",\"client_name\":\"" + userobj.truename + "\",\"room_id\":\"" + ketangobj.courseid + "\",\"client_logo\":\"" + userobj.logo + "\",\"user_id\":\"" + userobj.userid + "\",\"content\":\"" + picpreurl + picprename + "_" + page + ".png\",\"pptdocid\":\"" + pptdocid + "\"}";
+                    data = "{\"type\":\"page\",\"client_name\":" + JsonConvert.ToString(userobj.truename) + ",\"room_id\":\"" + ketangobj.courseid + "\",\"client_logo\":" + JsonConvert.ToString(userobj.logo) + ",\"user_id\":\"" + userobj.userid + "\",\"content\":\"" + picpreurl + picprename + "_" + page + ".png\",\"pptdocid\":\"" + pptdocid + "\"}";
                     wsocket_slide.Send(data);
                 }
 
@@ -85,7 +85,8 @@ namespace QuanoRix
                     // Convert.ToInt32 throw.
                     int ceyanid = Convert.ToInt32(receive_json.playobjectid);
                     fceydetail rd = new fceydetail(ceyanid);
-                    // ShowDialog blocks this handler until the window is closed.
+                    // ShowDialog blocks this handler until the window is closed; later socket
+                    // messages are posted to the UI thread and handled meanwhile.
                     rd.ShowDialog();
 
                 }

@@ -85,9 +85,9 @@ namespace QuanoRix
             wsocket_slide.OnClose += wsocket_slide_OnClose;
             wsocket_slide.OnError += wsocket_slide_OnError;
             wsocket_slide.Connect();
-            wsocket_slide.Send("{\"type\":\"login\",\"client_name\":\"" + userobj.truename
-                    + "\",\"room_id\":\"school_" + userobj.schoolid + "_course_" + ketangobj.courseid
-                    + "\",\"client_logo\":\"" + userobj.logo + "\",\"user_id\":\"" + userobj.userid + "\"}");
+            wsocket_slide.Send("{\"type\":\"login\",\"client_name\":" + JsonConvert.ToString(userobj.truename)
+                    + ",\"room_id\":\"school_" + userobj.schoolid + "_course_" + ketangobj.courseid
+                    + "\",\"client_logo\":" + JsonConvert.ToString(userobj.logo) + ",\"user_id\":\"" + userobj.userid + "\"}");
             prst = Globals.ThisAddIn.Application.ActivePresentation;
             allslides = prst.Slides;
             slsseting = prst.SlideShowSettings;

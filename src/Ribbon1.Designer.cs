@@ -171,20 +171,27 @@ namespace QuanoRix
             }
             pptdocid = Helpers.Md5Helper.EncryptWithMD5(Globals.ThisAddIn.Application.ActivePresentation.FullName);
             waitingbar = new fwaitingbar();waitingbar.Show(); //显示一个加载中界面...
-            this.send_ketang_kejian();
-            send_ketang_msg();
-            waitingbar.Close();
+            try
+            {
+                this.send_ketang_kejian();
+                send_ketang_msg();
+            }
+            finally
+            {
+                waitingbar.Close();
+            }
             start_slide_play();
         }
         
         public void send_ketang_msg(){
             string durl = config.mdomain+"/index.php/pptkaike/startpok?schoolid="+userobj.schoolid+"&userid="+userobj.userid+"&courseid="+ketangobj.courseid+
                 "&banjiid="+ketangobj.kclassid+"&coursename="+Helpers.HttpHelper.UrlEncode(ketangobj.coursename)+"&banjiname="+Helpers.HttpHelper.UrlEncode(ketangobj.kclassname)+"&apikey="+userobj.xapikey;
-            System.Net.WebClient wc_down = new System.Net.WebClient();
+            using (System.Net.WebClient wc_down = new System.Net.WebClient())
+            {
             wc_down.Headers.Add("Cookie",config.langcookie_wx+"="+LanguageHelper.get_language());
             byte []ret_by = wc_down.DownloadData(durl);
             String retstr = System.Text.Encoding.UTF8.GetString(ret_by);
-            wc_down.Dispose();
+            }
         }
         
     }

@@ -121,9 +121,9 @@ namespace QuanoRix
 
             // The content URL must equal picpreurl plus the name given at upload, or students are
             // sent an image that was never uploaded.
-            string jsonstring = "{\"type\":\"page\",\"client_name\":\"" + userobj.truename + "\"," +
+            string jsonstring = "{\"type\":\"page\",\"client_name\":" + JsonConvert.ToString(userobj.truename) + "," +
                                    "\"room_id\":\"school_" + userobj.schoolid + "_course_" + ketangobj.courseid +"\"," +
-                                   "\"client_logo\":\"" + userobj.logo + "\"," +
+                                   "\"client_logo\":" + JsonConvert.ToString(userobj.logo) + "," +
                                    "\"user_id\":\"" + userobj.userid + "\"," +
                                    "\"content\":\"" + picpreurl + picprename + "_" + page + ".png\"," +
                                    "\"pptdocid\":\""+pptdocid + "\"}";
@@ -159,20 +159,24 @@ namespace QuanoRix
 
             WebClient web_client = new WebClient();
             web_client.Headers.Add("Cookie", config.langcookie_wx + "=" + LanguageHelper.get_language());
-            byte[] responseBytes = web_client.DownloadData(select_url);
-            string responseJson = Encoding.UTF8.GetString(responseBytes);
-            web_client.Dispose();
             dynamic obj;
 
-            // A reply that is not JSON is reported with message 12, and the lesson state is kept.
+            // A failed request or a reply that is not JSON is reported with message 12, and the
+            // lesson state is kept.
             try
             {
+                byte[] responseBytes = web_client.DownloadData(select_url);
+                string responseJson = Encoding.UTF8.GetString(responseBytes);
                 obj = JsonConvert.DeserializeObject(responseJson);
             }
             catch(Exception ex)
             {
                 System.Windows.Forms.MessageBox.Show(LanguageHelper.get_message(12) + ex.Message);
                 return;
+            }
+            finally
+            {
+                web_client.Dispose();
             }
             if(obj.code != "success")
             {

@@ -18,13 +18,13 @@ namespace QuanoRix
         public fnotsign notsign;
 
         public bool cangengx = true;
+        private bool closed = false;
 
         public fsigncode()
         {
             InitializeComponent();
 
-            // Timer callbacks run on thread-pool threads and update the labels and grid directly,
-            // which needs this check turned off.
+            // Timer callbacks run on thread-pool threads and hand the refresh to the UI thread.
             Control.CheckForIllegalCrossThreadCalls = false;
 
             signdata_touming();
@@ -98,7 +98,9 @@ namespace QuanoRix
         {
             if (ketangobj.ketangid > 0)
             {
-                show_signed_student();
+                // The refresh writes the labels and the grid, so it runs on the UI thread. The
+                // window may close before it gets there.
+                try { Invoke((MethodInvoker)show_signed_student); } catch (InvalidOperationException) { }
             }
             else
             {
@@ -220,8 +222,12 @@ namespace QuanoRix
                 }
 
 
-                // The absent-student window gets the same list the grid shows.
-                notsign.signedlist = ddresult.data;
+                // The absent-student window gets the same list the grid shows; it exists only
+                // when this window opened during a lesson.
+                if (notsign != null)
+                {
+                    notsign.signedlist = ddresult.data;
+                }
 
                 cangengx = true;
 
@@ -235,6 +241,7 @@ namespace QuanoRix
 
         private void fsigncode_FormClosed(object sender,FormClosedEventArgs e)
         {
+            closed = true;
             stop_timer_gengx();//停止问询定时器
 
             // The absent list closes together with this window.
@@ -247,8 +254,13 @@ namespace QuanoRix
         //启动定时更新程序
         public void start_timer_gengx()
         {
-            // The first tick comes one period after start. Each call makes a new timer and
-            // replaces the field, so stop only disposes the latest one.
+            // The first tick comes one period after start. A timer still running is stopped
+            // first, and none starts once the window is closed.
+            stop_timer_gengx();
+            if (closed)
+            {
+                return;
+            }
             _timer_gengx = new System.Threading.Timer(new TimerCallback(gengx_signed_list), this, config.gengxtimer, config.gengxtimer);
         }
 
@@ -281,10 +293,10 @@ namespace QuanoRix
             PictureBox ssender = (PictureBox)sender;
            
             //将线段定义在Picturebox中
-            Pen p1 = new Pen(Color.LightGray);
-
-            e.Graphics.DrawRectangle(p1, e.ClipRectangle.X, e.ClipRectangle.Y,
-             e.ClipRectangle.X + e.ClipRectangle.Width - 1, e.ClipRectangle.Y + e.ClipRectangle.Height - 1);
+            using (Pen p1 = new Pen(Color.LightGray))
+            {
+                e.Graphics.DrawRectangle(p1, 0, 0, ssender.ClientSize.Width - 1, ssender.ClientSize.Height - 1);
+            }
         }
     }
 }

@@ -214,12 +214,13 @@ namespace QuanoRix
 
         public void gengx_signed_list(object sender)
         {
-            if (interfaceUpdateHandle != null)
+            HandleInterfaceUpdateDelegate update = interfaceUpdateHandle;
+            if (update != null)
             {
                 // The timer callback runs on a thread-pool thread, so the grid refresh is
                 // marshalled to the UI thread. The handler is null after the form closes, which
-                // skips the Invoke.
-                this.Invoke(interfaceUpdateHandle);
+                // skips the Invoke; the form may also close between the check and the call.
+                try { this.Invoke(update); } catch (InvalidOperationException) { }
             }
         }
 
@@ -245,9 +246,9 @@ namespace QuanoRix
 
         public void start_timer_gengx()
         {
-            // Each call creates a new timer, first firing after config.gengxtimer and then every
-            // config.gengxtimer. stop_timer_gengx disposes only the timer held in this field, so
-            // starts and stops have to alternate.
+            // Each call replaces the running timer with a new one, first firing after
+            // config.gengxtimer and then every config.gengxtimer.
+            stop_timer_gengx();
             _timer_gengx = new System.Threading.Timer(new System.Threading.TimerCallback(gengx_signed_list), this, config.gengxtimer, config.gengxtimer);
         }
 

@@ -57,6 +57,28 @@ namespace QuanoRix.Tests
             Assert.Equal("1", Ui(() => grid.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells["realname"].Value == "Tom Li 李涛").Cells["signed"].Value));
             WaitUntil(() => Ui(() => notsign.Rows.Count == 2));
             Assert.DoesNotContain("Tom Li 李涛", Ui(() => notsign.Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells["realname"].Value).ToList()));
+            // Once closed, the window polls no more.
+            Ui(() => f.Close());
+            Student("/student/sign?student=stu2&code=" + ketangobj.vfcode);
+            System.Threading.Thread.Sleep(1500);
+            Assert.Equal("1", Ui(() => Get<Label>(f, "label_signed_numb").Text));
+        }
+
+        [Fact]
+        public void A_code_window_opened_before_the_lesson_follows_it_once_it_starts()
+        {
+            SignIn();
+            StartLesson();
+            int lesson = ketangobj.ketangid;
+            config.gengxtimer = 300;
+            ketangobj.ketangid = 0;
+            var f = Ui(() => { var x = new fsigncode(); x.Show(); return x; });
+            ketangobj.ketangid = lesson;
+            Student("/student/sign?student=stu1&code=" + ketangobj.vfcode);
+            WaitUntil(() => Ui(() => Get<Label>(f, "label_signed_numb").Text == "1"));
+            Student("/student/sign?student=stu2&code=" + ketangobj.vfcode);
+            WaitUntil(() => Ui(() => Get<Label>(f, "label_signed_numb").Text == "2"), 5000);
+            Ui(() => f.Close());
         }
 
         [Fact]
@@ -119,6 +141,11 @@ namespace QuanoRix.Tests
             SignIn();
             StartLesson();
             string code = ketangobj.vfcode;
+            Offline();
+            Click("button_stopk");
+            Assert.StartsWith(LanguageHelper.get_message(12), Message());
+            Assert.True(ketangobj.ketangid > 0);
+            Offline(false);
             Click("button_stopk");
             Assert.Equal(LanguageHelper.get_message(220), Message());
             Assert.Equal(0, ketangobj.ketangid);

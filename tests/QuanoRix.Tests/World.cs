@@ -136,7 +136,7 @@ namespace QuanoRix.Tests
         /// <summary>Back to a signed-out add-in with only the PowerPoint window open.</summary>
         public static void Reset()
         {
-            WebRequest.DefaultWebProxy = new WebProxy(Server);
+            Offline(false);
             Ui(() =>
             {
                 foreach (Form f in Application.OpenForms.Cast<Form>().Where(x => x != Host.Window).ToList())
@@ -150,8 +150,8 @@ namespace QuanoRix.Tests
             Ui(() => { LanguageHelper.set_language("en"); });
         }
 
-        /// <summary>The add-in's requests meet a closed port, as when the server cannot be reached, until Reset.</summary>
-        public static void Offline() { WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:1"); }
+        /// <summary>The add-in's requests meet a closed port, as when the server cannot be reached, until Reset or Offline(false).</summary>
+        public static void Offline(bool offline = true) { WebRequest.DefaultWebProxy = new WebProxy(offline ? "http://127.0.0.1:1" : Server); }
 
         /// <summary>Signs in through the sign-in dialog and prepares the lesson in fbeike, or with
         /// prepare false leaves fbeike open; returns fbeike.</summary>
