@@ -21,20 +21,23 @@ namespace QuanoRix
             this.treeView1.Nodes.Clear();
             WebClient MyWebClient = new WebClient();
             MyWebClient.Headers.Add("Cookie", config.langcookie_pc + "=" + LanguageHelper.get_language());///增加语言参数
-            byte[] pageData = MyWebClient.DownloadData(userobj.xdomain+"/huaketang/addres/tree?userid=" + userobj.userid + "&courseid=" + courseid + "&apikey=" + userobj.xapikey);
-            string pageHtml = Encoding.UTF8.GetString(pageData);
-            MyWebClient.Dispose();
             dynamic htmldata;
             try
             {
+                byte[] pageData = MyWebClient.DownloadData(userobj.xdomain+"/huaketang/addres/tree?userid=" + userobj.userid + "&courseid=" + courseid + "&apikey=" + userobj.xapikey);
+                string pageHtml = Encoding.UTF8.GetString(pageData);
                 htmldata = JsonConvert.DeserializeObject(pageHtml);
             }
             catch (Exception ex)
             {
-                // An unreadable reply shows message 12 with the parser error and leaves the tree
-                // empty.
+                // A failed request or an unreadable reply shows message 12 with the error and
+                // leaves the tree empty.
                 MessageBox.Show(LanguageHelper.get_message(12) + ex.Message);
                 return;
+            }
+            finally
+            {
+                MyWebClient.Dispose();
             }
             if (htmldata.code == "success")
             {

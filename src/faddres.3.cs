@@ -64,11 +64,10 @@ namespace QuanoRix
                     WebClient client = new WebClient();
                     // The language cookie makes the service return msg in the user's language.
                     client.Headers.Add("Cookie", config.langcookie_pc + "=" + LanguageHelper.get_language());
-                    byte[] bytes = client.DownloadData(userobj.xdomain + "/huaketang/addres/resource?userid=" + userobj.userid + "&resourceid=" + str2 + "&apikey=" + userobj.xapikey);
-                    string result = Encoding.UTF8.GetString(bytes);
-                    client.Dispose();
                     try
                     {
+                        byte[] bytes = client.DownloadData(userobj.xdomain + "/huaketang/addres/resource?userid=" + userobj.userid + "&resourceid=" + str2 + "&apikey=" + userobj.xapikey);
+                        string result = Encoding.UTF8.GetString(bytes);
                         obj2 = JsonConvert.DeserializeObject(result);
                     }
                     catch (Exception exception)
@@ -76,6 +75,10 @@ namespace QuanoRix
                         MessageBox.Show(LanguageHelper.get_message(12) + exception.Message);
                         this.waiting.Close();
                         return;
+                    }
+                    finally
+                    {
+                        client.Dispose();
                     }
                     // Any code other than "success" aborts, and the service's msg is shown.
                     if (obj2.code != "success")

@@ -42,12 +42,11 @@ namespace QuanoRix
                     // The language cookie lets the server return its messages in the user's
                     // language.
                     webclient_1.Headers.Add("Cookie", config.langcookie_pc + "=" + LanguageHelper.get_language());
-                    byte[] getdata_1 = webclient_1.DownloadData(userobj.xdomain + "/huaketang/addres/resource?userid=" + userobj.userid + "&resourceid=" + f_type + "&apikey=" + userobj.xapikey);
-                    String getdata_str_1 = System.Text.Encoding.UTF8.GetString(getdata_1);
-                    webclient_1.Dispose();
                     dynamic getdata_json_1;
                     try
                     {
+                        byte[] getdata_1 = webclient_1.DownloadData(userobj.xdomain + "/huaketang/addres/resource?userid=" + userobj.userid + "&resourceid=" + f_type + "&apikey=" + userobj.xapikey);
+                        String getdata_str_1 = System.Text.Encoding.UTF8.GetString(getdata_1);
                         getdata_json_1 = Newtonsoft.Json.JsonConvert.DeserializeObject(getdata_str_1);
                     }
                     catch (Exception ec)
@@ -55,6 +54,10 @@ namespace QuanoRix
                         System.Windows.Forms.MessageBox.Show(LanguageHelper.get_message(12) + ec.Message);
                         waiting.Close();
                         return;
+                    }
+                    finally
+                    {
+                        webclient_1.Dispose();
                     }
                     // Any code other than "success" is a failure, and the server's msg text is
                     // shown after message 12.

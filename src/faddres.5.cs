@@ -39,18 +39,21 @@ namespace QuanoRix
 					web = new WebClient();
 		            // The language cookie lets the server word its msg in the user's language.
 		            web.Headers.Add("Cookie", config.langcookie_pc + "=" + LanguageHelper.get_language());
-			        mybyte = web.DownloadData(userobj.xdomain + "/huaketang/addres/resource?userid=" + userobj.userid + "&resourceid=" + resourceid + "&apikey=" + userobj.xapikey);
-			        response = System.Text.Encoding.UTF8.GetString(mybyte);
-			        web.Dispose();
 			        try
 			        {
-			        	// Unparseable replies show the parser error and stop.
+			        	// Failed requests and unparseable replies show the error and stop.
+			        	mybyte = web.DownloadData(userobj.xdomain + "/huaketang/addres/resource?userid=" + userobj.userid + "&resourceid=" + resourceid + "&apikey=" + userobj.xapikey);
+			        	response = System.Text.Encoding.UTF8.GetString(mybyte);
 			        	result = JsonConvert.DeserializeObject(response);
 			        }
 			        catch (Exception ex)
 			        {
 			        	MessageBox.Show(LanguageHelper.get_message(12) + ex.Message);
 			        	return;
+			        }
+			        finally
+			        {
+			        	web.Dispose();
 			        }
 			        // Any code other than "success" shows the server msg and opens no viewer.
 			        if(result.code != "success")

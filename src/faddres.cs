@@ -63,19 +63,19 @@ namespace QuanoRix {
 
 			wClient.Headers.Add("Cookie", config.langcookie_pc + "=" + LanguageHelper.get_language());
 
-			byte[] result = wClient.DownloadData(userobj.xdomain + "/huaketang/addres/index?userid=" + userobj.userid + "&apikey=" + userobj.xapikey);
-
-			string outstr = Encoding.UTF8.GetString(result);
-
-			wClient.Dispose();
-
 			dynamic dyn;
 
 			try {
+				byte[] result = wClient.DownloadData(userobj.xdomain + "/huaketang/addres/index?userid=" + userobj.userid + "&apikey=" + userobj.xapikey);
+
+				string outstr = Encoding.UTF8.GetString(result);
+
 				dyn = JsonConvert.DeserializeObject( outstr );
 			} catch (Exception ex) {
 				MessageBox.Show(LanguageHelper.get_message(12) + ex.Message);
 				return;
+			} finally {
+				wClient.Dispose();
 			}
 
 			// On any reply other than "success" the grid stays empty and no tree is loaded.

@@ -19,18 +19,21 @@ namespace QuanoRix
             WebClient wc = new WebClient();
             // The language cookie makes the server answer in the user's language.
             wc.Headers.Add("Cookie", config.langcookie_pc + "=" + LanguageHelper.get_language());
-            byte[] getByte = wc.DownloadData(userobj.xdomain + "/huaketang/addres/resource?userid=" + userobj.userid + "&resourceid="+resourceid+"&apikey=" + userobj.xapikey);
-            string spaceinfo = System.Text.Encoding.UTF8.GetString(getByte);
-            wc.Dispose();
             dynamic json;
             try
             {
+                byte[] getByte = wc.DownloadData(userobj.xdomain + "/huaketang/addres/resource?userid=" + userobj.userid + "&resourceid="+resourceid+"&apikey=" + userobj.xapikey);
+                string spaceinfo = System.Text.Encoding.UTF8.GetString(getByte);
                 json = JsonConvert.DeserializeObject(spaceinfo);
             }
             catch (Exception ex)
             {
                 MessageBox.Show(LanguageHelper.get_message(12) + ex.Message);
                 return;
+            }
+            finally
+            {
+                wc.Dispose();
             }
             if (json.code == "success")
             {

@@ -31,14 +31,14 @@ namespace QuanoRix
             }
             WebClient MyWebClient = new WebClient();
             MyWebClient.Headers.Add("Cookie", config.langcookie_pc + "=" + LanguageHelper.get_language());
-            byte[] pageData = MyWebClient.DownloadData(userobj.xdomain + "/huaketang/addres/resource?userid=" + userobj.userid + "&resourceid=" + this.resourceid + "&apikey=" + userobj.xapikey);
-            // The reply is read as ASCII, so any byte above 127 becomes '?'.
-            string addressJson = Encoding.UTF8.GetString(pageData);
-            MyWebClient.Dispose();
+            byte[] pageData;
 
             dynamic addres = null;
             try
             {
+                pageData = MyWebClient.DownloadData(userobj.xdomain + "/huaketang/addres/resource?userid=" + userobj.userid + "&resourceid=" + this.resourceid + "&apikey=" + userobj.xapikey);
+                // The reply is read as UTF-8.
+                string addressJson = Encoding.UTF8.GetString(pageData);
                 addres = Newtonsoft.Json.JsonConvert.DeserializeObject(addressJson);
 
             }
@@ -47,6 +47,10 @@ namespace QuanoRix
                 MessageBox.Show(LanguageHelper.get_message(12) + e11.Message);
                 waiting.Close();
                 return;
+            }
+            finally
+            {
+                MyWebClient.Dispose();
             }
             // Any code other than "success" is treated as failure and its msg is shown.
             if (addres.code != "success")
@@ -84,7 +88,7 @@ namespace QuanoRix
                 {
                     WebClient MyWebClient1 = new WebClient();
                     pageData = MyWebClient1.DownloadData(filepath);
-                    // The text resource is decoded as ASCII too. An empty reply is shown as an
+                    // The text resource is decoded as UTF-8 too. An empty reply is shown as an
                     // error.
                     string resultStr = Encoding.UTF8.GetString(pageData);
                     MyWebClient1.Dispose();

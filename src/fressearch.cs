@@ -61,15 +61,13 @@ namespace QuanoRix
             // The language cookie sets the language the server replies in.
             myWebClient.Headers.Add("Cookie", config.langcookie_pc + "=" + LanguageHelper.get_language());
             //url路径
-            Byte[] pageData = myWebClient.DownloadData(userobj.xdomain + "/huaketang/ressearch/index?userid=" + userobj.userid + "&apikey=" + userobj.xapikey + "&keyword=" + Helpers.HttpHelper.UrlEncode(keyword));
-            // Bytes above 0x7F decode as '?', so only ASCII text in the reply survives intact.
-            string pageHtml = System.Text.Encoding.UTF8.GetString(pageData);
-            myWebClient.Dispose();
-            //使用ASCII解析网页并且赋到一个string类型里去
             dynamic json;
-            // Only a parse failure is reported here; a failed download throws out of this method.
+            // A failed download and a reply that does not parse are both reported here.
             try
             {
+                Byte[] pageData = myWebClient.DownloadData(userobj.xdomain + "/huaketang/ressearch/index?userid=" + userobj.userid + "&apikey=" + userobj.xapikey + "&keyword=" + Helpers.HttpHelper.UrlEncode(keyword));
+                //使用UTF-8解析网页并且赋到一个string类型里去
+                string pageHtml = System.Text.Encoding.UTF8.GetString(pageData);
                 json = Newtonsoft.Json.JsonConvert.DeserializeObject(pageHtml);
             }
             catch (Exception objerr)
@@ -77,12 +75,17 @@ namespace QuanoRix
                 MessageBox.Show(LanguageHelper.get_message(12) + objerr.Message);
                 return;
             }
+            finally
+            {
+                myWebClient.Dispose();
+            }
             if (json.code == "success")
             {
                 int i = 0;
                 // Rows are cleared only after a success reply, so on error the previous hits stay
                 // listed.
                 dataGridView1.Rows.Clear();
+                resourceid = 0;
                 foreach (var mydata in json.data)
                 {
                     int index = dataGridView1.Rows.Add();
@@ -96,7 +99,7 @@ namespace QuanoRix
                     if (i == 1)
                     {
                         // The first hit becomes the chosen resource until a row is clicked; with
-                        // no hits, resourceid keeps its earlier value.
+                        // no hits, none is chosen.
                         resourceid = Convert.ToInt32(mydata.id);
                     }
                 }

@@ -71,6 +71,27 @@ namespace QuanoRix.Tests
             else Assert.EndsWith(file, shape.FileName.Replace('\\', '/'));
         }
 
+        // The resource's details are asked for before a preview or an insert.
+        [Theory]
+        [InlineData("button_preview", null)]
+        [InlineData("button_save", "label_link")]
+        [InlineData("button_save", "label_file")]
+        public void An_unreachable_server_is_reported_on_preview_or_insert(string button, string how)
+        {
+            var f = OpenAddres();
+            Select(f, "resour-2");
+            Offline();
+            Do(() => Get<Button>(f, button).PerformClick());
+            if (how != null)
+            {
+                var opt = WaitFor<faddresopt>();
+                Fire(Get<Label>(opt, how), "OnClick", EventArgs.Empty);
+                Do(() => Get<Button>(opt, "button_yesok").PerformClick());
+            }
+            Assert.StartsWith(LanguageHelper.get_message(12), Message());
+            WaitUntil(() => Ui(() => !System.Windows.Forms.Application.OpenForms.OfType<fwaiting>().Any(w => w.Visible)));
+        }
+
         // The viewer follows the extension's list in config, in the order picture, sound, video,
         // office, flash; anything else (txt too) opens fothers.
         [Theory]

@@ -150,8 +150,16 @@ namespace QuanoRix.Tests
             Ui(() => { LanguageHelper.set_language("en"); });
         }
 
-        /// <summary>The add-in's requests meet a closed port, as when the server cannot be reached, until Reset or Offline(false).</summary>
-        public static void Offline(bool offline = true) { WebRequest.DefaultWebProxy = new WebProxy(offline ? "http://127.0.0.1:1" : Server); }
+        /// <summary>The add-in's requests meet a closed port, as when the server cannot be reached, until Reset or Offline(false).
+        /// Requests to a loopback address skip the proxy, so the server address of the sign-in reply changes too.</summary>
+        public static void Offline(bool offline = true)
+        {
+            const string closed = "http://127.0.0.1:1";
+            if (offline && userobj.xdomain != closed) { xdomain = userobj.xdomain; userobj.xdomain = closed; }
+            if (!offline && userobj.xdomain == closed) userobj.xdomain = xdomain;
+            WebRequest.DefaultWebProxy = new WebProxy(offline ? closed : Server);
+        }
+        static string xdomain;
 
         /// <summary>Signs in through the sign-in dialog and prepares the lesson in fbeike, or with
         /// prepare false leaves fbeike open; returns fbeike.</summary>
