@@ -84,11 +84,11 @@ namespace QuanoRix
                 WebClient client = new WebClient();
                 client.Headers.Add("Cookie", config.langcookie_wx + "=" + LanguageHelper.get_language());
                 client.Headers.Add("Content-Type", "application/x-www-form-urlencoded");
-                byte[] buffer = client.UploadData(address, "POST", bytes);
-                str = Encoding.UTF8.GetString(buffer);
                 dynamic result;
                 try
                 {
+                    byte[] buffer = client.UploadData(address, "POST", bytes);
+                    str = Encoding.UTF8.GetString(buffer);
                     result = Newtonsoft.Json.JsonConvert.DeserializeObject(str);
                 }
                 catch (Exception exception2)
@@ -96,6 +96,7 @@ namespace QuanoRix
                     MessageBox.Show(LanguageHelper.get_message(3) + exception2.Message);
                     return;
                 }
+                finally { client.Dispose(); }
                 if (result.code != "success")
                 {
                     MessageBox.Show(LanguageHelper.get_message(3) + result.msg.ToString());
@@ -107,6 +108,7 @@ namespace QuanoRix
                     // are never both gone.
                     fceyan fceyan = new fceyan();
                     fceyan.ShowDialog();
+                    fceyan.Dispose();
                     this.Close();
                 }
             }

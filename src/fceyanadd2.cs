@@ -88,11 +88,11 @@ namespace QuanoRix
                 WebClient wc = new WebClient();
                 wc.Headers.Add("Cookie", config.langcookie_wx + "=" + LanguageHelper.get_language());
                 wc.Headers.Add("Content-Type", "application/x-www-form-urlencoded");
-                byte[] responseData = wc.UploadData(url, "POST", postdatabytes);
-                string json = Encoding.UTF8.GetString(responseData);
                 dynamic obj4;
                 try
                 {
+                    byte[] responseData = wc.UploadData(url, "POST", postdatabytes);
+                    string json = Encoding.UTF8.GetString(responseData);
                     obj4 = Newtonsoft.Json.JsonConvert.DeserializeObject(json);
                 }
                 catch (Exception ex)
@@ -100,6 +100,7 @@ namespace QuanoRix
                     MessageBox.Show(LanguageHelper.get_message(3) + ex.Message);
                     return;
                 }
+                finally { wc.Dispose(); }
                 if (obj4.code != "success")
                 {
                     MessageBox.Show(LanguageHelper.get_message(3) + obj4.msg.ToString());
@@ -110,6 +111,7 @@ namespace QuanoRix
                     fceyan f2 = new fceyan();
                     // ShowDialog blocks, so this dialog closes only after fceyan is closed.
                     f2.ShowDialog();
+                    f2.Dispose();
                     this.Close();
                 }
             }

@@ -76,11 +76,11 @@ namespace QuanoRix
             WebClient client = new WebClient();
             client.Headers.Add("Cookie", config.langcookie_wx + "="+LanguageHelper.get_language());
             client.Headers.Add("Content-Type", "application/x-www-form-urlencoded");
-            byte[] returnBytes = client.UploadData(url, "POST", data);
-            string htmlString = Encoding.UTF8.GetString(returnBytes);//返回结果  
             dynamic dObj;
             try
             {
+                byte[] returnBytes = client.UploadData(url, "POST", data);
+                string htmlString = Encoding.UTF8.GetString(returnBytes);//返回结果  
                 dObj = JsonConvert.DeserializeObject(htmlString);
             }
             catch ( Exception ex )
@@ -88,6 +88,7 @@ namespace QuanoRix
                 MessageBox.Show(LanguageHelper.get_message(3) + ex.Message);
                 return;
             }
+            finally { client.Dispose(); }
             if (dObj.code != "success")
             {
                 MessageBox.Show(LanguageHelper.get_message(3) + dObj.msg.ToString());
@@ -97,6 +98,7 @@ namespace QuanoRix
                 // The list dialog is modal, so this form closes only after it returns.
                 fceyan fceyan = new fceyan();
                 fceyan.ShowDialog();
+                fceyan.Dispose();
                 this.Close();
             }
         }

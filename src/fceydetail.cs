@@ -82,52 +82,53 @@ namespace QuanoRix {
             dynamic resobj;
             try {
                 resobj = Newtonsoft.Json.JsonConvert.DeserializeObject(responseString);
+                // A missing or non-"success" code is treated as a failure and retried on the next
+                // tick; an empty reply or a payload lacking a field read below takes the catch and
+                // is retried the same way.
+                if (resobj.code != "success") {
+                    cangengx = true;
+                    start_timer_gengx();
+                    return; 
+                }else{
+                    dynamic question = resobj.question;
+                    textBox_title.Text = LanguageHelper.get_message(55) + ": " + question.title;
+                    label_tijiao_done.Text = LanguageHelper.get_message(67) + ": " + question.tijiao_done;
+                    label_tijiao_notyet.Text = LanguageHelper.get_message(68) + ": " + question.tijiao_notyet;
+                    // The server sends ratios as fractions, for example 0.66667 shown as 66.67%.
+                    label_ratio_right.Text = LanguageHelper.get_message(56) + ": " + Math.Round(Convert.ToDouble(question.ratio_right) * 100, 2) + "%";
+                    label_ratio_wrong.Text = LanguageHelper.get_message(57) + ": " + Math.Round(Convert.ToDouble(question.ratio_wrong) * 100, 2) + "%";
+                    List<string> ydata = new List<string>() { LanguageHelper.get_message(69), LanguageHelper.get_message(70) };
+                    List<int> xdata = new List<int>();
+                    xdata.Add(Convert.ToInt32(question.tijiao_done));
+                    xdata.Add(Convert.ToInt32(question.tijiao_notyet));
+                    // DataBindXY replaces the existing points, so repeated refreshes do not pile up.
+                    chart_tijiao.Series[0].Points.DataBindXY(ydata, xdata);
+                    List<string> ydata2 = new List<string>() { LanguageHelper.get_message(56), LanguageHelper.get_message(57) };
+                    List<double> xdata2 = new List<double>();
+                    xdata2.Add(Convert.ToDouble(Math.Round(Convert.ToDouble(question.ratio_right) * 100, 2)));
+                    xdata2.Add(Convert.ToDouble(Math.Round(Convert.ToDouble(question.ratio_wrong) * 100, 2)));
+                    chart_right.Series[0].Points.DataBindXY(ydata2, xdata2);
+                    List<string> ydata3 = new List<string>();
+                    List<int> xdata3 = new List<int>();
+                    textBox_options.Text = "";
+                    foreach (var row in resobj.data) { 
+                        ydata3.Add(row.code.ToString() + " (" + row.choose.ToString() + LanguageHelper.get_message(71) + ") ");
+                        xdata3.Add(Convert.ToInt32(row.choose));
+                        textBox_options.AppendText(row.code.ToString() + ". " + row.content.ToString() + "\r\n");
+                    } 
+                    // Only runs when at least one option was appended. It drops the last line break,
+                    // both its characters.
+                    if (textBox_options.Text.Length > 0) {
+                        textBox_options.Text = textBox_options.Text.Substring(0, textBox_options.Text.Length - 2);
+                    }
+                    chart_options.Series[0].Points.DataBindXY(ydata3, xdata3);
+                    cangengx = true;
+                    start_timer_gengx(); 
+                }
             } catch (Exception ex) {
                 cangengx = true;
                 start_timer_gengx();
                 return;
-            }
-            // A missing or non-"success" code is treated as a failure and retried on the next
-            // tick.
-            if (resobj.code != "success") {
-                cangengx = true;
-                start_timer_gengx();
-                return; 
-            }else{
-                dynamic question = resobj.question;
-                textBox_title.Text = LanguageHelper.get_message(55) + ": " + question.title;
-                label_tijiao_done.Text = LanguageHelper.get_message(67) + ": " + question.tijiao_done;
-                label_tijiao_notyet.Text = LanguageHelper.get_message(68) + ": " + question.tijiao_notyet;
-                // The server sends ratios as fractions, for example 0.66667 shown as 66.67%.
-                label_ratio_right.Text = LanguageHelper.get_message(56) + ": " + Math.Round(Convert.ToDouble(question.ratio_right) * 100, 2) + "%";
-                label_ratio_wrong.Text = LanguageHelper.get_message(57) + ": " + Math.Round(Convert.ToDouble(question.ratio_wrong) * 100, 2) + "%";
-                List<string> ydata = new List<string>() { LanguageHelper.get_message(69), LanguageHelper.get_message(70) };
-                List<int> xdata = new List<int>();
-                xdata.Add(Convert.ToInt32(question.tijiao_done));
-                xdata.Add(Convert.ToInt32(question.tijiao_notyet));
-                // DataBindXY replaces the existing points, so repeated refreshes do not pile up.
-                chart_tijiao.Series[0].Points.DataBindXY(ydata, xdata);
-                List<string> ydata2 = new List<string>() { LanguageHelper.get_message(56), LanguageHelper.get_message(57) };
-                List<double> xdata2 = new List<double>();
-                xdata2.Add(Convert.ToDouble(Math.Round(Convert.ToDouble(question.ratio_right) * 100, 2)));
-                xdata2.Add(Convert.ToDouble(Math.Round(Convert.ToDouble(question.ratio_wrong) * 100, 2)));
-                chart_right.Series[0].Points.DataBindXY(ydata2, xdata2);
-                List<string> ydata3 = new List<string>();
-                List<int> xdata3 = new List<int>();
-                textBox_options.Text = "";
-                foreach (var row in resobj.data) { 
-                    ydata3.Add(row.code.ToString() + " (" + row.choose.ToString() + LanguageHelper.get_message(71) + ") ");
-                    xdata3.Add(Convert.ToInt32(row.choose));
-                    textBox_options.AppendText(row.code.ToString() + ". " + row.content.ToString() + "\r\n");
-                } 
-                // Only runs when at least one option was appended. It drops the final character of
-                // the last line break.
-                if (textBox_options.Text.Length > 0) {
-                    textBox_options.Text = textBox_options.Text.Substring(0, textBox_options.Text.Length - 1);
-                }
-                chart_options.Series[0].Points.DataBindXY(ydata3, xdata3);
-                cangengx = true;
-                start_timer_gengx(); 
             }
         }
           
@@ -136,8 +137,10 @@ namespace QuanoRix {
         /// After close the delegate is null, so late ticks do nothing.
         /// </summary>
         public void gengx_signed_list(object sender) {
-            if (interfaceUpdateHandle != null) {
-                this.Invoke(interfaceUpdateHandle); 
+            HandleInterfaceUpdateDelegate update = interfaceUpdateHandle;
+            if (update != null) {
+                // The form may close between the check and the call.
+                try { this.Invoke(update); } catch (InvalidOperationException) { }
             }
         }
 
@@ -154,7 +157,9 @@ namespace QuanoRix {
         }
 
         public void start_timer_gengx() {
-            // First tick comes after config.gengxtimer ms, then repeats at that period.
+            // First tick comes after config.gengxtimer ms, then repeats at that period. A timer
+            // already running is stopped first, so only one ever ticks.
+            stop_timer_gengx();
             _timer_gengx = new System.Threading.Timer(gengx_signed_list, this, config.gengxtimer, config.gengxtimer);
         }
 

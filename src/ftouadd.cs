@@ -69,11 +69,11 @@ namespace QuanoRix
             // Sends the current UI language as a cookie with the request.
             webClient.Headers.Add("Cookie", config.langcookie_wx + "=" + LanguageHelper.get_language());
             webClient.Headers.Add("Content-Type", "application/x-www-form-urlencoded");
-            byte[] bytes2 = webClient.UploadData(address, "POST", bytes);
-            string @string = Encoding.UTF8.GetString(bytes2);
             object obj;
             try
             {
+                byte[] bytes2 = webClient.UploadData(address, "POST", bytes);
+                string @string = Encoding.UTF8.GetString(bytes2);
                 obj = Newtonsoft.Json.JsonConvert.DeserializeObject(@string);
             }
             catch (Exception ex)
@@ -81,6 +81,7 @@ namespace QuanoRix
                 MessageBox.Show(LanguageHelper.get_message(3) + ex.Message);
                 return;
             }
+            finally { webClient.Dispose(); }
 
             // Only the exact string "success" counts as success; any other code shows the server's
             // msg.
@@ -92,7 +93,10 @@ namespace QuanoRix
             {
                 MessageBox.Show(LanguageHelper.get_message(4));
                 // ShowDialog blocks, so this dialog stays open until the poll list is closed.
-                new ftoupiao().ShowDialog();
+                using (ftoupiao ftoupiao = new ftoupiao())
+                {
+                    ftoupiao.ShowDialog();
+                }
                 Close();
             }
         }

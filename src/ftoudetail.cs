@@ -87,45 +87,46 @@ namespace QuanoRix
             try
             {
                 data_1 = Newtonsoft.Json.JsonConvert.DeserializeObject(rt);
+
+                // On failure the old display stays and the next tick retries; an empty reply or one
+                // lacking a field read below takes the catch and is retried the same way.
+                if (data_1.code != "success")//获取失败
+                {
+                    cangengx = true;
+                    start_timer_gengx();
+                }
+                else
+                {
+                    dynamic question = data_1.question;
+                    textBox_title.Text = question.title;
+                    label_signed_numb.Text = question.replynum;
+
+                    List<string> row = new List<string>();
+                    List<int> y = new List<int>();
+
+                    textBox_options.Text = "";
+                    foreach (var item in data_1.data)
+                    {
+                        // For code "A" with 3 votes the label reads "A (3" plus message 71 and ") ",
+                        // with a bar of height 3.
+                        row.Add(item.code.ToString() + " (" + item.choose.ToString() + LanguageHelper.get_message(71) + ") ");
+                        y.Add(Convert.ToInt32(item.choose));
+                        textBox_options.AppendText(item.code.ToString() + ". " + item.content.ToString() + "\r\n");
+                    }
+                    textBox_options.Text = textBox_options.Text.Substring(0, textBox_options.Text.Length - 2);
+
+                    // Replaces all points, one bar per choice in server order.
+                    chart_options.Series[0].Points.DataBindXY(row, y);
+
+                    cangengx = true;
+                    start_timer_gengx();
+                }
             }
             catch (Exception)
             {
                 cangengx = true;
                 start_timer_gengx();
                 return;
-            }
-
-            // On failure the old display stays and the next tick retries.
-            if (data_1.code != "success")//获取失败
-            {
-                cangengx = true;
-                start_timer_gengx();
-            }
-            else
-            {
-                dynamic question = data_1.question;
-                textBox_title.Text = question.title;
-                label_signed_numb.Text = question.replynum;
-
-                List<string> row = new List<string>();
-                List<int> y = new List<int>();
-
-                textBox_options.Text = "";
-                foreach (var item in data_1.data)
-                {
-                    // For code "A" with 3 votes the label reads "A (3" plus message 71 and ") ",
-                    // with a bar of height 3.
-                    row.Add(item.code.ToString() + " (" + item.choose.ToString() + LanguageHelper.get_message(71) + ") ");
-                    y.Add(Convert.ToInt32(item.choose));
-                    textBox_options.AppendText(item.code.ToString() + ". " + item.content.ToString() + "\r\n");
-                }
-                textBox_options.Text = textBox_options.Text.Substring(0, textBox_options.Text.Length - 1);
-
-                // Replaces all points, one bar per choice in server order.
-                chart_options.Series[0].Points.DataBindXY(row, y);
-
-                cangengx = true;
-                start_timer_gengx();
             }
         }
 
@@ -154,10 +155,12 @@ namespace QuanoRix
         /// </summary>
         public void gengx_signed_list(object sender)
         {
-            if (interfaceUpdateHandle != null)
+            HandleInterfaceUpdateDelegate update = interfaceUpdateHandle;
+            if (update != null)
             {
                 //使用委托更新界面上状态数据
-                this.Invoke(interfaceUpdateHandle);
+                // The form may close between the check and the call.
+                try { this.Invoke(update); } catch (InvalidOperationException) { }
             }
         }
 
@@ -177,7 +180,8 @@ namespace QuanoRix
         public void start_timer_gengx()
         {
             // The same interval serves as the first delay and the period, and each fetch replaces
-            // this timer with a new one.
+            // this timer with a new one; the one running is stopped first.
+            stop_timer_gengx();
             _timer_gengx = new System.Threading.Timer(gengx_signed_list, this, config.gengxtimer, config.gengxtimer);
         }
 

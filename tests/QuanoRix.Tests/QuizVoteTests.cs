@@ -43,13 +43,13 @@ namespace QuanoRix.Tests
             var add = WaitFor<fceyanadd>();
             Do(() => Get<RadioButton>(add, "radioButton_typeid_2").Checked = true);
             var add2 = WaitFor<fceyanadd2>();
-            Fill(add2, "Which are units of length?", "metre", "second", "mile", "gram");
+            Fill(add2, "Which are units of length? 长度单位", "metre 米", "second", "mile", "gram");
             Ui(() => { Get<CheckBox>(add2, "checkBox_answer_a").Checked = true; Get<CheckBox>(add2, "checkBox_answer_c").Checked = true; });
             Do(() => Get<Button>(add2, "button_save").PerformClick());
             Assert.Equal(LanguageHelper.get_message(4), Message());
 
             var list2 = WaitFor<fceyan>(f => f != list);
-            int row = RowOf(list2, "questtitle", "Which are units of length?");
+            int row = RowOf(list2, "questtitle", "Which are units of length? 长度单位");
             Assert.NotEqual(-1, row);
             string id = Ui(() => Convert.ToString(Get<DataGridView>(list2, "dataGridView1").Rows[row].Cells["questid"].Value));
             Assert.Equal("success", (string)Student("/student/ceyan?questid=" + id + "&student=stu1&answer=AC").code);
@@ -59,6 +59,8 @@ namespace QuanoRix.Tests
             Assert.EndsWith(": 2", Ui(() => Get<Label>(detail, "label_tijiao_done").Text));
             Assert.EndsWith(": 50%", Ui(() => Get<Label>(detail, "label_ratio_right").Text));
             Assert.Equal(new double[] { 2, 0, 1, 0 }, Counts(detail));
+            Assert.Equal(LanguageHelper.get_message(55) + ": Which are units of length? 长度单位", Ui(() => Get<TextBox>(detail, "textBox_title").Text));
+            Assert.Contains("A. metre 米", Ui(() => Get<TextBox>(detail, "textBox_options").Text));
         }
 
         [Fact]
@@ -69,12 +71,12 @@ namespace QuanoRix.Tests
             var list = WaitFor<ftoupiao>();
             Do(() => Get<Button>(list, "button_add").PerformClick());
             var add = WaitFor<ftouadd>();
-            Fill(add, "Where shall we go?", "Museum", "Park", "Zoo", "Lab");
+            Fill(add, "Where shall we go? 去哪里", "Museum 博物馆", "Park", "Zoo", "Lab");
             Do(() => Get<Button>(add, "button_save").PerformClick());
             Assert.Equal(LanguageHelper.get_message(4), Message());
 
             var list2 = WaitFor<ftoupiao>(f => f != list);
-            int row = RowOf(list2, "questtitle", "Where shall we go?");
+            int row = RowOf(list2, "questtitle", "Where shall we go? 去哪里");
             Assert.NotEqual(-1, row);
             string id = Ui(() => Convert.ToString(Get<DataGridView>(list2, "dataGridView1").Rows[row].Cells["questid"].Value));
             foreach (var v in new[] { "stu1=B", "stu2=B", "stu3=D" })
@@ -83,6 +85,8 @@ namespace QuanoRix.Tests
             var detail = WaitFor<ftoudetail>();
             Assert.Equal("3", Ui(() => Get<Label>(detail, "label_signed_numb").Text));
             Assert.Equal(new double[] { 0, 2, 0, 1 }, Counts(detail));
+            Assert.Equal("Where shall we go? 去哪里", Ui(() => Get<TextBox>(detail, "textBox_title").Text));
+            Assert.Contains("A. Museum 博物馆", Ui(() => Get<TextBox>(detail, "textBox_options").Text));
         }
 
         // Opens an authoring form, fills it, saves it, and returns the form body it posts (the
@@ -139,6 +143,65 @@ namespace QuanoRix.Tests
                 Get<RadioButton>(f, "radioButton_answer_b").Checked = true;
             });
             Assert.Equal("typeid=3&content=True%3F&answer=B", truefalse);
+        }
+
+        // Saving while the server cannot be reached shows the failure and leaves the form open.
+        static void SaveOffline<T>(Action<T> fill) where T : Form, new()
+        {
+            Do(() => new T().ShowDialog());
+            var f = WaitFor<T>();
+            Ui(() => fill(f));
+            Do(() => Get<Button>(f, "button_save").PerformClick());
+            Assert.StartsWith(LanguageHelper.get_message(3), Message());
+            Assert.True(Ui(() => f.Visible));
+            Ui(() => f.Close());
+        }
+
+        [Fact]
+        public void Saving_while_the_server_cannot_be_reached_shows_the_failure()
+        {
+            Offline();
+            SaveOffline<fceyanadd>(f => { Fill(f, "One", "a", "b", "c", "d"); Get<RadioButton>(f, "radioButton_answer_a").Checked = true; });
+            SaveOffline<fceyanadd2>(f => { Fill(f, "Two", "a", "b", "c", "d"); Get<CheckBox>(f, "checkBox_answer_a").Checked = true; });
+            SaveOffline<fceyanadd3>(f => { Fill(f, "True?"); Get<RadioButton>(f, "radioButton_answer_a").Checked = true; });
+            SaveOffline<ftouadd>(f => Fill(f, "Topic", "a", "b", "c", "d"));
+        }
+
+        // The result screens: the first fetch gets an empty reply, and later ones (on a short
+        // timer) reach the server and fill the screen in.
+        [Fact]
+        public void Result_screens_keep_refreshing_after_an_empty_reply()
+        {
+            SignIn();
+            int period = config.gengxtimer;
+            config.gengxtimer = 300;
+            try
+            {
+                foreach (Form f in new Form[] { Ui(() => new fceydetail(1)), Ui(() => new ftoudetail(1)) })
+                {
+                    var listener = new TcpListener(IPAddress.Loopback, 0);
+                    listener.Start();
+                    WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:" + ((IPEndPoint)listener.LocalEndpoint).Port);
+                    Do(() => f.ShowDialog());
+                    using (var c = listener.AcceptTcpClient())
+                    {
+                        var s = c.GetStream();
+                        var head = new StringBuilder();
+                        while (!head.ToString().EndsWith("\r\n\r\n")) head.Append((char)s.ReadByte());
+                        byte[] reply = Encoding.ASCII.GetBytes("HTTP/1.1 200 OK\r\nContent-Length: 0\r\nConnection: close\r\n\r\n");
+                        s.Write(reply, 0, reply.Length);
+                    }
+                    WebRequest.DefaultWebProxy = new WebProxy(Server);
+                    listener.Stop();
+                    var title = Get<TextBox>(f, "textBox_title");
+                    WaitUntil(() => Ui(() => title.Text.EndsWith(f is fceydetail ? "What is the unit of speed?" : "Which topic next?")));
+                    Ui(() => f.Close());
+                }
+            }
+            finally
+            {
+                config.gengxtimer = period;
+            }
         }
 
         [Fact]
