@@ -49,11 +49,15 @@ namespace QuanoRix
             }
         }
 
-        public void clear_waveBuffer()
+        // Returns the audio the buffer held, so nothing recorded between the read and the clear is
+        // lost.
+        public byte[] clear_waveBuffer()
         {
             lock (locker)
             {
+                byte[] taken = waveBuffer;
                 waveBuffer = new byte[0];
+                return taken;
             }
         }
 

@@ -12,7 +12,7 @@ namespace QuanoRix
                 Microsoft.Win32.RegistryKey currentUser = Microsoft.Win32.Registry.CurrentUser;
                 Microsoft.Win32.RegistryKey regKeyPath = currentUser.OpenSubKey(regkeypath);
                 string keyvalue = regKeyPath.GetValue("Manifest", "0").ToString();
-                currentUser.Close();
+                regKeyPath.Close();
                 if (keyvalue == "0")
                 {
                     result = installfolder;

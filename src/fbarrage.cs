@@ -13,6 +13,7 @@ namespace QuanoRix
     {
         public fwaiting waiting;
         public WebSocket wsocket_barrage;
+        public bool ishandclose = false;
         public int last_randX = 0;
         public int last_randY = 0;
         public int last_labelid = 0;
@@ -40,6 +41,9 @@ namespace QuanoRix
             stoptimer();
             if (wsocket_barrage != null)
             {
+                // Closed by hand: the close handler must not connect again.
+                ishandclose = true;
+                wsocket_barrage.Close();
                 wsocket_barrage = null;
             }
         }
@@ -117,13 +121,18 @@ namespace QuanoRix
             // A reconnected socket has left the room, so login is sent again after Connect.
             wsocket_barrage.OnClose += (sender, e) =>
             {
+                // A socket the closing form closed by hand is not connected again.
+                if (ishandclose)
+                {
+                    return;
+                }
                 //意外连接断开，系统自动重新连接.
                 wsocket_barrage.Connect();
 
                 //连接上后马上发送登录请求
-                msg = "{\"type\":\"login\",\"client_name\":\"" + userobj.truename + "\",\"room_id\":\"school_" +
-                         userobj.schoolid + "_course_" + ketangobj.courseid + "\",\"client_logo\":\"" +
-                         userobj.logo + "\"}";
+                msg = "{\"type\":\"login\",\"client_name\":" + JsonConvert.ToString(userobj.truename) + ",\"room_id\":\"school_" +
+                         userobj.schoolid + "_course_" + ketangobj.courseid + "\",\"client_logo\":" +
+                         JsonConvert.ToString(userobj.logo) + "}";
                 wsocket_barrage.Send(msg);
             };
 
@@ -131,9 +140,9 @@ namespace QuanoRix
             wsocket_barrage.Connect();
 
             //请求登录
-            msg = "{\"type\":\"login\",\"client_name\":\"" + userobj.truename + "\",\"room_id\":\"school_" +
-                userobj.schoolid+"_course_"+ ketangobj.courseid + "\",\"client_logo\":\"" +
-                userobj.logo + "\"}";
+            msg = "{\"type\":\"login\",\"client_name\":" + JsonConvert.ToString(userobj.truename) + ",\"room_id\":\"school_" +
+                userobj.schoolid+"_course_"+ ketangobj.courseid + "\",\"client_logo\":" +
+                JsonConvert.ToString(userobj.logo) + "}";
             wsocket_barrage.Send(msg);
             //线路检测
             msg = "{\"type\":\"pong\"}";

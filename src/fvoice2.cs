@@ -64,20 +64,19 @@ namespace QuanoRix
                     this.textBox_result.AppendText(t);
 
                     // The recognised text goes to every client in the room as a "say" message.
-                    string data = "{\"type\":\"say\",\"to_client_id\":\"all\",\"to_client_name\":\"所有人\",\"content\":\""+t+"\"}";
+                    string data = "{\"type\":\"say\",\"to_client_id\":\"all\",\"to_client_name\":\"所有人\",\"content\":"+JsonConvert.ToString(t)+"}";
              
                     wsocket_barrage.Send(data);
                 }
             }
-
-            // The buffer is cleared after every reply, including errors and empty results, so each
-            // request carries only audio captured since the previous reply.
-            recorder.clear_waveBuffer();
         }
 
         void _timer_voice_Elapsed(object sender, System.Timers.ElapsedEventArgs e)
         {
-            byte[] voiceBuffer = this.recorder.waveBuffer;
+            // The buffer is taken and cleared in one step, so each request carries only audio
+            // captured since the previous request, and audio recorded while a request is in flight
+            // goes with the next one.
+            byte[] voiceBuffer = this.recorder.clear_waveBuffer();
 
             //dev_pid 语言模型
             // 1537 表示识别普通话，使用输入法模型。根据文档填写PID，选择语言及识别模型
@@ -140,7 +139,7 @@ namespace QuanoRix
                     // A new connection has not joined any room, so login is sent again, and only
                     // after Connect returns.
                     ws.Connect();
-                    data = "{\"type\":\"login\",\"client_name\":\"" + userobj.truename + "\",\"room_id\":\"school_" + userobj.schoolid + "_course_" + ketangobj.courseid + "\",\"client_logo\":\"" + userobj.logo + "\"}";
+                    data = "{\"type\":\"login\",\"client_name\":" + JsonConvert.ToString(userobj.truename) + ",\"room_id\":\"school_" + userobj.schoolid + "_course_" + ketangobj.courseid + "\",\"client_logo\":" + JsonConvert.ToString(userobj.logo) + "}";
                     ws.Send(data);
                 };
 
@@ -152,7 +151,7 @@ namespace QuanoRix
 
                 // Login has to follow Connect. The room id combines the school and the course, for
                 // example school_3_course_12.
-                data = "{\"type\":\"login\",\"client_name\":\"" + userobj.truename + "\",\"room_id\":\"school_" + userobj.schoolid + "_course_" + ketangobj.courseid + "\",\"client_logo\":\"" + userobj.logo + "\"}";
+                data = "{\"type\":\"login\",\"client_name\":" + JsonConvert.ToString(userobj.truename) + ",\"room_id\":\"school_" + userobj.schoolid + "_course_" + ketangobj.courseid + "\",\"client_logo\":" + JsonConvert.ToString(userobj.logo) + "}";
                 ws.Send(data);
 
                 data = "{\"type\":\"pong\"}";
@@ -200,16 +199,30 @@ namespace QuanoRix
             httpWebRequest.UserAgent = null;
             httpWebRequest.Timeout = 6000;
 
-            HttpWebResponse httpWebResponse = (HttpWebResponse)httpWebRequest.GetResponse();
-            Stream responseStream = httpWebResponse.GetResponseStream();
-            StreamReader streamReader = new StreamReader(responseStream, Encoding.GetEncoding("utf-8"));
-            string retString = streamReader.ReadToEnd();
+            dynamic d2;
+            try
+            {
+                HttpWebResponse httpWebResponse = (HttpWebResponse)httpWebRequest.GetResponse();
+                Stream responseStream = httpWebResponse.GetResponseStream();
+                StreamReader streamReader = new StreamReader(responseStream, Encoding.GetEncoding("utf-8"));
+                string retString = streamReader.ReadToEnd();
 
-            streamReader.Close();
-            responseStream.Close();
+                streamReader.Close();
+                responseStream.Close();
 
-            dynamic d2 = JsonConvert.DeserializeObject(retString);
-            if (d2.trans_result.Count>0)
+                d2 = JsonConvert.DeserializeObject(retString);
+            }
+            catch (Exception ex)
+            {
+                this.textBox_fanyi.Text = ex.Message;
+                return;
+            }
+            // An error reply carries error_code and error_msg and no trans_result.
+            if (d2.error_code != null)
+            {
+                this.textBox_fanyi.Text = d2.error_msg;
+            }
+            else if (d2.trans_result.Count>0)
             {
                 string dst = d2.trans_result[0].dst;
                 this.textBox_fanyi.Text = dst;
@@ -246,7 +259,7 @@ namespace QuanoRix
                 // A missing value falls back to "0", which selects the configured folder.
                 string manifest = key2.GetValue("Manifest", "0").ToString();
 
-                key.Close();
+                key2.Close();
 
                 if (manifest == "0")
                 {

@@ -73,14 +73,17 @@ namespace QuanoRix {
         }
 
         private void _timer_voice_Elapsed(object sender, System.Timers.ElapsedEventArgs e) {
-            if (recorder.waveBuffer.Length < data_seek + data_size)
-                return;
+            // A send can outlast the 40 ms interval: one tick at a time takes and sends a chunk.
+            lock (data_content) {
+                if (recorder.waveBuffer.Length < data_seek + data_size)
+                    return;
 
-            Buffer.BlockCopy(recorder.waveBuffer, data_seek, data_content, 0, data_size);
-            data_seek += data_size;
+                Buffer.BlockCopy(recorder.waveBuffer, data_seek, data_content, 0, data_size);
+                data_seek += data_size;
 
-            if (this.wsocket_voice != null && this.wsocket_voice.ReadyState == WebSocketSharp.WebSocketState.Open) {
-                this.wsocket_voice.Send(data_content);
+                if (this.wsocket_voice != null && this.wsocket_voice.ReadyState == WebSocketSharp.WebSocketState.Open) {
+                    this.wsocket_voice.Send(data_content);
+                }
             }
         }
 
@@ -184,6 +187,8 @@ namespace QuanoRix {
         }
 
         public void stop_voice() {
+            // Closed by hand: the close handlers must not connect again.
+            ishandclose = true;
             if (this._timer_voice != null) {
                 this._timer_voice.Dispose();
                 this._timer_voice = null;
@@ -196,8 +201,9 @@ namespace QuanoRix {
                 this.recorder.StopRec();
                 this.recorder = null;
             }
-            if (this.wsocket_voice != null && this.wsocket_voice.ReadyState == WebSocketSharp.WebSocketState.Open) {
-                this.wsocket_voice.Send("{\"end\": true}");
+            if (this.wsocket_voice != null) {
+                if (this.wsocket_voice.ReadyState == WebSocketSharp.WebSocketState.Open)
+                    this.wsocket_voice.Send("{\"end\": true}");
                 this.wsocket_voice.Close();
                 this.wsocket_voice = null;
             }
@@ -229,7 +235,7 @@ namespace QuanoRix {
             this.wsocket_barrage.OnClose += (sender, e) => {
                 if (!ishandclose) {
                     this.wsocket_barrage.Connect();
-                    data = "{\"type\":\"login\",\"client_name\":\"" + userobj.truename + "\",\"room_id\":\"" + ketangobj.courseid + "\",\"client_logo\":\"" + userobj.logo + "\",\"user_id\":\"" + userobj.userid + "\"}";
+                    data = "{\"type\":\"login\",\"client_name\":" + Newtonsoft.Json.JsonConvert.ToString(userobj.truename) + ",\"room_id\":\"" + ketangobj.courseid + "\",\"client_logo\":" + Newtonsoft.Json.JsonConvert.ToString(userobj.logo) + ",\"user_id\":\"" + userobj.userid + "\"}";
                     wsocket_barrage.Send(data);
                 }
             };
@@ -237,7 +243,7 @@ namespace QuanoRix {
             this.wsocket_barrage.Origin = config.mdomain;
             this.wsocket_barrage.Connect();
 
-            data = "{\"type\":\"login\",\"client_name\":\"" + userobj.truename + "\",\"room_id\":\"" + ketangobj.courseid + "\",\"client_logo\":\"" + userobj.logo + "\",\"user_id\":\"" + userobj.userid + "\"}";
+            data = "{\"type\":\"login\",\"client_name\":" + Newtonsoft.Json.JsonConvert.ToString(userobj.truename) + ",\"room_id\":\"" + ketangobj.courseid + "\",\"client_logo\":" + Newtonsoft.Json.JsonConvert.ToString(userobj.logo) + ",\"user_id\":\"" + userobj.userid + "\"}";
             this.wsocket_barrage.Send(data);
 
             data = "{\"type\":\"pong\"}";
@@ -289,14 +295,20 @@ namespace QuanoRix {
             req.UserAgent = null;
             req.Timeout = 1000 * 6;
 
-            System.Net.HttpWebResponse rsp = (System.Net.HttpWebResponse)req.GetResponse();
-            System.IO.Stream stream = rsp.GetResponseStream();
-            System.IO.StreamReader reader = new System.IO.StreamReader(stream, System.Text.Encoding.GetEncoding("utf-8"));
-            string result = reader.ReadToEnd();
-            reader.Close();
-            stream.Close();
+            dynamic json;
+            try {
+                System.Net.HttpWebResponse rsp = (System.Net.HttpWebResponse)req.GetResponse();
+                System.IO.Stream stream = rsp.GetResponseStream();
+                System.IO.StreamReader reader = new System.IO.StreamReader(stream, System.Text.Encoding.GetEncoding("utf-8"));
+                string result = reader.ReadToEnd();
+                reader.Close();
+                stream.Close();
 
-            dynamic json = Newtonsoft.Json.JsonConvert.DeserializeObject(result);
+                json = Newtonsoft.Json.JsonConvert.DeserializeObject(result);
+            } catch (Exception ex) {
+                this.textBox_fanyi.Text = ex.Message;
+                return;
+            }
             if (json.error_code != null) {
                 this.textBox_fanyi.Text = json.error_msg;
             } else {

@@ -31,10 +31,13 @@ namespace QuanoRix.Tests
                 Thread.Sleep(300);
                 return Ui(() => f.list.Any(l => l.Visible && l.Text == "Hello class"));
             });
+            var socket = Get<WebSocketSharp.WebSocket>(f, "wsocket_barrage");
             Click("button_barrage_off");
             WaitClosed(f);
             Assert.True(Ribbon.button_barrage_on.Visible);
             Assert.False(Ribbon.button_barrage_off.Visible);
+            // The closed overlay leaves the room: its socket is closed and not connected again.
+            Assert.Equal(WebSocketSharp.WebSocketState.Closed, socket.ReadyState);
         }
 
         [Theory]
@@ -110,6 +113,11 @@ namespace QuanoRix.Tests
             var list = WaitFor<fvoicelist>();
             Assert.Contains("Heard 1 s of audio", Ui(() => (string)Get<DataGridView>(list, "dataGridView1").Rows[0].Cells["content"].Value));
             Ui(() => list.Close());
+            // Translating with the service unreachable shows the failure; the window stays.
+            Offline();
+            Do(() => Get<Button>(f, "button_fanyi").PerformClick());
+            WaitUntil(() => Ui(() => Get<TextBox>(f, "textBox_fanyi").Text).Length > 0);
+            Assert.True(Ui(() => f.Visible));
             Assert.True(Ribbon.button_voice_off.Visible);
             Click("button_voice_off");
             WaitClosed(f);
