@@ -77,7 +77,7 @@ namespace QuanoRix
                 Microsoft.Win32.RegistryKey software = hkml.OpenSubKey(config.regkeypath);
                 // A missing subkey leaves software null; the catch then leaves folder empty.
                 string folder1 = software.GetValue("Manifest", "0").ToString();
-                hkml.Close();
+                software.Close();
                 if (folder1 == "0")
                 {
                     folder = config.installfolder;

@@ -11,8 +11,9 @@ namespace QuanoRix
             {
                 Microsoft.Win32.RegistryKey currentUser = Microsoft.Win32.Registry.CurrentUser;
                 Microsoft.Win32.RegistryKey regKeyPath = currentUser.OpenSubKey(regkeypath);
-                string keyvalue = regKeyPath.GetValue("Manifest", "0").ToString();
-                regKeyPath.Close();
+                // A missing key counts as no stored path, which selects the default folder.
+                string keyvalue = (regKeyPath?.GetValue("Manifest", "0") ?? "0").ToString();
+                regKeyPath?.Close();
                 if (keyvalue == "0")
                 {
                     result = installfolder;
@@ -24,6 +25,7 @@ namespace QuanoRix
             }
             catch (System.Exception) {
                 System.Windows.Forms.MessageBox.Show("Please Run as Administrator");
+                result = installfolder;
             }
             return result;
         }

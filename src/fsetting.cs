@@ -20,8 +20,8 @@ namespace QuanoRix
             InitializeComponent();
             // This has to run after InitializeComponent, since it fills combo boxes that only
             // exist after that call. The download runs synchronously, so the window is not built
-            // until the server answers. Only the JSON parse is guarded, so a network error
-            // propagates out of the constructor.
+            // until the server answers. A failed request is reported like a reply that does not
+            // parse, and the boxes stay empty.
             this.getconfigscore();
         }
 
@@ -29,19 +29,21 @@ namespace QuanoRix
         {
             WebClient mywebclient = new WebClient();
             mywebclient.Headers.Add("Cookie", config.langcookie_wx + "=" + LanguageHelper.get_language());
-            byte[] responseData = mywebclient.DownloadData(config.mdomain + "/index.php/pptconscore/index?schoolid=" + userobj.schoolid + "&userid=" + userobj.userid + "&courseid=" + ketangobj.courseid + "&apikey=" + userobj.xapikey);
-            String recvdata = Encoding.UTF8.GetString(responseData);            
-            mywebclient.Dispose();
-            
             dynamic myjson;
             try
             {
+                byte[] responseData = mywebclient.DownloadData(config.mdomain + "/index.php/pptconscore/index?schoolid=" + userobj.schoolid + "&userid=" + userobj.userid + "&courseid=" + ketangobj.courseid + "&apikey=" + userobj.xapikey);
+                String recvdata = Encoding.UTF8.GetString(responseData);            
                 myjson = JsonConvert.DeserializeObject(recvdata);
             }
             catch (Exception e)
             {
                 MessageBox.Show(LanguageHelper.get_message(12) + e.Message);
                 return;
+            }
+            finally
+            {
+                mywebclient.Dispose();
             }
 
             if (myjson.code == "success")
@@ -84,12 +86,11 @@ namespace QuanoRix
 
         private void button_save_Click(object sender, EventArgs e)
         {
-            // Each of the four boxes must have a selection here, because ToString is called on
-            // every SelectedItem.
-            string score_sign = this.comboBox_sign.SelectedItem.ToString();
-            string score_wenda = this.comboBox_wenda.SelectedItem.ToString();
-            string score_test = this.comboBox_test.SelectedItem.ToString();
-            string score_space = this.comboBox_space.SelectedItem.ToString();
+            // A box with no selection sends an empty weight, which the server refuses.
+            string score_sign = Convert.ToString(this.comboBox_sign.SelectedItem);
+            string score_wenda = Convert.ToString(this.comboBox_wenda.SelectedItem);
+            string score_test = Convert.ToString(this.comboBox_test.SelectedItem);
+            string score_space = Convert.ToString(this.comboBox_space.SelectedItem);
             // The values come only from the fixed "0" to "100" item lists, so they need no URL
             // escaping.
             string poststring = "score_sign=" + score_sign + "&score_wenda=" + score_wenda + "&score_test=" + score_test + "&score_space=" + score_space;
@@ -101,18 +102,21 @@ namespace QuanoRix
             // The server reads the body as form fields, so this header must match the name=value&
             // format built above.
             mywebclient.Headers.Add("Content-Type", "application/x-www-form-urlencoded");
-            byte[] cnxtreply = mywebclient.UploadData(posturl, "POST", dt);
-            string roomdata_str = Encoding.UTF8.GetString(cnxtreply);
-            
             dynamic myjson;
             try
             {
+                byte[] cnxtreply = mywebclient.UploadData(posturl, "POST", dt);
+                string roomdata_str = Encoding.UTF8.GetString(cnxtreply);
                 myjson = JsonConvert.DeserializeObject(roomdata_str);
             }
             catch (Exception ex)
             {
                 MessageBox.Show(LanguageHelper.get_message(136) + ", " + ex.Message);
                 return;
+            }
+            finally
+            {
+                mywebclient.Dispose();
             }
 
             // Any code other than "success", including a missing one, counts as failure and shows

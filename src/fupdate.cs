@@ -43,7 +43,6 @@ namespace QuanoRix
             {
                 byte[] pagedata = mywebclient.DownloadData(config.upgrade);
                 getres = System.Text.Encoding.UTF8.GetString(pagedata);
-                mywebclient.Dispose();
             }
             catch (Exception ex)
             {
@@ -51,13 +50,19 @@ namespace QuanoRix
                     MessageBox.Show(LanguageHelper.get_message(12) + ex.Message);
                 return;
             }
+            finally
+            {
+                mywebclient.Dispose();
+            }
             dynamic result;
             try
             {
                 result = JsonConvert.DeserializeObject(getres);
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                if (showtype == 0)
+                    MessageBox.Show(LanguageHelper.get_message(12) + ex.Message);
                 return;
             }
             if (Convert.ToDouble(config.vercode) >= Convert.ToDouble(result.vercode))
@@ -81,8 +86,9 @@ namespace QuanoRix
                 String installpath = "";
                 RegistryKey hkml = Registry.CurrentUser;
                 RegistryKey software = hkml.OpenSubKey(config.regkeypath);
-                String aimdir = software.GetValue("Manifest", "0").ToString();
-                hkml.Close();
+                // A missing key counts as no stored path, which selects the default folder.
+                String aimdir = (software?.GetValue("Manifest", "0") ?? "0").ToString();
+                software?.Close();
                 if (aimdir == "0")
                 {
                     installpath = config.installfolder;

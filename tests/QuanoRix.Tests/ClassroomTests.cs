@@ -102,6 +102,8 @@ namespace QuanoRix.Tests
             WriteTone(wav, 2);
             Environment.SetEnvironmentVariable("QUANORIX_MICROPHONE_WAV", wav);
             SignIn();
+            // Captions off before captions on has nothing to stop.
+            Ui(() => Host.FindButton("button_voice_off").PerformClick());
             Click("button_voice");
             var f = WaitFor<fvoice3>();
             var zimu = WaitFor<fvoicezimu>();
@@ -122,6 +124,7 @@ namespace QuanoRix.Tests
             Click("button_voice_off");
             WaitClosed(f);
             WaitClosed(zimu);
+            Ui(() => Host.FindButton("button_voice_off").PerformClick());
         }
 
         // A 440 Hz tone, 16 kHz 16-bit mono.

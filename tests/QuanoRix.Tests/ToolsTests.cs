@@ -57,6 +57,9 @@ namespace QuanoRix.Tests
                 Click("button_setting");
                 var f = WaitFor<fsetting>();
                 Assert.Equal(new[] { null, "20", "30", "20" }, Shown(f));
+                // Saved with a box left blank, the server refuses it.
+                Do(() => Get<Button>(f, "button_save").PerformClick());
+                Assert.StartsWith(LanguageHelper.get_message(136) + ", ", Message());
                 Ui(() => { Get<ComboBox>(f, "comboBox_sign").SelectedItem = "10"; Get<ComboBox>(f, "comboBox_space").SelectedItem = "40"; });
                 Do(() => Get<Button>(f, "button_save").PerformClick());
                 Assert.Equal(LanguageHelper.get_message(137), Message());
