@@ -18,10 +18,15 @@ namespace QuanoRix
     {
         void wsocket_slide_OnClose(object sender, CloseEventArgs e)
         {
+            // A socket that close_websocket closed, or an older one, is not connected again.
+            if (sender != wsocket_slide)
+            {
+                return;
+            }
             wsocket_slide.Connect();
-            string data = "{\"type\":\"login\",\"client_name\":\"" + userobj.truename
-                    + "\",\"room_id\":\"school_" + userobj.schoolid + "_course_" + ketangobj.courseid
-                    + "\",\"client_logo\":\"" + userobj.logo + "\",\"user_id\":\"" + userobj.userid + "\"}";
+            string data = "{\"type\":\"login\",\"client_name\":" + JsonConvert.ToString(userobj.truename)
+                    + ",\"room_id\":\"school_" + userobj.schoolid + "_course_" + ketangobj.courseid
+                    + "\",\"client_logo\":" + JsonConvert.ToString(userobj.logo) + ",\"user_id\":\"" + userobj.userid + "\"}";
             wsocket_slide.Send(data);
 
         }

@@ -281,9 +281,11 @@ namespace QuanoRix
         {
             if(wsocket_slide != null)
             {
-                wsocket_slide.Close(CloseStatusCode.Normal);
+                WebSocket closing = wsocket_slide;
                 // Setting the field to null makes a second call do nothing and stops slide pushes.
+                // It is cleared before Close, so the close handler does not connect again.
                 wsocket_slide = null;
+                closing.Close(CloseStatusCode.Normal);
             }        
         }
         public void start_barrage()

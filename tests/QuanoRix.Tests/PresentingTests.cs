@@ -54,6 +54,12 @@ namespace QuanoRix.Tests
             WaitPage(1);
             Ui(() => view.Next());
             WaitPage(2);
+            // Stopping the lesson closes the slide socket for good.
+            var socket = Ribbon.wsocket_slide;
+            Click("button_stopk");
+            Assert.Equal(LanguageHelper.get_message(220), Message());
+            System.Threading.Thread.Sleep(500);
+            Assert.Equal(WebSocketSharp.WebSocketState.Closed, socket.ReadyState);
         }
 
         // Ribbon1.cs: a slide index above allslides.Count is sent as the last counted page.
