@@ -98,6 +98,8 @@ namespace QuanoRix.Tests
             Form box = WaitFor<Form>(f => f.GetType().Name == "MessageBoxForm");
             string text = (string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box);
             Ui(() => { box.DialogResult = answer; });
+            // The code after MessageBox.Show runs once the box has gone, before the test goes on.
+            WaitClosed(box);
             return text;
         }
 
