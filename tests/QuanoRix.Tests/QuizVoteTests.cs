@@ -89,13 +89,39 @@ namespace QuanoRix.Tests
             Assert.Contains("A. Museum 博物馆", Ui(() => Get<TextBox>(detail, "textBox_options").Text));
         }
 
-        // Opens an authoring form, fills it, saves it, and returns the form body it posts (the
-        // request is held here and answered with a failure, so nothing is stored).
-        static string Sent<T>(Action<T> fill) where T : Form, new()
+        // Opens an authoring form as a dialog and fills it.
+        static T Open<T>(Action<T> fill) where T : Form, new()
         {
             Do(() => new T().ShowDialog());
             var f = WaitFor<T>();
             Ui(() => fill(f));
+            return f;
+        }
+
+        // Answers the next request sent to the listener, acting as the proxy, with 200 and the
+        // given body; returns the request's head and body.
+        static string[] Answer(TcpListener listener, string reply)
+        {
+            using (var c = listener.AcceptTcpClient())
+            {
+                var s = c.GetStream();
+                var head = new StringBuilder();
+                while (!head.ToString().EndsWith("\r\n\r\n")) head.Append((char)s.ReadByte());
+                if (head.ToString().Contains("100-continue")) s.Write(Encoding.ASCII.GetBytes("HTTP/1.1 100 Continue\r\n\r\n"), 0, 25);
+                var m = Regex.Match(head.ToString(), @"Content-Length: *(\d+)", RegexOptions.IgnoreCase);
+                var body = new byte[m.Success ? int.Parse(m.Groups[1].Value) : 0];
+                for (int n = 0; n < body.Length;) n += s.Read(body, n, body.Length - n);
+                byte[] bytes = Encoding.ASCII.GetBytes("HTTP/1.1 200 OK\r\nContent-Type: application/json\r\nContent-Length: " + reply.Length + "\r\nConnection: close\r\n\r\n" + reply);
+                s.Write(bytes, 0, bytes.Length);
+                return new[] { head.ToString(), Encoding.UTF8.GetString(body) };
+            }
+        }
+
+        // Opens an authoring form, fills it, saves it, and returns the form body it posts (the
+        // request is held here and answered with a failure, so nothing is stored).
+        static string Sent<T>(Action<T> fill) where T : Form, new()
+        {
+            var f = Open(fill);
             var listener = new TcpListener(IPAddress.Loopback, 0);
             listener.Start();
             var proxy = WebRequest.DefaultWebProxy;
@@ -104,22 +130,13 @@ namespace QuanoRix.Tests
             {
                 Do(() => Get<Button>(f, "button_save").PerformClick());
                 while (true)
-                    using (var c = listener.AcceptTcpClient())
-                    {
-                        var s = c.GetStream();
-                        var head = new StringBuilder();
-                        while (!head.ToString().EndsWith("\r\n\r\n")) head.Append((char)s.ReadByte());
-                        if (head.ToString().Contains("100-continue")) s.Write(Encoding.ASCII.GetBytes("HTTP/1.1 100 Continue\r\n\r\n"), 0, 25);
-                        var m = Regex.Match(head.ToString(), @"Content-Length: *(\d+)", RegexOptions.IgnoreCase);
-                        var body = new byte[m.Success ? int.Parse(m.Groups[1].Value) : 0];
-                        for (int n = 0; n < body.Length;) n += s.Read(body, n, body.Length - n);
-                        byte[] reply = Encoding.ASCII.GetBytes("HTTP/1.1 200 OK\r\nContent-Type: application/json\r\nContent-Length: 30\r\nConnection: close\r\n\r\n{\"code\":\"error\",\"msg\":\"held\"} ");
-                        s.Write(reply, 0, reply.Length);
-                        if (!head.ToString().Contains("/addok")) continue;
-                        Assert.Equal(LanguageHelper.get_message(3) + "held", Message());
-                        Ui(() => f.Close());
-                        return Encoding.UTF8.GetString(body);
-                    }
+                {
+                    string[] request = Answer(listener, "{\"code\":\"error\",\"msg\":\"held\"} ");
+                    if (!request[0].Contains("/addok")) continue;
+                    Assert.Equal(LanguageHelper.get_message(3) + "held", Message());
+                    Ui(() => f.Close());
+                    return request[1];
+                }
             }
             finally
             {
@@ -148,9 +165,7 @@ namespace QuanoRix.Tests
         // Saving while the server cannot be reached shows the failure and leaves the form open.
         static void SaveOffline<T>(Action<T> fill) where T : Form, new()
         {
-            Do(() => new T().ShowDialog());
-            var f = WaitFor<T>();
-            Ui(() => fill(f));
+            var f = Open(fill);
             Do(() => Get<Button>(f, "button_save").PerformClick());
             Assert.StartsWith(LanguageHelper.get_message(3), Message());
             Assert.True(Ui(() => f.Visible));
@@ -183,14 +198,7 @@ namespace QuanoRix.Tests
                     listener.Start();
                     WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:" + ((IPEndPoint)listener.LocalEndpoint).Port);
                     Do(() => f.ShowDialog());
-                    using (var c = listener.AcceptTcpClient())
-                    {
-                        var s = c.GetStream();
-                        var head = new StringBuilder();
-                        while (!head.ToString().EndsWith("\r\n\r\n")) head.Append((char)s.ReadByte());
-                        byte[] reply = Encoding.ASCII.GetBytes("HTTP/1.1 200 OK\r\nContent-Length: 0\r\nConnection: close\r\n\r\n");
-                        s.Write(reply, 0, reply.Length);
-                    }
+                    Answer(listener, "");
                     WebRequest.DefaultWebProxy = new WebProxy(Server);
                     listener.Stop();
                     var title = Get<TextBox>(f, "textBox_title");
