@@ -8,8 +8,8 @@ namespace QuanoRix
 {
     /// <summary>
     /// Shows a converted document page by page. swfpath names page 1 ("1.png"), so page i is
-    /// swfpath with "1.png" replaced by i + ".png", as faddres.4.cs builds it. fzspicture pages
-    /// through a space item's pictures the same way.
+    /// swfpath with "1.png" replaced by i + ".png", as faddres.InsertFile.cs builds it. fzspicture
+    /// pages through a space item's pictures the same way.
     /// </summary>
     public class foffice : Form
     {

@@ -141,7 +141,7 @@ namespace QuanoRix.Tests
             Assert.Empty(Ui(() => System.Windows.Forms.Application.OpenForms.OfType<fressearch>().ToList()));
         }
 
-        // faddres.2.cs: chapters, their own files first, then sections with files and knowledge
+        // faddres.Tree.cs: chapters, their own files first, then sections with files and knowledge
         // points, each file named "resour-<id>" and titled "title(EXT,size)"; a course row click
         // rebuilds the tree for that course.
         [Fact]
