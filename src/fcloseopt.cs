@@ -13,17 +13,17 @@ namespace QuanoRix
         private IContainer components = null;
         private ImageList imageList_radio;
         /// <summary>
-        /// 1 selects the link option and 2 the file option; starts at 1 to match label_link's
-        /// initial blue highlight.
+        /// 1 stops the lesson and 2 continues it; starts at 1 to match label_stop's initial blue
+        /// highlight.
         /// </summary>
         public int is_stop_ketang = 1;
-        private Label label_file;
-        private Label label_link;
+        private Label label_continue;
+        private Label label_stop;
         private Label label_tips;
         private Label label_title;
         private Panel panel1;
-        private PictureBox pictureBox_file;
-        private PictureBox pictureBox_link;
+        private PictureBox pictureBox_continue;
+        private PictureBox pictureBox_stop;
         private PictureBox pictureBox_tips;
 
         public fcloseopt()
@@ -49,21 +49,21 @@ namespace QuanoRix
 
         private void change_choose()
         {
-            // Any value other than 1 is drawn as the file option. Image 0 is the "radio_yes" key
-            // and 1 is "radio_not".
+            // Any value other than 1 is drawn as the continue option. Image 0 is the "radio_yes"
+            // key and 1 is "radio_not".
             if (this.is_stop_ketang == 1)
             {
-                this.pictureBox_link.Image = this.imageList_radio.Images[0];
-                this.pictureBox_file.Image = this.imageList_radio.Images[1];
-                this.label_link.BackColor = Color.FromArgb(0x23, 0xad, 0xf2);
-                this.label_file.BackColor = Color.FromArgb(0xae, 0xb5, 0xba);
+                this.pictureBox_stop.Image = this.imageList_radio.Images[0];
+                this.pictureBox_continue.Image = this.imageList_radio.Images[1];
+                this.label_stop.BackColor = Color.FromArgb(0x23, 0xad, 0xf2);
+                this.label_continue.BackColor = Color.FromArgb(0xae, 0xb5, 0xba);
             }
             else
             {
-                this.pictureBox_link.Image = this.imageList_radio.Images[1];
-                this.pictureBox_file.Image = this.imageList_radio.Images[0];
-                this.label_link.BackColor = Color.FromArgb(0xae, 0xb5, 0xba);
-                this.label_file.BackColor = Color.FromArgb(0x23, 0xad, 0xf2);
+                this.pictureBox_stop.Image = this.imageList_radio.Images[1];
+                this.pictureBox_continue.Image = this.imageList_radio.Images[0];
+                this.label_stop.BackColor = Color.FromArgb(0xae, 0xb5, 0xba);
+                this.label_continue.BackColor = Color.FromArgb(0x23, 0xad, 0xf2);
             }
         }
 
@@ -87,15 +87,15 @@ namespace QuanoRix
             this.button_yesok = new System.Windows.Forms.Button();
             this.label_tips = new System.Windows.Forms.Label();
             this.pictureBox_tips = new System.Windows.Forms.PictureBox();
-            this.label_file = new System.Windows.Forms.Label();
-            this.label_link = new System.Windows.Forms.Label();
-            this.pictureBox_file = new System.Windows.Forms.PictureBox();
-            this.pictureBox_link = new System.Windows.Forms.PictureBox();
+            this.label_continue = new System.Windows.Forms.Label();
+            this.label_stop = new System.Windows.Forms.Label();
+            this.pictureBox_continue = new System.Windows.Forms.PictureBox();
+            this.pictureBox_stop = new System.Windows.Forms.PictureBox();
             this.imageList_radio = new System.Windows.Forms.ImageList(this.components);
             this.panel1.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.pictureBox_tips)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.pictureBox_file)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.pictureBox_link)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.pictureBox_continue)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.pictureBox_stop)).BeginInit();
             this.SuspendLayout();
             // 
             // panel1
@@ -163,55 +163,55 @@ namespace QuanoRix
             this.pictureBox_tips.TabIndex = 14;
             this.pictureBox_tips.TabStop = false;
             // 
-            // label_file
+            // label_continue
             // 
-            this.label_file.AutoSize = true;
-            this.label_file.BackColor = System.Drawing.Color.FromArgb(0xae, 0xb5, 0xba);
-            this.label_file.Font = new System.Drawing.Font("微软雅黑", 10F);
-            this.label_file.ForeColor = System.Drawing.Color.White;
-            this.label_file.Location = new System.Drawing.Point(0xec, 0x4b);
-            this.label_file.Name = "label_file";
-            this.label_file.Padding = new System.Windows.Forms.Padding(10, 4, 10, 4);
-            this.label_file.Size = new System.Drawing.Size(0x62, 0x1f);
-            this.label_file.TabIndex = 13;
-            this.label_file.Text = LanguageHelper.get_message(77);
-            this.label_file.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
-            this.label_file.Click += new System.EventHandler(this.label_file_Click);
+            this.label_continue.AutoSize = true;
+            this.label_continue.BackColor = System.Drawing.Color.FromArgb(0xae, 0xb5, 0xba);
+            this.label_continue.Font = new System.Drawing.Font("微软雅黑", 10F);
+            this.label_continue.ForeColor = System.Drawing.Color.White;
+            this.label_continue.Location = new System.Drawing.Point(0xec, 0x4b);
+            this.label_continue.Name = "label_continue";
+            this.label_continue.Padding = new System.Windows.Forms.Padding(10, 4, 10, 4);
+            this.label_continue.Size = new System.Drawing.Size(0x62, 0x1f);
+            this.label_continue.TabIndex = 13;
+            this.label_continue.Text = LanguageHelper.get_message(77);
+            this.label_continue.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+            this.label_continue.Click += new System.EventHandler(this.label_continue_Click);
             // 
-            // label_link
+            // label_stop
             // 
-            this.label_link.AutoSize = true;
-            this.label_link.BackColor = System.Drawing.Color.FromArgb(0x23, 0xad, 0xf2);
-            this.label_link.Font = new System.Drawing.Font("微软雅黑", 10F);
-            this.label_link.ForeColor = System.Drawing.Color.White;
-            this.label_link.Location = new System.Drawing.Point(60, 0x4b);
-            this.label_link.Name = "label_link";
-            this.label_link.Padding = new System.Windows.Forms.Padding(10, 4, 10, 4);
-            this.label_link.Size = new System.Drawing.Size(0x62, 0x1f);
-            this.label_link.TabIndex = 12;
-            this.label_link.Text = LanguageHelper.get_message(78);
-            this.label_link.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
-            this.label_link.Click += new System.EventHandler(this.label_link_Click);
+            this.label_stop.AutoSize = true;
+            this.label_stop.BackColor = System.Drawing.Color.FromArgb(0x23, 0xad, 0xf2);
+            this.label_stop.Font = new System.Drawing.Font("微软雅黑", 10F);
+            this.label_stop.ForeColor = System.Drawing.Color.White;
+            this.label_stop.Location = new System.Drawing.Point(60, 0x4b);
+            this.label_stop.Name = "label_stop";
+            this.label_stop.Padding = new System.Windows.Forms.Padding(10, 4, 10, 4);
+            this.label_stop.Size = new System.Drawing.Size(0x62, 0x1f);
+            this.label_stop.TabIndex = 12;
+            this.label_stop.Text = LanguageHelper.get_message(78);
+            this.label_stop.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+            this.label_stop.Click += new System.EventHandler(this.label_stop_Click);
             // 
-            // pictureBox_file
+            // pictureBox_continue
             // 
-            this.pictureBox_file.Image = ((System.Drawing.Image)(resources.GetObject("pictureBox_file.Image")));
-            this.pictureBox_file.Location = new System.Drawing.Point(210, 0x55);
-            this.pictureBox_file.Name = "pictureBox_file";
-            this.pictureBox_file.Size = new System.Drawing.Size(14, 14);
-            this.pictureBox_file.TabIndex = 11;
-            this.pictureBox_file.TabStop = false;
-            this.pictureBox_file.Click += new System.EventHandler(this.pictureBox_file_Click);
+            this.pictureBox_continue.Image = ((System.Drawing.Image)(resources.GetObject("pictureBox_continue.Image")));
+            this.pictureBox_continue.Location = new System.Drawing.Point(210, 0x55);
+            this.pictureBox_continue.Name = "pictureBox_continue";
+            this.pictureBox_continue.Size = new System.Drawing.Size(14, 14);
+            this.pictureBox_continue.TabIndex = 11;
+            this.pictureBox_continue.TabStop = false;
+            this.pictureBox_continue.Click += new System.EventHandler(this.pictureBox_continue_Click);
             // 
-            // pictureBox_link
+            // pictureBox_stop
             // 
-            this.pictureBox_link.Image = ((System.Drawing.Image)(resources.GetObject("pictureBox_link.Image")));
-            this.pictureBox_link.Location = new System.Drawing.Point(0x23, 0x55);
-            this.pictureBox_link.Name = "pictureBox_link";
-            this.pictureBox_link.Size = new System.Drawing.Size(14, 14);
-            this.pictureBox_link.TabIndex = 10;
-            this.pictureBox_link.TabStop = false;
-            this.pictureBox_link.Click += new System.EventHandler(this.pictureBox_link_Click);
+            this.pictureBox_stop.Image = ((System.Drawing.Image)(resources.GetObject("pictureBox_stop.Image")));
+            this.pictureBox_stop.Location = new System.Drawing.Point(0x23, 0x55);
+            this.pictureBox_stop.Name = "pictureBox_stop";
+            this.pictureBox_stop.Size = new System.Drawing.Size(14, 14);
+            this.pictureBox_stop.TabIndex = 10;
+            this.pictureBox_stop.TabStop = false;
+            this.pictureBox_stop.Click += new System.EventHandler(this.pictureBox_stop_Click);
             // 
             // imageList_radio
             // 
@@ -231,10 +231,10 @@ namespace QuanoRix
             this.Controls.Add(this.button_yesok);
             this.Controls.Add(this.label_tips);
             this.Controls.Add(this.pictureBox_tips);
-            this.Controls.Add(this.label_file);
-            this.Controls.Add(this.label_link);
-            this.Controls.Add(this.pictureBox_file);
-            this.Controls.Add(this.pictureBox_link);
+            this.Controls.Add(this.label_continue);
+            this.Controls.Add(this.label_stop);
+            this.Controls.Add(this.pictureBox_continue);
+            this.Controls.Add(this.pictureBox_stop);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
             this.MaximizeBox = false;
             this.MinimizeBox = false;
@@ -244,31 +244,31 @@ namespace QuanoRix
             this.panel1.ResumeLayout(false);
             this.panel1.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)(this.pictureBox_tips)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.pictureBox_file)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.pictureBox_link)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.pictureBox_continue)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.pictureBox_stop)).EndInit();
             this.ResumeLayout(false);
             this.PerformLayout();
         }
 
-        private void label_file_Click(object sender, EventArgs e)
+        private void label_continue_Click(object sender, EventArgs e)
         {
             this.is_stop_ketang = 2;
             this.change_choose();
         }
 
-        private void label_link_Click(object sender, EventArgs e)
+        private void label_stop_Click(object sender, EventArgs e)
         {
             this.is_stop_ketang = 1;
             this.change_choose();
         }
 
-        private void pictureBox_file_Click(object sender, EventArgs e)
+        private void pictureBox_continue_Click(object sender, EventArgs e)
         {
             this.is_stop_ketang = 2;
             this.change_choose();
         }
 
-        private void pictureBox_link_Click(object sender, EventArgs e)
+        private void pictureBox_stop_Click(object sender, EventArgs e)
         {
             this.is_stop_ketang = 1;
             this.change_choose();

@@ -165,7 +165,7 @@ namespace QuanoRix.Tests
             Assert.True(ketangobj.ketangid > 0);
             Do(() => p.Close());
             opt = WaitFor<fcloseopt>();
-            Call(opt, "label_link_Click");   // "Stop the lesson"
+            Call(opt, "label_stop_Click");
             Do(() => Get<Button>(opt, "button_yesok").PerformClick());
             Assert.Equal(LanguageHelper.get_message(220), Message());
             Assert.Equal(0, ketangobj.ketangid);
