@@ -146,7 +146,7 @@ namespace QuanoRix
             int green = color & 0xff00;
             green = green >> 8;
             int blue = color & 0xff0000;
-            blue = blue >> 0x10;
+            blue = blue >> 16;
             return Color.FromArgb(red, green, blue);
         }
     }

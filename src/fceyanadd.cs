@@ -50,7 +50,7 @@ namespace QuanoRix
             string text = this.textBox1.Text;
             if (text.Trim().Length == 0)
             {
-                MessageBox.Show(LanguageHelper.get_message(0x3b));
+                MessageBox.Show(LanguageHelper.get_message(59));
             }
             else if (!((this.textBox_option_a.Text.Trim().Length != 0) && (this.textBox_option_b.Text.Trim().Length != 0)) || ((this.textBox_option_c.Text.Trim().Length == 0) || (this.textBox_option_d.Text.Trim().Length == 0)))
             {
@@ -58,7 +58,7 @@ namespace QuanoRix
             }
             else if (!(this.radioButton_answer_a.Checked || this.radioButton_answer_b.Checked) && (!this.radioButton_answer_c.Checked && !this.radioButton_answer_d.Checked))
             {
-                MessageBox.Show(LanguageHelper.get_message(0x3d));
+                MessageBox.Show(LanguageHelper.get_message(61));
             }
             else
             {
@@ -249,7 +249,7 @@ namespace QuanoRix
             this.label_answer.Name = "label_answer";
             this.label_answer.Size = new System.Drawing.Size(78, 23);
             this.label_answer.TabIndex = 29;
-            this.label_answer.Text = LanguageHelper.get_message(0x3e);
+            this.label_answer.Text = LanguageHelper.get_message(62);
             // 
             // label_options
             // 
@@ -260,7 +260,7 @@ namespace QuanoRix
             this.label_options.Name = "label_options";
             this.label_options.Size = new System.Drawing.Size(78, 23);
             this.label_options.TabIndex = 28;
-            this.label_options.Text = LanguageHelper.get_message(0x3f);
+            this.label_options.Text = LanguageHelper.get_message(63);
             // 
             // panel_options
             // 
@@ -366,7 +366,7 @@ namespace QuanoRix
             this.radioButton_typeid_3.Name = "radioButton_typeid_3";
             this.radioButton_typeid_3.Size = new System.Drawing.Size(65, 27);
             this.radioButton_typeid_3.TabIndex = 13;
-            this.radioButton_typeid_3.Text = LanguageHelper.get_message(0x42);
+            this.radioButton_typeid_3.Text = LanguageHelper.get_message(66);
             this.radioButton_typeid_3.UseVisualStyleBackColor = true;
             this.radioButton_typeid_3.CheckedChanged += new System.EventHandler(this.radioButton_typeid_3_CheckedChanged);
             // 
@@ -379,7 +379,7 @@ namespace QuanoRix
             this.label_content.Name = "label_content";
             this.label_content.Size = new System.Drawing.Size(78, 23);
             this.label_content.TabIndex = 21;
-            this.label_content.Text = LanguageHelper.get_message(0x37);
+            this.label_content.Text = LanguageHelper.get_message(55);
             // 
             // button_save
             // 
@@ -426,7 +426,7 @@ namespace QuanoRix
             this.radioButton_typeid_1.Size = new System.Drawing.Size(65, 27);
             this.radioButton_typeid_1.TabIndex = 8;
             this.radioButton_typeid_1.TabStop = true;
-            this.radioButton_typeid_1.Text = LanguageHelper.get_message(0x40);
+            this.radioButton_typeid_1.Text = LanguageHelper.get_message(64);
             this.radioButton_typeid_1.UseVisualStyleBackColor = true;
             // 
             // radioButton_typeid_2
@@ -438,7 +438,7 @@ namespace QuanoRix
             this.radioButton_typeid_2.Name = "radioButton_typeid_2";
             this.radioButton_typeid_2.Size = new System.Drawing.Size(65, 27);
             this.radioButton_typeid_2.TabIndex = 9;
-            this.radioButton_typeid_2.Text = LanguageHelper.get_message(0x41);
+            this.radioButton_typeid_2.Text = LanguageHelper.get_message(65);
             this.radioButton_typeid_2.UseVisualStyleBackColor = true;
             this.radioButton_typeid_2.CheckedChanged += new System.EventHandler(this.radioButton_typeid_2_CheckedChanged);
             // 
@@ -451,7 +451,7 @@ namespace QuanoRix
             this.label_typename.Name = "label_typename";
             this.label_typename.Size = new System.Drawing.Size(78, 23);
             this.label_typename.TabIndex = 24;
-            this.label_typename.Text = LanguageHelper.get_message(0x36);
+            this.label_typename.Text = LanguageHelper.get_message(54);
             // 
             // fceyanadd
             // 
@@ -472,7 +472,7 @@ namespace QuanoRix
             this.Name = "fceyanadd";
             this.ShowIcon = false;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
-            this.Text = LanguageHelper.get_message(0x3a);
+            this.Text = LanguageHelper.get_message(58);
             this.panel_answer.ResumeLayout(false);
             this.panel_answer.PerformLayout();
             this.panel_options.ResumeLayout(false);

@@ -55,15 +55,15 @@ namespace QuanoRix
             {
                 this.pictureBox_stop.Image = this.imageList_radio.Images[0];
                 this.pictureBox_continue.Image = this.imageList_radio.Images[1];
-                this.label_stop.BackColor = Color.FromArgb(0x23, 0xad, 0xf2);
-                this.label_continue.BackColor = Color.FromArgb(0xae, 0xb5, 0xba);
+                this.label_stop.BackColor = Color.FromArgb(35, 173, 242);
+                this.label_continue.BackColor = Color.FromArgb(174, 181, 186);
             }
             else
             {
                 this.pictureBox_stop.Image = this.imageList_radio.Images[1];
                 this.pictureBox_continue.Image = this.imageList_radio.Images[0];
-                this.label_stop.BackColor = Color.FromArgb(0xae, 0xb5, 0xba);
-                this.label_continue.BackColor = Color.FromArgb(0x23, 0xad, 0xf2);
+                this.label_stop.BackColor = Color.FromArgb(174, 181, 186);
+                this.label_continue.BackColor = Color.FromArgb(35, 173, 242);
             }
         }
 
@@ -123,10 +123,10 @@ namespace QuanoRix
             // 
             this.button_cancel.Font = new System.Drawing.Font("微软雅黑", 12F);
             this.button_cancel.ForeColor = System.Drawing.Color.Black;
-            this.button_cancel.Location = new System.Drawing.Point(234, 0xbf);
+            this.button_cancel.Location = new System.Drawing.Point(234, 191);
             this.button_cancel.Name = "button_cancel";
             this.button_cancel.Size = new System.Drawing.Size(100, 40);
-            this.button_cancel.TabIndex = 0x11;
+            this.button_cancel.TabIndex = 17;
             this.button_cancel.Text = LanguageHelper.get_message(27);
             this.button_cancel.UseVisualStyleBackColor = true;
             this.button_cancel.Click += new System.EventHandler(this.button_cancel_Click);
@@ -134,11 +134,11 @@ namespace QuanoRix
             // button_yesok
             // 
             this.button_yesok.Font = new System.Drawing.Font("微软雅黑", 12F);
-            this.button_yesok.ForeColor = System.Drawing.Color.FromArgb(0x29, 140, 0xe1);
-            this.button_yesok.Location = new System.Drawing.Point(50, 0xbf);
+            this.button_yesok.ForeColor = System.Drawing.Color.FromArgb(41, 140, 225);
+            this.button_yesok.Location = new System.Drawing.Point(50, 191);
             this.button_yesok.Name = "button_yesok";
             this.button_yesok.Size = new System.Drawing.Size(100, 40);
-            this.button_yesok.TabIndex = 0x10;
+            this.button_yesok.TabIndex = 16;
             this.button_yesok.Text = LanguageHelper.get_message(26);
             this.button_yesok.UseVisualStyleBackColor = true;
             this.button_yesok.Click += new System.EventHandler(this.button_yesok_Click);
@@ -147,17 +147,17 @@ namespace QuanoRix
             // 
             this.label_tips.AutoSize = true;
             this.label_tips.Font = new System.Drawing.Font("微软雅黑", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-            this.label_tips.ForeColor = System.Drawing.Color.FromArgb(0x99, 0x99, 0x99);
-            this.label_tips.Location = new System.Drawing.Point(0x33, 0x8d);
+            this.label_tips.ForeColor = System.Drawing.Color.FromArgb(153, 153, 153);
+            this.label_tips.Location = new System.Drawing.Point(51, 141);
             this.label_tips.Name = "label_tips";
-            this.label_tips.Size = new System.Drawing.Size(0x117, 20);
+            this.label_tips.Size = new System.Drawing.Size(279, 20);
             this.label_tips.TabIndex = 15;
             this.label_tips.Text = LanguageHelper.get_message(76);
             // 
             // pictureBox_tips
             // 
             this.pictureBox_tips.Image = ((System.Drawing.Image)(resources.GetObject("pictureBox_tips.Image")));
-            this.pictureBox_tips.Location = new System.Drawing.Point(0x23, 0x92);
+            this.pictureBox_tips.Location = new System.Drawing.Point(35, 146);
             this.pictureBox_tips.Name = "pictureBox_tips";
             this.pictureBox_tips.Size = new System.Drawing.Size(12, 12);
             this.pictureBox_tips.TabIndex = 14;
@@ -166,13 +166,13 @@ namespace QuanoRix
             // label_continue
             // 
             this.label_continue.AutoSize = true;
-            this.label_continue.BackColor = System.Drawing.Color.FromArgb(0xae, 0xb5, 0xba);
+            this.label_continue.BackColor = System.Drawing.Color.FromArgb(174, 181, 186);
             this.label_continue.Font = new System.Drawing.Font("微软雅黑", 10F);
             this.label_continue.ForeColor = System.Drawing.Color.White;
-            this.label_continue.Location = new System.Drawing.Point(0xec, 0x4b);
+            this.label_continue.Location = new System.Drawing.Point(236, 75);
             this.label_continue.Name = "label_continue";
             this.label_continue.Padding = new System.Windows.Forms.Padding(10, 4, 10, 4);
-            this.label_continue.Size = new System.Drawing.Size(0x62, 0x1f);
+            this.label_continue.Size = new System.Drawing.Size(98, 31);
             this.label_continue.TabIndex = 13;
             this.label_continue.Text = LanguageHelper.get_message(77);
             this.label_continue.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
@@ -181,13 +181,13 @@ namespace QuanoRix
             // label_stop
             // 
             this.label_stop.AutoSize = true;
-            this.label_stop.BackColor = System.Drawing.Color.FromArgb(0x23, 0xad, 0xf2);
+            this.label_stop.BackColor = System.Drawing.Color.FromArgb(35, 173, 242);
             this.label_stop.Font = new System.Drawing.Font("微软雅黑", 10F);
             this.label_stop.ForeColor = System.Drawing.Color.White;
-            this.label_stop.Location = new System.Drawing.Point(60, 0x4b);
+            this.label_stop.Location = new System.Drawing.Point(60, 75);
             this.label_stop.Name = "label_stop";
             this.label_stop.Padding = new System.Windows.Forms.Padding(10, 4, 10, 4);
-            this.label_stop.Size = new System.Drawing.Size(0x62, 0x1f);
+            this.label_stop.Size = new System.Drawing.Size(98, 31);
             this.label_stop.TabIndex = 12;
             this.label_stop.Text = LanguageHelper.get_message(78);
             this.label_stop.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
@@ -196,7 +196,7 @@ namespace QuanoRix
             // pictureBox_continue
             // 
             this.pictureBox_continue.Image = ((System.Drawing.Image)(resources.GetObject("pictureBox_continue.Image")));
-            this.pictureBox_continue.Location = new System.Drawing.Point(210, 0x55);
+            this.pictureBox_continue.Location = new System.Drawing.Point(210, 85);
             this.pictureBox_continue.Name = "pictureBox_continue";
             this.pictureBox_continue.Size = new System.Drawing.Size(14, 14);
             this.pictureBox_continue.TabIndex = 11;
@@ -206,7 +206,7 @@ namespace QuanoRix
             // pictureBox_stop
             // 
             this.pictureBox_stop.Image = ((System.Drawing.Image)(resources.GetObject("pictureBox_stop.Image")));
-            this.pictureBox_stop.Location = new System.Drawing.Point(0x23, 0x55);
+            this.pictureBox_stop.Location = new System.Drawing.Point(35, 85);
             this.pictureBox_stop.Name = "pictureBox_stop";
             this.pictureBox_stop.Size = new System.Drawing.Size(14, 14);
             this.pictureBox_stop.TabIndex = 10;
@@ -225,7 +225,7 @@ namespace QuanoRix
             this.AutoScaleDimensions = new System.Drawing.SizeF(8F, 15F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.BackColor = System.Drawing.Color.White;
-            this.ClientSize = new System.Drawing.Size(378, 0xfb);
+            this.ClientSize = new System.Drawing.Size(378, 251);
             this.Controls.Add(this.panel1);
             this.Controls.Add(this.button_cancel);
             this.Controls.Add(this.button_yesok);
