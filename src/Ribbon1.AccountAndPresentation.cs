@@ -124,7 +124,7 @@ namespace QuanoRix
             if(!check_isonline())
                 return;
             Microsoft.Office.Interop.PowerPoint.Application pptapp  = new Microsoft.Office.Interop.PowerPoint.Application();
-            Microsoft.Office.Interop.PowerPoint.Presentation ppt = pptapp.Presentations.Add(Microsoft.Office.Core.MsoTriState.msoTrue);
+            pptapp.Presentations.Add(Microsoft.Office.Core.MsoTriState.msoTrue);
         }
         
         private void button_addres_Click(object sender, RibbonControlEventArgs e)
@@ -189,8 +189,7 @@ namespace QuanoRix
             using (System.Net.WebClient wc_down = new System.Net.WebClient())
             {
             wc_down.Headers.Add("Cookie",config.langcookie_wx+"="+LanguageHelper.get_language());
-            byte []ret_by = wc_down.DownloadData(durl);
-            String retstr = System.Text.Encoding.UTF8.GetString(ret_by);
+            wc_down.DownloadData(durl);
             }
         }
         

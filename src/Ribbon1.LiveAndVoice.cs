@@ -89,7 +89,7 @@ namespace QuanoRix
             var f = new OpenFileDialog();
             f.Multiselect = false;
             f.Title = "请选择直播工具OBS Studio的路径";
-            f.Filter = "OBSStudio|*.exe"; ;
+            f.Filter = "OBSStudio|*.exe";
             if (f.ShowDialog() == DialogResult.OK)
             {
                 config.obsexe = f.FileName;
@@ -102,7 +102,7 @@ namespace QuanoRix
             string post_data = "userid=" + userobj.userid  + "&courseid=" + ketangobj.courseid + "&classid=" +
                                ketangobj.kclassid + "&url=" + config.zhibourl + "/s" + userobj.schoolid + "c" +
                                ketangobj.courseid + "b" + ketangobj.kclassid + "-L1.m3u8";
-            string data = HttpHelper.HttpPost(userobj.xdomain + "/apiv3/zhibonew/add", post_data,config.langcookie_pc + "=" + LanguageHelper.get_language() );
+            HttpHelper.HttpPost(userobj.xdomain + "/apiv3/zhibonew/add", post_data,config.langcookie_pc + "=" + LanguageHelper.get_language() );
         
         }
 

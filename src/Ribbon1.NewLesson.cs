@@ -27,12 +27,12 @@ namespace QuanoRix
             // Runs synchronously, and network or HTTP errors thrown here are not caught in this
             // method.
             Byte[] wcBytes = wc.DownloadData(config.mdomain + "/index.php/pptkaike/index?schoolid=" + userobj.schoolid+"&userid="+userobj.userid+"&courseid="+ketangobj.courseid+"&treeid="+ketangobj.treeid+"&kclassid="+ketangobj.kclassid+"&apikey="+userobj.xapikey);
-            string baiduMessage = Encoding.UTF8.GetString(wcBytes);
+            string getString = Encoding.UTF8.GetString(wcBytes);
             wc.Dispose();
             dynamic api_response;
             try
             {
-                api_response = JsonConvert.DeserializeObject(baiduMessage);
+                api_response = JsonConvert.DeserializeObject(getString);
             }
             catch (Exception e)
             {

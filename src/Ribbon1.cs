@@ -215,10 +215,10 @@ namespace QuanoRix
                     // A lesson record is created only when none is held yet.
                     check_kaike_new();
                 }
-                DateTime newTime = Convert.ToDateTime(ketangobj.kaiketime);
-                DateTime oldTime = DateTime.Now;
-                TimeSpan ts1 = new TimeSpan(newTime.Ticks);
-                TimeSpan ts2 = new TimeSpan(oldTime.Ticks);
+                DateTime kaikeTime = Convert.ToDateTime(ketangobj.kaiketime);
+                DateTime nowTime = DateTime.Now;
+                TimeSpan ts1 = new TimeSpan(kaikeTime.Ticks);
+                TimeSpan ts2 = new TimeSpan(nowTime.Ticks);
                 // Duration makes the gap absolute, so a start time three or more hours in the
                 // future also triggers the prompt.
                 TimeSpan ts3 = ts1.Subtract(ts2).Duration();
