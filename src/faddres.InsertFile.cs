@@ -37,17 +37,17 @@ namespace QuanoRix
                 }
                 else
                 {
-                    string f_type = newids[1];
-                    WebClient webclient_1 = new WebClient();
+                    string resourceid = newids[1];
+                    WebClient webclient = new WebClient();
                     // The language cookie lets the server return its messages in the user's
                     // language.
-                    webclient_1.Headers.Add("Cookie", config.langcookie_pc + "=" + LanguageHelper.get_language());
-                    dynamic getdata_json_1;
+                    webclient.Headers.Add("Cookie", config.langcookie_pc + "=" + LanguageHelper.get_language());
+                    dynamic getdata_json;
                     try
                     {
-                        byte[] getdata_1 = webclient_1.DownloadData(userobj.xdomain + "/huaketang/addres/resource?userid=" + userobj.userid + "&resourceid=" + f_type + "&apikey=" + userobj.xapikey);
-                        String getdata_str_1 = System.Text.Encoding.UTF8.GetString(getdata_1);
-                        getdata_json_1 = Newtonsoft.Json.JsonConvert.DeserializeObject(getdata_str_1);
+                        byte[] getdata = webclient.DownloadData(userobj.xdomain + "/huaketang/addres/resource?userid=" + userobj.userid + "&resourceid=" + resourceid + "&apikey=" + userobj.xapikey);
+                        String getdata_str = System.Text.Encoding.UTF8.GetString(getdata);
+                        getdata_json = Newtonsoft.Json.JsonConvert.DeserializeObject(getdata_str);
                     }
                     catch (Exception ec)
                     {
@@ -57,18 +57,18 @@ namespace QuanoRix
                     }
                     finally
                     {
-                        webclient_1.Dispose();
+                        webclient.Dispose();
                     }
                     // Any code other than "success" is a failure, and the server's msg text is
                     // shown after message 12.
-                    if (getdata_json_1.code != "success")
+                    if (getdata_json.code != "success")
                     {
-                        System.Windows.Forms.MessageBox.Show(LanguageHelper.get_message(12) + getdata_json_1.msg.ToString());
+                        System.Windows.Forms.MessageBox.Show(LanguageHelper.get_message(12) + getdata_json.msg.ToString());
                         waiting.Close();
                     }
                     else
                     {
-                        dynamic x_data = getdata_json_1.data;
+                        dynamic resource = getdata_json.data;
                         Microsoft.Office.Interop.PowerPoint.Application ppt = Globals.ThisAddIn.Application;
                         Microsoft.Office.Interop.PowerPoint.Presentation ppt_Presentation = ppt.ActivePresentation;
                         Microsoft.Office.Interop.PowerPoint.Slides ppt_Slides = ppt_Presentation.Slides;
@@ -86,13 +86,13 @@ namespace QuanoRix
                         int ppt_index = ppt_Slide.SlideIndex;
                         // The first list holding the extension decides the branch, so an extension
                         // in two lists is handled by the earlier one.
-                        if (allow_text_types.IndexOf(x_data.fileext.ToString()) >= 0)
+                        if (allow_text_types.IndexOf(resource.fileext.ToString()) >= 0)
                         {
-                            WebClient webclient_2 = new WebClient();
-                            byte[] getdata_2 = webclient_2.DownloadData(x_data.filepath.ToString());
-                            String getdata_str_2 = System.Text.Encoding.UTF8.GetString(getdata_2);
-                            webclient_2.Dispose();
-                            if (getdata_str_2.Length == 0)
+                            WebClient fileclient = new WebClient();
+                            byte[] filedata = fileclient.DownloadData(resource.filepath.ToString());
+                            String filetext = System.Text.Encoding.UTF8.GetString(filedata);
+                            fileclient.Dispose();
+                            if (filetext.Length == 0)
                             {
                                 System.Windows.Forms.MessageBox.Show(LanguageHelper.get_message(12));
                                 waiting.Close();
@@ -101,19 +101,19 @@ namespace QuanoRix
                             else
                             {
                               var myBox = ppt_Slide.Shapes.AddTextbox(Microsoft.Office.Core.MsoTextOrientation.msoTextOrientationHorizontal, 0, 0, 500, 300);//在指定区域添加一个文本框
-                              myBox.TextFrame.TextRange.InsertAfter(getdata_str_2);
+                              myBox.TextFrame.TextRange.InsertAfter(filetext);
                               Close();
                             }
                         }
-                        else if (allow_image_types.IndexOf(x_data.fileext.ToString()) >= 0)
+                        else if (allow_image_types.IndexOf(resource.fileext.ToString()) >= 0)
                         {
-                            string img_name = System.IO.Path.GetFileName(x_data.filepath.ToString());
+                            string img_name = System.IO.Path.GetFileName(resource.filepath.ToString());
                             // The temp file takes its name from the last segment of the URL, so a
                             // later download with the same name overwrites it.
                             string img_file = System.IO.Path.Combine(temppath, img_name);
-                            WebClient webclient_2 = new WebClient();
-                            webclient_2.DownloadFile(x_data.filepath.ToString(), img_file);
-                            webclient_2.Dispose();
+                            WebClient fileclient = new WebClient();
+                            fileclient.DownloadFile(resource.filepath.ToString(), img_file);
+                            fileclient.Dispose();
                             if (File.Exists(img_file))
                             {
                                 System.Drawing.Image img = System.Drawing.Image.FromFile(img_file);
@@ -127,7 +127,7 @@ namespace QuanoRix
 								
                                 // The picture is embedded in the presentation rather than linked
                                 // to the temp file.
-                                ppt_Slide.Shapes.AddPicture(img_file, (MsoTriState)MsoTriState.msoFalse, (MsoTriState)MsoTriState.msoCTrue, 0, 0, width_2, height_2);
+                                ppt_Slide.Shapes.AddPicture(img_file, MsoTriState.msoFalse, MsoTriState.msoCTrue, 0, 0, width_2, height_2);
                                 Close();
                             }
                             else
@@ -137,19 +137,19 @@ namespace QuanoRix
                                 return;
                             }
                         }
-                        else if (allow_docs_types.IndexOf(x_data.fileext.ToString()) >= 0)
+                        else if (allow_docs_types.IndexOf(resource.fileext.ToString()) >= 0)
                         {
-                            string pdf_name = System.IO.Path.GetFileName(x_data.filepath.ToString());
-                            string pdf_file = temppath + "\\" + pdf_name;
-                            WebClient webclient_2 = new WebClient();
-                            webclient_2.DownloadFile(x_data.filepath.ToString(), pdf_file);
-                            webclient_2.Dispose();
-                            if (File.Exists(pdf_file))
+                            string doc_name = System.IO.Path.GetFileName(resource.filepath.ToString());
+                            string doc_file = temppath + "\\" + doc_name;
+                            WebClient fileclient = new WebClient();
+                            fileclient.DownloadFile(resource.filepath.ToString(), doc_file);
+                            fileclient.Dispose();
+                            if (File.Exists(doc_file))
                             {
                                 // Only the server-converted page images are inserted. A document
                                 // that is not yet converted is refused with message 14, even
                                 // though its file was downloaded.
-                                if (x_data.isconverted != 1)
+                                if (resource.isconverted != 1)
                                 {
                                     System.Windows.Forms.MessageBox.Show(LanguageHelper.get_message(14));
                                     waiting.Close();
@@ -157,29 +157,29 @@ namespace QuanoRix
                                 }
                                 else
                                 {
-                                    int totalpage = Convert.ToInt32(x_data.totalpage.ToString());
+                                    int totalpage = Convert.ToInt32(resource.totalpage.ToString());
                                     for (int i = 1; i <= totalpage; i++)
                                     {
                                         // Page images are numbered by page, and swfpath names page
                                         // 1, so page i is found by replacing "1.png" with "i.png".
                                         // For example, ".../1.png" becomes ".../3.png" for page 3.
-                                        string pdf_p_path = x_data.swfpath.ToString().Replace("1.png", i + ".png");
-                                        string pdf_p_name = System.IO.Path.GetFileName(pdf_p_path);
-                                        string pdf_p_file = System.IO.Path.Combine(temppath, pdf_p_name);
-                                        WebClient webclient_3 = new WebClient();
-                                        webclient_3.DownloadFile(pdf_p_path, pdf_p_file);
-                                        webclient_3.Dispose();
+                                        string page_path = resource.swfpath.ToString().Replace("1.png", i + ".png");
+                                        string page_name = System.IO.Path.GetFileName(page_path);
+                                        string page_file = System.IO.Path.Combine(temppath, page_name);
+                                        WebClient pageclient = new WebClient();
+                                        pageclient.DownloadFile(page_path, page_file);
+                                        pageclient.Dispose();
                                         // A page whose download left no file is skipped silently,
                                         // and no slide is added for it.
-                                        if (File.Exists(pdf_p_file))
+                                        if (File.Exists(page_file))
                                         {
                                             // Each page goes on a new blank slide right after the
                                             // previous one, so pages keep their order after the
                                             // current slide. With the current slide at 5, three
                                             // pages land on slides 6, 7 and 8.
                                             ppt_index = ppt_index + 1;
-                                            Microsoft.Office.Interop.PowerPoint.Slide ppt_Slide_1 = ppt_Slides.Add(ppt_index, PpSlideLayout.ppLayoutBlank);
-                                           System.Drawing.Image img = System.Drawing.Image.FromFile(pdf_p_file);
+                                            Microsoft.Office.Interop.PowerPoint.Slide page_slide = ppt_Slides.Add(ppt_index, PpSlideLayout.ppLayoutBlank);
+                                           System.Drawing.Image img = System.Drawing.Image.FromFile(page_file);
                                             int width = img.Width;
                                             int height = img.Height;
                                             img.Dispose();
@@ -187,7 +187,7 @@ namespace QuanoRix
                                             // Pages use a 600-point width, so a 1200x1600 page
                                             // image becomes 600x800.
                                             int height_2 = Convert.ToInt32(Math.Round(Convert.ToSingle(width_2 * height / width), 0));
-                                            ppt_Slide_1.Shapes.AddPicture(pdf_p_file, (MsoTriState)MsoTriState.msoFalse, (MsoTriState)MsoTriState.msoCTrue, 0, 0, width_2, height_2);
+                                            page_slide.Shapes.AddPicture(page_file, MsoTriState.msoFalse, MsoTriState.msoCTrue, 0, 0, width_2, height_2);
                                         }
                                     }
                                     Close();
@@ -200,34 +200,34 @@ namespace QuanoRix
                                 return;
                             }
                         }
-                        else if (allow_video_types.IndexOf(x_data.fileext.ToString()) >= 0)
+                        else if (allow_video_types.IndexOf(resource.fileext.ToString()) >= 0)
                         {
-                            string swf_code;
+                            string mediapath;
                             // A converted video is inserted from its converted path, and otherwise
                             // from the original file path.
-                            if (x_data.isconverted == 1)
+                            if (resource.isconverted == 1)
                             {
-                                swf_code = x_data.swfpath.ToString();
+                                mediapath = resource.swfpath.ToString();
                             }
                             else
                             {
-                                swf_code = x_data.filepath.ToString();
+                                mediapath = resource.filepath.ToString();
                             }
                             // Media objects are added straight from the server path and are not
                             // downloaded first.
-                            ppt_Slide.Shapes.AddMediaObject(swf_code, 0, 0, 500, 300);
+                            ppt_Slide.Shapes.AddMediaObject(mediapath, 0, 0, 500, 300);
                             Close();
                         }
-                        else if (allow_audio_types.IndexOf(x_data.fileext.ToString()) >= 0)
+                        else if (allow_audio_types.IndexOf(resource.fileext.ToString()) >= 0)
                         {
-                            string swf_code = x_data.filepath.ToString();
-                            ppt_Slide.Shapes.AddMediaObject(swf_code, 0, 0, 500, 300);
+                            string mediapath = resource.filepath.ToString();
+                            ppt_Slide.Shapes.AddMediaObject(mediapath, 0, 0, 500, 300);
                             Close();
                         }
-                        else if (allow_flash_types.IndexOf(x_data.fileext.ToString()) >= 0)
+                        else if (allow_flash_types.IndexOf(resource.fileext.ToString()) >= 0)
                         {
-                            string swf_code = x_data.filepath.ToString();
-                            ppt_Slide.Shapes.AddMediaObject(swf_code, 0, 0, 500, 300);
+                            string mediapath = resource.filepath.ToString();
+                            ppt_Slide.Shapes.AddMediaObject(mediapath, 0, 0, 500, 300);
                             Close();
                         }
                         else

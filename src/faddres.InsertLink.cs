@@ -30,14 +30,13 @@ namespace QuanoRix
 
         private void addres_link_done()
         {
-            dynamic obj2;
-            dynamic obj3;
+            dynamic jsonobj;
+            dynamic resource;
             string address;
             Microsoft.Office.Interop.PowerPoint.Application application;
             Microsoft.Office.Interop.PowerPoint.Presentation presentation;
             Microsoft.Office.Interop.PowerPoint.Slides slides;
             Microsoft.Office.Interop.PowerPoint.Slide currentSlide;
-            int slideIndex;
             Microsoft.Office.Interop.PowerPoint.Shape shape;
             Microsoft.Office.Interop.PowerPoint.Font font;
             this.waiting = new fwaiting();
@@ -60,15 +59,15 @@ namespace QuanoRix
                 }
                 else
                 {
-                    string str2 = strArray[1];
+                    string resourceid = strArray[1];
                     WebClient client = new WebClient();
                     // The language cookie makes the service return msg in the user's language.
                     client.Headers.Add("Cookie", config.langcookie_pc + "=" + LanguageHelper.get_language());
                     try
                     {
-                        byte[] bytes = client.DownloadData(userobj.xdomain + "/huaketang/addres/resource?userid=" + userobj.userid + "&resourceid=" + str2 + "&apikey=" + userobj.xapikey);
+                        byte[] bytes = client.DownloadData(userobj.xdomain + "/huaketang/addres/resource?userid=" + userobj.userid + "&resourceid=" + resourceid + "&apikey=" + userobj.xapikey);
                         string result = Encoding.UTF8.GetString(bytes);
-                        obj2 = JsonConvert.DeserializeObject(result);
+                        jsonobj = JsonConvert.DeserializeObject(result);
                     }
                     catch (Exception exception)
                     {
@@ -81,19 +80,19 @@ namespace QuanoRix
                         client.Dispose();
                     }
                     // Any code other than "success" aborts, and the service's msg is shown.
-                    if (obj2.code != "success")
+                    if (jsonobj.code != "success")
                     {
-                        MessageBox.Show(LanguageHelper.get_message(12) + obj2.msg.ToString());
+                        MessageBox.Show(LanguageHelper.get_message(12) + jsonobj.msg.ToString());
                         this.waiting.Close();
                         return;
                     }
-                    obj3 = obj2.data;
-                    address = obj3.filepath;
+                    resource = jsonobj.data;
+                    address = resource.filepath;
                     // Only media type 4 that has been converted links to the player file. Every
                     // other resource keeps filepath.
-                    if (obj3.mediaidudf == 4 && obj3.isconverted == 1)
+                    if (resource.mediaidudf == 4 && resource.isconverted == 1)
                     {
-                        address = obj3.swfpath;
+                        address = resource.swfpath;
                     }
                     // PowerPoint runs as a single instance, so this attaches to the open window.
                     application = new Microsoft.Office.Interop.PowerPoint.Application();
@@ -110,9 +109,8 @@ namespace QuanoRix
                     {
                         currentSlide = application.SlideShowWindows[1].View.Slide;
                     }
-                    slideIndex = currentSlide.SlideIndex;
                     shape = currentSlide.Shapes.AddTextbox(Microsoft.Office.Core.MsoTextOrientation.msoTextOrientationHorizontal, 20f, 20f, 500f, 50f);
-                    shape.TextFrame.TextRange.InsertAfter(obj3.title.ToString());
+                    shape.TextFrame.TextRange.InsertAfter(resource.title.ToString());
                     shape.ActionSettings[Microsoft.Office.Interop.PowerPoint.PpMouseActivation.ppMouseClick].Action = Microsoft.Office.Interop.PowerPoint.PpActionType.ppActionHyperlink;
                     shape.ActionSettings[Microsoft.Office.Interop.PowerPoint.PpMouseActivation.ppMouseClick].Hyperlink.Address = address;
                     font = shape.TextFrame.TextRange.Font;

@@ -21,12 +21,12 @@ namespace QuanoRix
             this.treeView1.Nodes.Clear();
             WebClient MyWebClient = new WebClient();
             MyWebClient.Headers.Add("Cookie", config.langcookie_pc + "=" + LanguageHelper.get_language());///增加语言参数
-            dynamic htmldata;
+            dynamic jsonobj;
             try
             {
                 byte[] pageData = MyWebClient.DownloadData(userobj.xdomain+"/huaketang/addres/tree?userid=" + userobj.userid + "&courseid=" + courseid + "&apikey=" + userobj.xapikey);
-                string pageHtml = Encoding.UTF8.GetString(pageData);
-                htmldata = JsonConvert.DeserializeObject(pageHtml);
+                string pageText = Encoding.UTF8.GetString(pageData);
+                jsonobj = JsonConvert.DeserializeObject(pageText);
             }
             catch (Exception ex)
             {
@@ -39,35 +39,35 @@ namespace QuanoRix
             {
                 MyWebClient.Dispose();
             }
-            if (htmldata.code == "success")
+            if (jsonobj.code == "success")
             {
-                foreach (dynamic ss in htmldata.data)
+                foreach (dynamic chapter in jsonobj.data)
                 {
                     // Key prefixes keep a chapter, section, knowledge point and file that share
                     // the same id apart.
-                    TreeNodeCollection mainpap = treeView1.Nodes.Add("chapter-" + ss.id.ToString(), ss.name.ToString()).Nodes;
+                    TreeNodeCollection chapternodes = treeView1.Nodes.Add("chapter-" + chapter.id.ToString(), chapter.name.ToString()).Nodes;
                     // Chapter files are added before sections, so they appear above them.
-                    foreach (dynamic sr in ss.resources)
+                    foreach (dynamic resource in chapter.resources)
                     {
                         // filesize is treated as kilobytes: 2048 becomes 2097152 bytes before
                         // formatting.
-                        mainpap.Add("resour-" + sr.id.ToString(), sr.title.ToString() + "(" + sr.fileext.ToString().ToUpper() + "," + FormatFileSize((double)sr.filesize*1024) + ")");
+                        chapternodes.Add("resour-" + resource.id.ToString(), resource.title.ToString() + "(" + resource.fileext.ToString().ToUpper() + "," + FormatFileSize((double)resource.filesize*1024) + ")");
                     }
-                    TreeNodeCollection con;
+                    TreeNodeCollection sectionnodes;
                    
-                    foreach (dynamic sr in ss.sections)
+                    foreach (dynamic section in chapter.sections)
                     {
-                        con = mainpap.Add("section-" + sr.id.ToString(), sr.name.ToString()).Nodes;
-                        foreach (dynamic rs in sr.resources)
+                        sectionnodes = chapternodes.Add("section-" + section.id.ToString(), section.name.ToString()).Nodes;
+                        foreach (dynamic resource in section.resources)
                         {
-                            con.Add("resour-" + rs.id.ToString(), rs.title.ToString() + "(" + rs.fileext.ToString().ToUpper() + "," + FormatFileSize((double)rs.filesize * 1024) + ")");
+                            sectionnodes.Add("resour-" + resource.id.ToString(), resource.title.ToString() + "(" + resource.fileext.ToString().ToUpper() + "," + FormatFileSize((double)resource.filesize * 1024) + ")");
                         }
-                        foreach (dynamic hj in sr.knowledges)
+                        foreach (dynamic knowledge in section.knowledges)
                         {
-                            TreeNodeCollection ft= con.Add( "knowled-"+ hj.id.ToString(), hj.name.ToString()).Nodes;
-                            foreach (dynamic zl in hj.resources)
+                            TreeNodeCollection knowledgenodes= sectionnodes.Add( "knowled-"+ knowledge.id.ToString(), knowledge.name.ToString()).Nodes;
+                            foreach (dynamic resource in knowledge.resources)
                             {
-                                ft.Add("resour-" + zl.id.ToString(), zl.title.ToString() + "(" + zl.fileext.ToString().ToUpper() + "," + FormatFileSize((double)zl.filesize*1024) + ")");
+                                knowledgenodes.Add("resour-" + resource.id.ToString(), resource.title.ToString() + "(" + resource.fileext.ToString().ToUpper() + "," + FormatFileSize((double)resource.filesize*1024) + ")");
                             }
                         }
                     }
@@ -75,7 +75,7 @@ namespace QuanoRix
             }
             else
             {
-                MessageBox.Show(LanguageHelper.get_message(12)+htmldata.msg.ToString());
+                MessageBox.Show(LanguageHelper.get_message(12)+jsonobj.msg.ToString());
             }
             return;
         }

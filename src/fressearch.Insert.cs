@@ -42,9 +42,9 @@ namespace QuanoRix
                 addres = Newtonsoft.Json.JsonConvert.DeserializeObject(addressJson);
 
             }
-            catch (Exception e11)
+            catch (Exception ex)
             {
-                MessageBox.Show(LanguageHelper.get_message(12) + e11.Message);
+                MessageBox.Show(LanguageHelper.get_message(12) + ex.Message);
                 waiting.Close();
                 return;
             }
@@ -62,25 +62,25 @@ namespace QuanoRix
             {
                 string filepath = addres.data.filepath;
 
-                Microsoft.Office.Interop.PowerPoint.Application pptApplication = Globals.ThisAddIn.Application; ;
+                Microsoft.Office.Interop.PowerPoint.Application pptApplication = Globals.ThisAddIn.Application;
 
-                Microsoft.Office.Interop.PowerPoint.Presentation slides;
+                Microsoft.Office.Interop.PowerPoint.Presentation presentation;
                 Slides allslides;
-                Slide b; //定义一个slide对象
-                slides = pptApplication.ActivePresentation;
-                allslides = slides.Slides;
+                Slide currentSlide; //定义一个slide对象
+                presentation = pptApplication.ActivePresentation;
+                allslides = presentation.Slides;
                 try
                 {
                     // When the editing window has no slide selection this lookup fails, so the
                     // slide showing in the first slide show window is used instead.
-                    b = allslides[pptApplication.ActiveWindow.Selection.SlideRange.SlideNumber];
+                    currentSlide = allslides[pptApplication.ActiveWindow.Selection.SlideRange.SlideNumber];
                 }
                 catch
                 {
-                    b = pptApplication.SlideShowWindows[1].View.Slide;
+                    currentSlide = pptApplication.SlideShowWindows[1].View.Slide;
                 }
 
-                var slide_index = b.SlideIndex;
+                var slide_index = currentSlide.SlideIndex;
 
                 // The extension is checked against the lists in this order, and the first list
                 // that holds it decides how the resource is inserted.
@@ -98,7 +98,7 @@ namespace QuanoRix
                         waiting.Close();
                         return;
                     }
-                    Shape newshape = b.Shapes.AddTextbox(Microsoft.Office.Core.MsoTextOrientation.msoTextOrientationHorizontal, 0, 0, 500, 300);
+                    Shape newshape = currentSlide.Shapes.AddTextbox(Microsoft.Office.Core.MsoTextOrientation.msoTextOrientationHorizontal, 0, 0, 500, 300);
                     newshape.TextFrame.TextRange.InsertAfter(resultStr);
                     this.Close();
                 }
@@ -129,7 +129,7 @@ namespace QuanoRix
 
                     // The picture is not linked but saved with the document, so the temp file is
                     // not needed once it is inserted.
-                    Shape oShape = b.Shapes.AddPicture(localfilepath, Microsoft.Office.Core.MsoTriState.msoFalse, Microsoft.Office.Core.MsoTriState.msoCTrue, 0, 0, w, h);
+                    currentSlide.Shapes.AddPicture(localfilepath, Microsoft.Office.Core.MsoTriState.msoFalse, Microsoft.Office.Core.MsoTriState.msoCTrue, 0, 0, w, h);
                     this.Close();
                 }
                 else if (allow_docs_types.IndexOf(addres.data.fileext.ToString()) >= 0)
@@ -179,7 +179,7 @@ namespace QuanoRix
                             // 600*768/1024 = 450.
                             int h = Convert.ToInt32(Math.Round((decimal)(w * imgHeight / imgWidth), 0)); //计算缩略图高度
 
-                            Shape oShape = slide.Shapes.AddPicture(localfilepath1, Microsoft.Office.Core.MsoTriState.msoFalse, Microsoft.Office.Core.MsoTriState.msoCTrue, 0, 0, w, h);
+                            slide.Shapes.AddPicture(localfilepath1, Microsoft.Office.Core.MsoTriState.msoFalse, Microsoft.Office.Core.MsoTriState.msoCTrue, 0, 0, w, h);
                         }
                     }
                     this.Close();
@@ -197,7 +197,7 @@ namespace QuanoRix
                     {
                         mediapath = addres.data.filepath.ToString();
                     }
-                    b.Shapes.AddMediaObject(mediapath, 0, 0, 500, 300);
+                    currentSlide.Shapes.AddMediaObject(mediapath, 0, 0, 500, 300);
                     this.Close();
 
                 }
@@ -205,7 +205,7 @@ namespace QuanoRix
                 {
                     string mediapath = addres.data.filepath.ToString();
 
-                    b.Shapes.AddMediaObject(mediapath, 0, 0, 500, 300);
+                    currentSlide.Shapes.AddMediaObject(mediapath, 0, 0, 500, 300);
                     this.Close();
 
                 }
@@ -213,7 +213,7 @@ namespace QuanoRix
                 {
                     string flashpath = addres.data.filepath.ToString();
 
-                    b.Shapes.AddMediaObject(flashpath, 0, 0, 500, 300);
+                    currentSlide.Shapes.AddMediaObject(flashpath, 0, 0, 500, 300);
                     this.Close();
                 }
                 else

@@ -67,8 +67,8 @@ namespace QuanoRix
             {
                 Byte[] pageData = myWebClient.DownloadData(userobj.xdomain + "/huaketang/ressearch/index?userid=" + userobj.userid + "&apikey=" + userobj.xapikey + "&keyword=" + Helpers.HttpHelper.UrlEncode(keyword));
                 //使用UTF-8解析网页并且赋到一个string类型里去
-                string pageHtml = System.Text.Encoding.UTF8.GetString(pageData);
-                json = Newtonsoft.Json.JsonConvert.DeserializeObject(pageHtml);
+                string pageText = System.Text.Encoding.UTF8.GetString(pageData);
+                json = Newtonsoft.Json.JsonConvert.DeserializeObject(pageText);
             }
             catch (Exception objerr)
             {
