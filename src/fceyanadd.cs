@@ -46,9 +46,9 @@ namespace QuanoRix
         private void button_save_Click(object sender, EventArgs e)
         {
             // This window only posts type 1. The other types are posted from their own windows.
-            int num = 1;
-            string text = this.textBox1.Text;
-            if (text.Trim().Length == 0)
+            int typeid = 1;
+            string content = this.textBox1.Text;
+            if (content.Trim().Length == 0)
             {
                 MessageBox.Show(LanguageHelper.get_message(59));
             }
@@ -62,8 +62,8 @@ namespace QuanoRix
             }
             else
             {
-                string str;
-                string str3 = "";
+                string json;
+                string answer = "";
                 // Every control in panel_answer is cast to RadioButton, so any other kind of
                 // control added to this panel throws here.
                 foreach (RadioButton current in this.panel_answer.Controls)
@@ -73,30 +73,30 @@ namespace QuanoRix
                         // The answer letter is taken from the last character of the checked
                         // button's name, so "radioButton_answer_c" gives "C". Renaming these
                         // buttons changes what gets sent.
-                        str3 = current.Name.Substring(current.Name.Length - 1, 1).ToUpper();
+                        answer = current.Name.Substring(current.Name.Length - 1, 1).ToUpper();
                     }
                 }
                 // The question text and options are checked trimmed but sent untrimmed. The answer
                 // is a single letter and is not URL-encoded.
-                string s = "typeid=" + num + "&content=" + WebUtility.UrlEncode(text) + "&option_a=" + WebUtility.UrlEncode(this.textBox_option_a.Text) + "&option_b=" + WebUtility.UrlEncode(this.textBox_option_b.Text) + "&option_c=" + WebUtility.UrlEncode(this.textBox_option_c.Text) + "&option_d=" + WebUtility.UrlEncode(this.textBox_option_d.Text) + "&answer=" + str3;
-                byte[] bytes = Encoding.UTF8.GetBytes(s);
-                string address = config.mdomain + "/index.php/pptceyan/addok?schoolid=" + userobj.schoolid + "&userid=" + userobj.userid + "&courseid=" + ketangobj.courseid + "&apikey=" + userobj.xapikey;
-                WebClient client = new WebClient();
-                client.Headers.Add("Cookie", config.langcookie_wx + "=" + LanguageHelper.get_language());
-                client.Headers.Add("Content-Type", "application/x-www-form-urlencoded");
+                string data = "typeid=" + typeid + "&content=" + WebUtility.UrlEncode(content) + "&option_a=" + WebUtility.UrlEncode(this.textBox_option_a.Text) + "&option_b=" + WebUtility.UrlEncode(this.textBox_option_b.Text) + "&option_c=" + WebUtility.UrlEncode(this.textBox_option_c.Text) + "&option_d=" + WebUtility.UrlEncode(this.textBox_option_d.Text) + "&answer=" + answer;
+                byte[] postdatabytes = Encoding.UTF8.GetBytes(data);
+                string url = config.mdomain + "/index.php/pptceyan/addok?schoolid=" + userobj.schoolid + "&userid=" + userobj.userid + "&courseid=" + ketangobj.courseid + "&apikey=" + userobj.xapikey;
+                WebClient wc = new WebClient();
+                wc.Headers.Add("Cookie", config.langcookie_wx + "=" + LanguageHelper.get_language());
+                wc.Headers.Add("Content-Type", "application/x-www-form-urlencoded");
                 dynamic result;
                 try
                 {
-                    byte[] buffer = client.UploadData(address, "POST", bytes);
-                    str = Encoding.UTF8.GetString(buffer);
-                    result = Newtonsoft.Json.JsonConvert.DeserializeObject(str);
+                    byte[] responseData = wc.UploadData(url, "POST", postdatabytes);
+                    json = Encoding.UTF8.GetString(responseData);
+                    result = Newtonsoft.Json.JsonConvert.DeserializeObject(json);
                 }
-                catch (Exception exception2)
+                catch (Exception ex)
                 {
-                    MessageBox.Show(LanguageHelper.get_message(3) + exception2.Message);
+                    MessageBox.Show(LanguageHelper.get_message(3) + ex.Message);
                     return;
                 }
-                finally { client.Dispose(); }
+                finally { wc.Dispose(); }
                 if (result.code != "success")
                 {
                     MessageBox.Show(LanguageHelper.get_message(3) + result.msg.ToString());

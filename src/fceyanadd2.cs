@@ -88,12 +88,12 @@ namespace QuanoRix
                 WebClient wc = new WebClient();
                 wc.Headers.Add("Cookie", config.langcookie_wx + "=" + LanguageHelper.get_language());
                 wc.Headers.Add("Content-Type", "application/x-www-form-urlencoded");
-                dynamic obj4;
+                dynamic result;
                 try
                 {
                     byte[] responseData = wc.UploadData(url, "POST", postdatabytes);
                     string json = Encoding.UTF8.GetString(responseData);
-                    obj4 = Newtonsoft.Json.JsonConvert.DeserializeObject(json);
+                    result = Newtonsoft.Json.JsonConvert.DeserializeObject(json);
                 }
                 catch (Exception ex)
                 {
@@ -101,9 +101,9 @@ namespace QuanoRix
                     return;
                 }
                 finally { wc.Dispose(); }
-                if (obj4.code != "success")
+                if (result.code != "success")
                 {
-                    MessageBox.Show(LanguageHelper.get_message(3) + obj4.msg.ToString());
+                    MessageBox.Show(LanguageHelper.get_message(3) + result.msg.ToString());
                 }
                 else
                 {

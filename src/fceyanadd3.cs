@@ -72,16 +72,16 @@ namespace QuanoRix
             // Only content is escaped; typeid and answer are a digit and a letter.
             string postData = "typeid=" + typeid + "&content=" + Uri.EscapeDataString(content) + "&answer=" + answer;
             byte[] data = System.Text.Encoding.UTF8.GetBytes(postData);
-            string url = config.mdomain + "/index.php/pptceyan/addok?schoolid=" + QuanoRix.userobj.schoolid + "&userid=" + QuanoRix.userobj.userid + "&courseid=" + ketangobj.courseid + "&apikey=" + QuanoRix.userobj.xapikey;
+            string url = config.mdomain + "/index.php/pptceyan/addok?schoolid=" + userobj.schoolid + "&userid=" + userobj.userid + "&courseid=" + ketangobj.courseid + "&apikey=" + userobj.xapikey;
             WebClient client = new WebClient();
             client.Headers.Add("Cookie", config.langcookie_wx + "="+LanguageHelper.get_language());
             client.Headers.Add("Content-Type", "application/x-www-form-urlencoded");
-            dynamic dObj;
+            dynamic result;
             try
             {
-                byte[] returnBytes = client.UploadData(url, "POST", data);
-                string htmlString = Encoding.UTF8.GetString(returnBytes);//返回结果  
-                dObj = JsonConvert.DeserializeObject(htmlString);
+                byte[] responseData = client.UploadData(url, "POST", data);
+                string json = Encoding.UTF8.GetString(responseData);//返回结果  
+                result = JsonConvert.DeserializeObject(json);
             }
             catch ( Exception ex )
             {
@@ -89,9 +89,9 @@ namespace QuanoRix
                 return;
             }
             finally { client.Dispose(); }
-            if (dObj.code != "success")
+            if (result.code != "success")
             {
-                MessageBox.Show(LanguageHelper.get_message(3) + dObj.msg.ToString());
+                MessageBox.Show(LanguageHelper.get_message(3) + result.msg.ToString());
             }
             else {
                 MessageBox.Show(LanguageHelper.get_message(4));

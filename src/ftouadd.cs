@@ -47,8 +47,8 @@ namespace QuanoRix
 
         private void button_save_Click(object sender, EventArgs e)
         {
-            string text = textBox1.Text;
-            if (text.Trim().Length == 0)
+            string content = textBox1.Text;
+            if (content.Trim().Length == 0)
             {
                 MessageBox.Show(LanguageHelper.get_message(172));
                 return;
@@ -62,19 +62,19 @@ namespace QuanoRix
             // Each value is escaped separately, so an ampersand or equals sign typed by the user
             // stays inside its own field. The untrimmed text is sent; trimming above only serves
             // the emptiness checks.
-            string s = "content=" + Uri.EscapeDataString(text) + "&option_a=" + Uri.EscapeDataString(textBox_option_a.Text) + "&option_b=" + Uri.EscapeDataString(textBox_option_b.Text) + "&option_c=" + Uri.EscapeDataString(textBox_option_c.Text) + "&option_d=" + Uri.EscapeDataString(textBox_option_d.Text);
-            byte[] bytes = Encoding.UTF8.GetBytes(s);
-            string address = config.mdomain + "/index.php/ppttoupiao/addok?schoolid=" + userobj.schoolid + "&userid=" + userobj.userid + "&courseid=" + ketangobj.courseid + "&apikey=" + userobj.xapikey;
+            string data = "content=" + Uri.EscapeDataString(content) + "&option_a=" + Uri.EscapeDataString(textBox_option_a.Text) + "&option_b=" + Uri.EscapeDataString(textBox_option_b.Text) + "&option_c=" + Uri.EscapeDataString(textBox_option_c.Text) + "&option_d=" + Uri.EscapeDataString(textBox_option_d.Text);
+            byte[] postdatabytes = Encoding.UTF8.GetBytes(data);
+            string url = config.mdomain + "/index.php/ppttoupiao/addok?schoolid=" + userobj.schoolid + "&userid=" + userobj.userid + "&courseid=" + ketangobj.courseid + "&apikey=" + userobj.xapikey;
             System.Net.WebClient webClient = new System.Net.WebClient();
             // Sends the current UI language as a cookie with the request.
             webClient.Headers.Add("Cookie", config.langcookie_wx + "=" + LanguageHelper.get_language());
             webClient.Headers.Add("Content-Type", "application/x-www-form-urlencoded");
-            object obj;
+            dynamic result;
             try
             {
-                byte[] bytes2 = webClient.UploadData(address, "POST", bytes);
-                string @string = Encoding.UTF8.GetString(bytes2);
-                obj = Newtonsoft.Json.JsonConvert.DeserializeObject(@string);
+                byte[] responseData = webClient.UploadData(url, "POST", postdatabytes);
+                string json = Encoding.UTF8.GetString(responseData);
+                result = Newtonsoft.Json.JsonConvert.DeserializeObject(json);
             }
             catch (Exception ex)
             {
@@ -85,9 +85,9 @@ namespace QuanoRix
 
             // Only the exact string "success" counts as success; any other code shows the server's
             // msg.
-            if ((obj as dynamic).code != "success")
+            if (result.code != "success")
             {
-                MessageBox.Show(LanguageHelper.get_message(3) + (obj as dynamic).msg.ToString());
+                MessageBox.Show(LanguageHelper.get_message(3) + result.msg.ToString());
             }
             else
             {
