@@ -46,7 +46,7 @@ namespace QuanoRix {
         private void fceydetail_Load(object sender, EventArgs e)
         {
             getquestratioright();
-            interfaceUpdateHandle = new HandleInterfaceUpdateDelegate(gengx_signed_list_do);
+            interfaceUpdateHandle = new HandleInterfaceUpdateDelegate(gengx_do);
             start_timer_gengx(); 
         } 
  
@@ -97,23 +97,23 @@ namespace QuanoRix {
                     // The server sends ratios as fractions, for example 0.66667 shown as 66.67%.
                     label_ratio_right.Text = LanguageHelper.get_message(56) + ": " + Math.Round(Convert.ToDouble(question.ratio_right) * 100, 2) + "%";
                     label_ratio_wrong.Text = LanguageHelper.get_message(57) + ": " + Math.Round(Convert.ToDouble(question.ratio_wrong) * 100, 2) + "%";
-                    List<string> ydata = new List<string>() { LanguageHelper.get_message(69), LanguageHelper.get_message(70) };
-                    List<int> xdata = new List<int>();
-                    xdata.Add(Convert.ToInt32(question.tijiao_done));
-                    xdata.Add(Convert.ToInt32(question.tijiao_notyet));
+                    List<string> xdata = new List<string>() { LanguageHelper.get_message(69), LanguageHelper.get_message(70) };
+                    List<int> ydata = new List<int>();
+                    ydata.Add(Convert.ToInt32(question.tijiao_done));
+                    ydata.Add(Convert.ToInt32(question.tijiao_notyet));
                     // DataBindXY replaces the existing points, so repeated refreshes do not pile up.
-                    chart_tijiao.Series[0].Points.DataBindXY(ydata, xdata);
-                    List<string> ydata2 = new List<string>() { LanguageHelper.get_message(56), LanguageHelper.get_message(57) };
-                    List<double> xdata2 = new List<double>();
-                    xdata2.Add(Convert.ToDouble(Math.Round(Convert.ToDouble(question.ratio_right) * 100, 2)));
-                    xdata2.Add(Convert.ToDouble(Math.Round(Convert.ToDouble(question.ratio_wrong) * 100, 2)));
-                    chart_right.Series[0].Points.DataBindXY(ydata2, xdata2);
-                    List<string> ydata3 = new List<string>();
-                    List<int> xdata3 = new List<int>();
+                    chart_tijiao.Series[0].Points.DataBindXY(xdata, ydata);
+                    List<string> xdata2 = new List<string>() { LanguageHelper.get_message(56), LanguageHelper.get_message(57) };
+                    List<double> ydata2 = new List<double>();
+                    ydata2.Add(Math.Round(Convert.ToDouble(question.ratio_right) * 100, 2));
+                    ydata2.Add(Math.Round(Convert.ToDouble(question.ratio_wrong) * 100, 2));
+                    chart_right.Series[0].Points.DataBindXY(xdata2, ydata2);
+                    List<string> xdata3 = new List<string>();
+                    List<int> ydata3 = new List<int>();
                     textBox_options.Text = "";
                     foreach (var row in resobj.data) { 
-                        ydata3.Add(row.code.ToString() + " (" + row.choose.ToString() + LanguageHelper.get_message(71) + ") ");
-                        xdata3.Add(Convert.ToInt32(row.choose));
+                        xdata3.Add(row.code.ToString() + " (" + row.choose.ToString() + LanguageHelper.get_message(71) + ") ");
+                        ydata3.Add(Convert.ToInt32(row.choose));
                         textBox_options.AppendText(row.code.ToString() + ". " + row.content.ToString() + "\r\n");
                     } 
                     // Only runs when at least one option was appended. It drops the last line break,
@@ -121,7 +121,7 @@ namespace QuanoRix {
                     if (textBox_options.Text.Length > 0) {
                         textBox_options.Text = textBox_options.Text.Substring(0, textBox_options.Text.Length - 2);
                     }
-                    chart_options.Series[0].Points.DataBindXY(ydata3, xdata3);
+                    chart_options.Series[0].Points.DataBindXY(xdata3, ydata3);
                     cangengx = true;
                     start_timer_gengx(); 
                 }
@@ -136,7 +136,7 @@ namespace QuanoRix {
         /// Timer callback on a thread-pool thread. Invoke moves the refresh onto the UI thread.
         /// After close the delegate is null, so late ticks do nothing.
         /// </summary>
-        public void gengx_signed_list(object sender) {
+        public void gengx_tick(object sender) {
             HandleInterfaceUpdateDelegate update = interfaceUpdateHandle;
             if (update != null) {
                 // The form may close between the check and the call.
@@ -144,7 +144,7 @@ namespace QuanoRix {
             }
         }
 
-        public void gengx_signed_list_do() {
+        public void gengx_do() {
             getquestratioright(); 
         }
 
@@ -160,7 +160,7 @@ namespace QuanoRix {
             // First tick comes after config.gengxtimer ms, then repeats at that period. A timer
             // already running is stopped first, so only one ever ticks.
             stop_timer_gengx();
-            _timer_gengx = new System.Threading.Timer(gengx_signed_list, this, config.gengxtimer, config.gengxtimer);
+            _timer_gengx = new System.Threading.Timer(gengx_tick, this, config.gengxtimer, config.gengxtimer);
         }
 
         public void stop_timer_gengx() {

@@ -53,7 +53,7 @@ namespace QuanoRix
             {
                 getresourcelist();
             }
-            interfaceUpdateHandle = new HandleInterfaceUpdateDelegate(gengx_signed_list_do);
+            interfaceUpdateHandle = new HandleInterfaceUpdateDelegate(gengx_do);
             start_timer_gengx();
             dataGridView1.CellContentClick += new DataGridViewCellEventHandler(dataGridView1_CellContentClick);
         }
@@ -139,9 +139,8 @@ namespace QuanoRix
             {
                 return;
             }
-            // Column 4 is caozuo, the link column, by its place in the AddRange list. Reordering
-            // the columns changes which click opens a material.
-            if (dataGridView1.CurrentCell.ColumnIndex == 4)
+            // Only a click in caozuo, the link column, opens a material.
+            if (dataGridView1.CurrentCell.ColumnIndex == caozuo.Index)
             {
                 //打开资料
                 spaceobj.resourceid = Convert.ToInt32(dataGridView1.Rows[e.RowIndex].Cells["resourceid"].Value);
@@ -168,7 +167,7 @@ namespace QuanoRix
                     MessageBox.Show(LanguageHelper.get_message(155) + ", " + ee.Message);
                     return;
                 }
-                string m = "others";
+                string viewer = "others";
                 spaceobj.swfpatharr = jarr;
                 // The page count is replaced by the number of entries in file_json, so three
                 // entries give a totalpage of 3.
@@ -178,23 +177,23 @@ namespace QuanoRix
                 // video form, and no match leaves "others".
                 foreach (JToken item in jarr)
                 {
-                    string f = item["fileext"].ToString();
-                    f = f.ToLower();
-                    if(config.lookaspicture.IndexOf("'" + f + "'") >= 0)
+                    string fileext = item["fileext"].ToString();
+                    fileext = fileext.ToLower();
+                    if(config.lookaspicture.IndexOf("'" + fileext + "'") >= 0)
                     {
-                        m = "picture";
+                        viewer = "picture";
                         break;
-                    } else if(config.lookasvideo.IndexOf("'" + f + "'") >= 0 || config.lookassound.IndexOf("'" + f + "'") >= 0)
+                    } else if(config.lookasvideo.IndexOf("'" + fileext + "'") >= 0 || config.lookassound.IndexOf("'" + fileext + "'") >= 0)
                     {
-                        m = "video";
+                        viewer = "video";
                         break;
                     }
                 }
-                if (m == "picture")
+                if (viewer == "picture")
                 {
                     fzspicture f2 = new fzspicture();
                     f2.ShowDialog();
-                } else if (m == "video"){
+                } else if (viewer == "video"){
                     spaceobj.typeid = 1;
                     spaceobj.isconverted = 1;
                     // The path and extension come from the first entry of file_json, whichever
@@ -212,7 +211,7 @@ namespace QuanoRix
             }
         }
 
-        public void gengx_signed_list(object sender)
+        public void gengx_tick(object sender)
         {
             HandleInterfaceUpdateDelegate update = interfaceUpdateHandle;
             if (update != null)
@@ -224,7 +223,7 @@ namespace QuanoRix
             }
         }
 
-        public void gengx_signed_list_do()
+        public void gengx_do()
         {
             // Refreshing continues only while ketangid is positive. Otherwise the timer is
             // disposed and nothing here restarts it.
@@ -249,7 +248,7 @@ namespace QuanoRix
             // Each call replaces the running timer with a new one, first firing after
             // config.gengxtimer and then every config.gengxtimer.
             stop_timer_gengx();
-            _timer_gengx = new System.Threading.Timer(new System.Threading.TimerCallback(gengx_signed_list), this, config.gengxtimer, config.gengxtimer);
+            _timer_gengx = new System.Threading.Timer(new System.Threading.TimerCallback(gengx_tick), this, config.gengxtimer, config.gengxtimer);
         }
 
         public void stop_timer_gengx()

@@ -30,7 +30,7 @@ namespace QuanoRix
         {
             getquestratioright();
             // Set before the first tick arrives; ticks with no handler do nothing.
-            interfaceUpdateHandle = new HandleInterfaceUpdateDelegate(gengx_signed_list_do);
+            interfaceUpdateHandle = new HandleInterfaceUpdateDelegate(gengx_do);
             start_timer_gengx();
         }
 
@@ -63,14 +63,14 @@ namespace QuanoRix
 
             WebClient wc = new WebClient();
             wc.Headers.Add("Cookie", config.langcookie_wx + "=" + LanguageHelper.get_language());
-            string rt = "";//定义string对象用于获得返回信息
-            string madr = config.mdomain + "/index.php/ppttoupiao/detail?schoolid=" + userobj.schoolid
+            string responseString = "";//定义string对象用于获得返回信息
+            string posturl = config.mdomain + "/index.php/ppttoupiao/detail?schoolid=" + userobj.schoolid
                 + "&userid=" + userobj.userid + "&courseid=" + ketangobj.courseid + "&questid=" + curquestionid + "&apikey=" + userobj.xapikey;
             try
             {
                 //下载数据到客户端
-                Byte[] buffer = wc.DownloadData(madr);
-                rt = Encoding.UTF8.GetString(buffer);
+                Byte[] buffer = wc.DownloadData(posturl);
+                responseString = Encoding.UTF8.GetString(buffer);
             }
             catch (Exception)
             {
@@ -83,40 +83,40 @@ namespace QuanoRix
                 wc.Dispose();
             }
 
-            dynamic data_1;
+            dynamic resobj;
             try
             {
-                data_1 = Newtonsoft.Json.JsonConvert.DeserializeObject(rt);
+                resobj = Newtonsoft.Json.JsonConvert.DeserializeObject(responseString);
 
                 // On failure the old display stays and the next tick retries; an empty reply or one
                 // lacking a field read below takes the catch and is retried the same way.
-                if (data_1.code != "success")//获取失败
+                if (resobj.code != "success")//获取失败
                 {
                     cangengx = true;
                     start_timer_gengx();
                 }
                 else
                 {
-                    dynamic question = data_1.question;
+                    dynamic question = resobj.question;
                     textBox_title.Text = question.title;
                     label_signed_numb.Text = question.replynum;
 
-                    List<string> row = new List<string>();
-                    List<int> y = new List<int>();
+                    List<string> xdata = new List<string>();
+                    List<int> ydata = new List<int>();
 
                     textBox_options.Text = "";
-                    foreach (var item in data_1.data)
+                    foreach (var item in resobj.data)
                     {
                         // For code "A" with 3 votes the label reads "A (3" plus message 71 and ") ",
                         // with a bar of height 3.
-                        row.Add(item.code.ToString() + " (" + item.choose.ToString() + LanguageHelper.get_message(71) + ") ");
-                        y.Add(Convert.ToInt32(item.choose));
+                        xdata.Add(item.code.ToString() + " (" + item.choose.ToString() + LanguageHelper.get_message(71) + ") ");
+                        ydata.Add(Convert.ToInt32(item.choose));
                         textBox_options.AppendText(item.code.ToString() + ". " + item.content.ToString() + "\r\n");
                     }
                     textBox_options.Text = textBox_options.Text.Substring(0, textBox_options.Text.Length - 2);
 
                     // Replaces all points, one bar per choice in server order.
-                    chart_options.Series[0].Points.DataBindXY(row, y);
+                    chart_options.Series[0].Points.DataBindXY(xdata, ydata);
 
                     cangengx = true;
                     start_timer_gengx();
@@ -153,7 +153,7 @@ namespace QuanoRix
         /// Runs on a thread-pool thread, so the fetch, which touches controls, is marshalled to the
         /// UI thread through Invoke.
         /// </summary>
-        public void gengx_signed_list(object sender)
+        public void gengx_tick(object sender)
         {
             HandleInterfaceUpdateDelegate update = interfaceUpdateHandle;
             if (update != null)
@@ -164,7 +164,7 @@ namespace QuanoRix
             }
         }
 
-        public void gengx_signed_list_do()
+        public void gengx_do()
         {
             getquestratioright();
         }
@@ -182,7 +182,7 @@ namespace QuanoRix
             // The same interval serves as the first delay and the period, and each fetch replaces
             // this timer with a new one; the one running is stopped first.
             stop_timer_gengx();
-            _timer_gengx = new System.Threading.Timer(gengx_signed_list, this, config.gengxtimer, config.gengxtimer);
+            _timer_gengx = new System.Threading.Timer(gengx_tick, this, config.gengxtimer, config.gengxtimer);
         }
 
         //关闭定时器
