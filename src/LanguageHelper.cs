@@ -73,18 +73,18 @@ namespace QuanoRix
             string folder = "";
             try
             {
-                Microsoft.Win32.RegistryKey hkml = Microsoft.Win32.Registry.CurrentUser;
-                Microsoft.Win32.RegistryKey software = hkml.OpenSubKey(config.regkeypath);
-                // A missing subkey leaves software null; the catch then leaves folder empty.
-                string folder1 = software.GetValue("Manifest", "0").ToString();
-                software.Close();
-                if (folder1 == "0")
+                Microsoft.Win32.RegistryKey currentUser = Microsoft.Win32.Registry.CurrentUser;
+                Microsoft.Win32.RegistryKey regKeyPath = currentUser.OpenSubKey(config.regkeypath);
+                // A missing subkey leaves regKeyPath null; the catch then leaves folder empty.
+                string keyvalue = regKeyPath.GetValue("Manifest", "0").ToString();
+                regKeyPath.Close();
+                if (keyvalue == "0")
                 {
                     folder = config.installfolder;
                 }
                 else
                 {
-                    folder = Path.GetDirectoryName(folder1.Replace("file:///", ""));
+                    folder = Path.GetDirectoryName(keyvalue.Replace("file:///", ""));
                 }
             }
             catch (Exception)

@@ -105,9 +105,9 @@ namespace QuanoRix
             dynamic myjson;
             try
             {
-                byte[] cnxtreply = mywebclient.UploadData(posturl, "POST", dt);
-                string roomdata_str = Encoding.UTF8.GetString(cnxtreply);
-                myjson = JsonConvert.DeserializeObject(roomdata_str);
+                byte[] responseData = mywebclient.UploadData(posturl, "POST", dt);
+                string recvdata = Encoding.UTF8.GetString(responseData);
+                myjson = JsonConvert.DeserializeObject(recvdata);
             }
             catch (Exception ex)
             {

@@ -84,18 +84,18 @@ namespace QuanoRix
             if (dr == DialogResult.OK)
             {
                 String installpath = "";
-                RegistryKey hkml = Registry.CurrentUser;
-                RegistryKey software = hkml.OpenSubKey(config.regkeypath);
+                RegistryKey currentUser = Registry.CurrentUser;
+                RegistryKey regKeyPath = currentUser.OpenSubKey(config.regkeypath);
                 // A missing key counts as no stored path, which selects the default folder.
-                String aimdir = (software?.GetValue("Manifest", "0") ?? "0").ToString();
-                software?.Close();
-                if (aimdir == "0")
+                String keyvalue = (regKeyPath?.GetValue("Manifest", "0") ?? "0").ToString();
+                regKeyPath?.Close();
+                if (keyvalue == "0")
                 {
                     installpath = config.installfolder;
                 }
                 else
                 {
-                    installpath = System.IO.Path.GetDirectoryName(aimdir.Replace("file:///",""));
+                    installpath = System.IO.Path.GetDirectoryName(keyvalue.Replace("file:///",""));
                 }
 
                 String filepath = "huaketang_v" + result.version.ToString() + ".zip";

@@ -54,13 +54,13 @@ namespace QuanoRix
 
         public void change(string words)
         {
-            dynamic d = JsonConvert.DeserializeObject(words);
+            dynamic json = JsonConvert.DeserializeObject(words);
             // err_no 0 marks success. Only the first result entry is used.
-            if (d.err_no == 0)
+            if (json.err_no == 0)
             {
-                if (d.result.Count > 0)
+                if (json.result.Count > 0)
                 {
-                    string t = d.result[0];
+                    string t = json.result[0];
                     this.textBox_result.AppendText(t);
 
                     // The recognised text goes to every client in the room as a "say" message.
@@ -117,12 +117,12 @@ namespace QuanoRix
 
                 ws.OnMessage += (sender, e) =>
                 {
-                    string rscv = e.Data;
+                    string result = e.Data;
 
-                    dynamic d = JsonConvert.DeserializeObject(rscv);
+                    dynamic json = JsonConvert.DeserializeObject(result);
 
                     // Pings from the server are answered with a pong to keep the session alive.
-                    if (d.type == "ping")
+                    if (json.type == "ping")
                     {
                         data = "{\"type\":\"pong\"}";
                         ws.Send(data);
@@ -165,15 +165,15 @@ namespace QuanoRix
             {
                 return;
             }
-            string d = this.comboBox_plus.SelectedItem.ToString();
-            if (d.Length == 0)
+            string tolang = this.comboBox_plus.SelectedItem.ToString();
+            if (tolang.Length == 0)
             {
                 MessageBox.Show("请选择目标语言");
                 return;
             }
             // The language code is the text before the first '-', so "jp-日语-日本語" gives "jp".
-            string[] dd = d.Split('-');
-            string target = dd[0];
+            string[] tolangs = tolang.Split('-');
+            string target = tolangs[0];
 
             string from = "auto";
             string q = this.textBox_result.Text;
@@ -199,7 +199,7 @@ namespace QuanoRix
             httpWebRequest.UserAgent = null;
             httpWebRequest.Timeout = 6000;
 
-            dynamic d2;
+            dynamic json;
             try
             {
                 HttpWebResponse httpWebResponse = (HttpWebResponse)httpWebRequest.GetResponse();
@@ -210,7 +210,7 @@ namespace QuanoRix
                 streamReader.Close();
                 responseStream.Close();
 
-                d2 = JsonConvert.DeserializeObject(retString);
+                json = JsonConvert.DeserializeObject(retString);
             }
             catch (Exception ex)
             {
@@ -218,13 +218,13 @@ namespace QuanoRix
                 return;
             }
             // An error reply carries error_code and error_msg and no trans_result.
-            if (d2.error_code != null)
+            if (json.error_code != null)
             {
-                this.textBox_fanyi.Text = d2.error_msg;
+                this.textBox_fanyi.Text = json.error_msg;
             }
-            else if (d2.trans_result.Count>0)
+            else if (json.trans_result.Count>0)
             {
-                string dst = d2.trans_result[0].dst;
+                string dst = json.trans_result[0].dst;
                 this.textBox_fanyi.Text = dst;
                 
             }
@@ -251,15 +251,15 @@ namespace QuanoRix
             string installfolder = "";
             try
             {
-                Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.CurrentUser;
+                Microsoft.Win32.RegistryKey currentUser = Microsoft.Win32.Registry.CurrentUser;
                 // OpenSubKey returns null for a missing key. The resulting exception lands in the
                 // catch, and installfolder stays empty.
-                Microsoft.Win32.RegistryKey key2 = key.OpenSubKey(config.regkeypath);
+                Microsoft.Win32.RegistryKey regKeyPath = currentUser.OpenSubKey(config.regkeypath);
 
                 // A missing value falls back to "0", which selects the configured folder.
-                string manifest = key2.GetValue("Manifest", "0").ToString();
+                string manifest = regKeyPath.GetValue("Manifest", "0").ToString();
 
-                key2.Close();
+                regKeyPath.Close();
 
                 if (manifest == "0")
                 {
