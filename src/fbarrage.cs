@@ -71,7 +71,7 @@ namespace QuanoRix
             label_2.Location = new Point(origin.X, origin.Y+200);
 
             //初始化标签，存入集合
-            for (int i=0;i<200;i++)
+            for (int i=0;i<list.Length;i++)
             {
                 list[i] = new Label();
                 list[i].Text = "";
@@ -230,7 +230,7 @@ namespace QuanoRix
             // The newest caption is drawn above older ones it crosses.
             list[last_labelid].BringToFront();
             last_labelid++;
-            if (last_labelid >= 200)
+            if (last_labelid >= list.Length)
             {
                 last_labelid = 0;
             }
@@ -268,7 +268,6 @@ namespace QuanoRix
 
         public int randPosX()
         {
-            Random random = new Random();
             int randx = this.Width;
             last_randX = randx;
             return randx;
@@ -276,9 +275,8 @@ namespace QuanoRix
 
         public int randPosY()
         {
-            Random random = sharedRandom;
             // The range is [10, Height-200), so Height must exceed 210 or Next throws.
-            int randy = random.Next(10, this.Height-200);
+            int randy = sharedRandom.Next(10, this.Height-200);
             // These checks retry until the new height is at least 62 px from the previous
             // caption's, so back-to-back captions don't overlap; the range must be wide enough to
             // hold such a value.

@@ -66,7 +66,7 @@ namespace QuanoRix {
                     + "&fanyi=" + Helpers.HttpHelper.UrlEncode(fanyi);
 
                 try {
-                    string res = Helpers.HttpHelper.HttpPost(url, arguments, config.langcookie_pc + "=" + LanguageHelper.get_language());
+                    Helpers.HttpHelper.HttpPost(url, arguments, config.langcookie_pc + "=" + LanguageHelper.get_language());
                 } catch (Exception ex) {
                 }
             }
@@ -111,9 +111,9 @@ namespace QuanoRix {
             str = Helpers.Md5Helper.EncryptWithMD5(str);
             System.Security.Cryptography.HMACSHA1 hmacsha1 = new System.Security.Cryptography.HMACSHA1();
             hmacsha1.Key = System.Text.Encoding.UTF8.GetBytes(config.xfyun_voice_APIKey);
-            byte[] hash = System.Text.Encoding.UTF8.GetBytes(str);
+            byte[] strBytes = System.Text.Encoding.UTF8.GetBytes(str);
 
-            byte[] signa = hmacsha1.ComputeHash(hash);
+            byte[] signa = hmacsha1.ComputeHash(strBytes);
             string returnStr = Convert.ToBase64String(signa);
 
             this.wsocket_voice = new WebSocketSharp.WebSocket(
@@ -271,7 +271,6 @@ namespace QuanoRix {
             string[] tolangs = tolang.Split(new char[] { '-' });
             string fy_tolang = tolangs[0];
 
-            string fy_shuchu = fy_tolang;
             string fy_fromlang = "auto";
             string fy_q = this.textBox_result.Text;
             fy_q = fy_q.Replace("#", "");
@@ -284,7 +283,7 @@ namespace QuanoRix {
             string uri = "http://api.fanyi.baidu.com/api/trans/vip/translate?";
             uri += "q=" + Helpers.HttpHelper.UrlEncode(fy_q);
             uri += "&from=" + fy_fromlang;
-            uri += "&to=" + fy_shuchu;
+            uri += "&to=" + fy_tolang;
             uri += "&appid=" + fy_appId;
             uri += "&salt=" + fy_salt;
             uri += "&sign=" + fy_sign;
@@ -312,7 +311,7 @@ namespace QuanoRix {
             if (json.error_code != null) {
                 this.textBox_fanyi.Text = json.error_msg;
             } else {
-                if (((int)json.trans_result.Count) > 0) {
+                if (json.trans_result.Count > 0) {
                     string jieguo = json.trans_result[0].dst;
                     this.textBox_fanyi.Text = jieguo;
                 }
