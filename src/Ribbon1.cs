@@ -18,8 +18,8 @@ namespace QuanoRix
         {
             // Works on whichever presentation is active in the running application.
             Microsoft.Office.Interop.PowerPoint.Application apptp = Globals.ThisAddIn.Application;
-            Presentation p_p = apptp.ActivePresentation;
-            Slides preSlides = p_p.Slides;
+            Presentation presentation = apptp.ActivePresentation;
+            Slides preSlides = presentation.Slides;
             int n = preSlides.Count;
             waitingbar.max_step = n;
             waitingbar.min_step = 0;
@@ -58,8 +58,8 @@ namespace QuanoRix
                 // must stay in step.
                 string pic_path = picprename + "_" + preSlide.SlideIndex;
                 // Exports at the slide's own size, with points rounded to whole pixels.
-                int v_w = Convert.ToInt32(p_p.PageSetup.SlideWidth);
-                int v_h = Convert.ToInt32(p_p.PageSetup.SlideHeight);
+                int v_w = Convert.ToInt32(presentation.PageSetup.SlideWidth);
+                int v_h = Convert.ToInt32(presentation.PageSetup.SlideHeight);
             	preSlide.Export(temppath + "\\"+ pic_path + ".png", "png", v_w, v_h);
             	
                 result = Helpers.HttpHelper.UploadFile(userobj.xdomain + "/huaketang/uploadslide/image?userid=" + userobj.userid +

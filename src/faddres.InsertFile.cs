@@ -120,14 +120,14 @@ namespace QuanoRix
                                 int width = img.Width;
                                 int height = img.Height;
                                 img.Dispose();
-                                int width_2 = 500;
+                                int pic_width = 500;
                                 // Width is fixed at 500 points and height keeps the aspect ratio,
                                 // so a 1000x600 image becomes 500x300.
-                                int height_2 = Convert.ToInt32(Math.Round(Convert.ToSingle(width_2 * height / width), 0));
+                                int pic_height = Convert.ToInt32(Math.Round(Convert.ToSingle(pic_width * height / width), 0));
 								
                                 // The picture is embedded in the presentation rather than linked
                                 // to the temp file.
-                                ppt_Slide.Shapes.AddPicture(img_file, MsoTriState.msoFalse, MsoTriState.msoCTrue, 0, 0, width_2, height_2);
+                                ppt_Slide.Shapes.AddPicture(img_file, MsoTriState.msoFalse, MsoTriState.msoCTrue, 0, 0, pic_width, pic_height);
                                 Close();
                             }
                             else
@@ -183,11 +183,11 @@ namespace QuanoRix
                                             int width = img.Width;
                                             int height = img.Height;
                                             img.Dispose();
-                                            int width_2 = 600;
+                                            int pic_width = 600;
                                             // Pages use a 600-point width, so a 1200x1600 page
                                             // image becomes 600x800.
-                                            int height_2 = Convert.ToInt32(Math.Round(Convert.ToSingle(width_2 * height / width), 0));
-                                            page_slide.Shapes.AddPicture(page_file, MsoTriState.msoFalse, MsoTriState.msoCTrue, 0, 0, width_2, height_2);
+                                            int pic_height = Convert.ToInt32(Math.Round(Convert.ToSingle(pic_width * height / width), 0));
+                                            page_slide.Shapes.AddPicture(page_file, MsoTriState.msoFalse, MsoTriState.msoCTrue, 0, 0, pic_width, pic_height);
                                         }
                                     }
                                     Close();

@@ -156,14 +156,14 @@ namespace QuanoRix
                     {
                         // The server's path points at page 1 ending in "1.png". Each later page is
                         // found by swapping in its number, so page 3 reads "3.png".
-                        string swfpath = addres.data.swfpath.ToString().Replace("1.png", i + ".png");
+                        string pagepath = addres.data.swfpath.ToString().Replace("1.png", i + ".png");
 
-                        string localfilename = Path.GetFileName(swfpath);
-                        string localfilepath1 = Path.Combine(temppath, localfilename);
-                        WebClient MyWebClient11 = new WebClient();
-                        MyWebClient11.DownloadFile(swfpath, localfilepath1);
-                        MyWebClient11.Dispose();
-                        if (File.Exists(localfilepath1))
+                        string localfilename = Path.GetFileName(pagepath);
+                        string pagefilepath = Path.Combine(temppath, localfilename);
+                        WebClient PageWebClient = new WebClient();
+                        PageWebClient.DownloadFile(pagepath, pagefilepath);
+                        PageWebClient.Dispose();
+                        if (File.Exists(pagefilepath))
                         {
                             // Each page gets its own blank slide right after the previous one,
                             // starting after the current slide. A page whose file is missing does
@@ -171,7 +171,7 @@ namespace QuanoRix
                             slide_index++;
                             Slide slide = allslides.Add(slide_index, Microsoft.Office.Interop.PowerPoint.PpSlideLayout.ppLayoutBlank);
                             int w = 600; //先设定图片宽度600
-                            Image img = Image.FromFile(localfilepath1);
+                            Image img = Image.FromFile(pagefilepath);
                             int imgWidth = img.Width;
                             int imgHeight = img.Height;
                             img.Dispose();
@@ -179,7 +179,7 @@ namespace QuanoRix
                             // 600*768/1024 = 450.
                             int h = Convert.ToInt32(Math.Round((decimal)(w * imgHeight / imgWidth), 0)); //计算缩略图高度
 
-                            slide.Shapes.AddPicture(localfilepath1, Microsoft.Office.Core.MsoTriState.msoFalse, Microsoft.Office.Core.MsoTriState.msoCTrue, 0, 0, w, h);
+                            slide.Shapes.AddPicture(pagefilepath, Microsoft.Office.Core.MsoTriState.msoFalse, Microsoft.Office.Core.MsoTriState.msoCTrue, 0, 0, w, h);
                         }
                     }
                     this.Close();
