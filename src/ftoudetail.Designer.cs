@@ -26,9 +26,9 @@ namespace QuanoRix
             this.pictureBox_prefix_1 = new System.Windows.Forms.PictureBox();
             this.panel_detail = new System.Windows.Forms.Panel();
             this.panel_person = new System.Windows.Forms.Panel();
-            this.label_signed_numb = new System.Windows.Forms.Label();
-            this.label_signed_tips = new System.Windows.Forms.Label();
-            this.pictureBox_signed = new System.Windows.Forms.PictureBox();
+            this.label_voted_numb = new System.Windows.Forms.Label();
+            this.label_voted_tips = new System.Windows.Forms.Label();
+            this.pictureBox_voted = new System.Windows.Forms.PictureBox();
             this.label_title_2 = new System.Windows.Forms.Label();
             this.pictureBox_prefix_2 = new System.Windows.Forms.PictureBox();
             this.panel_chart = new System.Windows.Forms.Panel();
@@ -38,7 +38,7 @@ namespace QuanoRix
             ((System.ComponentModel.ISupportInitialize)(this.pictureBox_prefix_1)).BeginInit();
             this.panel_detail.SuspendLayout();
             this.panel_person.SuspendLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.pictureBox_signed)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.pictureBox_voted)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.pictureBox_prefix_2)).BeginInit();
             this.panel_chart.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.pictureBox_prefix_3)).BeginInit();
@@ -122,9 +122,9 @@ namespace QuanoRix
             // 
             // panel_person
             // 
-            this.panel_person.Controls.Add(this.label_signed_numb);
-            this.panel_person.Controls.Add(this.label_signed_tips);
-            this.panel_person.Controls.Add(this.pictureBox_signed);
+            this.panel_person.Controls.Add(this.label_voted_numb);
+            this.panel_person.Controls.Add(this.label_voted_tips);
+            this.panel_person.Controls.Add(this.pictureBox_voted);
             this.panel_person.Controls.Add(this.label_title_2);
             this.panel_person.Controls.Add(this.pictureBox_prefix_2);
             this.panel_person.Location = new System.Drawing.Point(600, 23);
@@ -133,40 +133,40 @@ namespace QuanoRix
             this.panel_person.TabIndex = 26;
             this.panel_person.Paint += new System.Windows.Forms.PaintEventHandler(this.panel_person_Paint);
             // 
-            // label_signed_numb
+            // label_voted_numb
             // 
-            this.label_signed_numb.BackColor = System.Drawing.Color.Transparent;
-            this.label_signed_numb.Font = new System.Drawing.Font("微软雅黑", 13F);
-            this.label_signed_numb.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(41)))), ((int)(((byte)(141)))), ((int)(((byte)(225)))));
-            this.label_signed_numb.Location = new System.Drawing.Point(253, 106);
-            this.label_signed_numb.Name = "label_signed_numb";
-            this.label_signed_numb.Size = new System.Drawing.Size(57, 29);
-            this.label_signed_numb.TabIndex = 29;
-            this.label_signed_numb.Text = "000";
-            this.label_signed_numb.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+            this.label_voted_numb.BackColor = System.Drawing.Color.Transparent;
+            this.label_voted_numb.Font = new System.Drawing.Font("微软雅黑", 13F);
+            this.label_voted_numb.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(41)))), ((int)(((byte)(141)))), ((int)(((byte)(225)))));
+            this.label_voted_numb.Location = new System.Drawing.Point(253, 106);
+            this.label_voted_numb.Name = "label_voted_numb";
+            this.label_voted_numb.Size = new System.Drawing.Size(57, 29);
+            this.label_voted_numb.TabIndex = 29;
+            this.label_voted_numb.Text = "000";
+            this.label_voted_numb.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
             // 
-            // label_signed_tips
+            // label_voted_tips
             // 
-            this.label_signed_tips.AutoSize = true;
-            this.label_signed_tips.BackColor = System.Drawing.Color.Transparent;
-            this.label_signed_tips.Font = new System.Drawing.Font("微软雅黑", 10F);
-            this.label_signed_tips.ForeColor = System.Drawing.Color.Black;
-            this.label_signed_tips.Location = new System.Drawing.Point(250, 138);
-            this.label_signed_tips.Name = "label_signed_tips";
-            this.label_signed_tips.Size = new System.Drawing.Size(61, 23);
-            this.label_signed_tips.TabIndex = 28;
-            this.label_signed_tips.Text = LanguageHelper.get_message(177);
-            this.label_signed_tips.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+            this.label_voted_tips.AutoSize = true;
+            this.label_voted_tips.BackColor = System.Drawing.Color.Transparent;
+            this.label_voted_tips.Font = new System.Drawing.Font("微软雅黑", 10F);
+            this.label_voted_tips.ForeColor = System.Drawing.Color.Black;
+            this.label_voted_tips.Location = new System.Drawing.Point(250, 138);
+            this.label_voted_tips.Name = "label_voted_tips";
+            this.label_voted_tips.Size = new System.Drawing.Size(61, 23);
+            this.label_voted_tips.TabIndex = 28;
+            this.label_voted_tips.Text = LanguageHelper.get_message(177);
+            this.label_voted_tips.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
             // 
-            // pictureBox_signed
+            // pictureBox_voted
             // 
-            this.pictureBox_signed.Image = ((System.Drawing.Image)(resources.GetObject("pictureBox_signed.Image")));
-            this.pictureBox_signed.Location = new System.Drawing.Point(235, 90);
-            this.pictureBox_signed.Name = "pictureBox_signed";
-            this.pictureBox_signed.Size = new System.Drawing.Size(90, 90);
-            this.pictureBox_signed.TabIndex = 27;
-            this.pictureBox_signed.TabStop = false;
-            this.pictureBox_signed.Tag = "";
+            this.pictureBox_voted.Image = ((System.Drawing.Image)(resources.GetObject("pictureBox_voted.Image")));
+            this.pictureBox_voted.Location = new System.Drawing.Point(235, 90);
+            this.pictureBox_voted.Name = "pictureBox_voted";
+            this.pictureBox_voted.Size = new System.Drawing.Size(90, 90);
+            this.pictureBox_voted.TabIndex = 27;
+            this.pictureBox_voted.TabStop = false;
+            this.pictureBox_voted.Tag = "";
             // 
             // label_title_2
             // 
@@ -244,7 +244,7 @@ namespace QuanoRix
             this.panel_detail.PerformLayout();
             this.panel_person.ResumeLayout(false);
             this.panel_person.PerformLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.pictureBox_signed)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.pictureBox_voted)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.pictureBox_prefix_2)).EndInit();
             this.panel_chart.ResumeLayout(false);
             this.panel_chart.PerformLayout();
@@ -264,8 +264,8 @@ namespace QuanoRix
         private System.Windows.Forms.PictureBox pictureBox_prefix_2;
         private System.Windows.Forms.Label label_title_3;
         private System.Windows.Forms.PictureBox pictureBox_prefix_3;
-        private System.Windows.Forms.Label label_signed_numb;
-        private System.Windows.Forms.Label label_signed_tips;
-        private System.Windows.Forms.PictureBox pictureBox_signed;
+        private System.Windows.Forms.Label label_voted_numb;
+        private System.Windows.Forms.Label label_voted_tips;
+        private System.Windows.Forms.PictureBox pictureBox_voted;
     }
 }

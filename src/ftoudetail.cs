@@ -22,7 +22,7 @@ namespace QuanoRix
         {
             InitializeComponent();
             curquestionid = questid;
-            signdata_touming();
+            voteddata_touming();
             this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(ftoudetail_FormClosed);
         }
 
@@ -34,17 +34,17 @@ namespace QuanoRix
             start_timer_gengx();
         }
 
-        //签到区域透明
-        private void signdata_touming()
+        //投票区域透明
+        private void voteddata_touming()
         {
             // Parenting the labels to the picture lets their transparent background show the
             // image; Left and Top are then relative to the picture box.
-            label_signed_numb.Parent = pictureBox_signed;
-            label_signed_numb.Left = 16;
-            label_signed_numb.Top = 16;
-            label_signed_tips.Parent = pictureBox_signed;
-            label_signed_tips.Left = 15;
-            label_signed_tips.Top = 47;
+            label_voted_numb.Parent = pictureBox_voted;
+            label_voted_numb.Left = 16;
+            label_voted_numb.Top = 16;
+            label_voted_tips.Parent = pictureBox_voted;
+            label_voted_tips.Left = 15;
+            label_voted_tips.Top = 47;
         }
 
         //获取最新详细
@@ -99,7 +99,7 @@ namespace QuanoRix
                 {
                     dynamic question = resobj.question;
                     textBox_title.Text = question.title;
-                    label_signed_numb.Text = question.replynum;
+                    label_voted_numb.Text = question.replynum;
 
                     List<string> xdata = new List<string>();
                     List<int> ydata = new List<int>();

@@ -83,7 +83,7 @@ namespace QuanoRix.Tests
                 Assert.Equal("success", (string)Student("/student/toupiao?questid=" + id + "&student=" + v.Replace("=", "&answer=")).code);
             ClickRow(list2, row);
             var detail = WaitFor<ftoudetail>();
-            Assert.Equal("3", Ui(() => Get<Label>(detail, "label_signed_numb").Text));
+            Assert.Equal("3", Ui(() => Get<Label>(detail, "label_voted_numb").Text));
             Assert.Equal(new double[] { 0, 2, 0, 1 }, Counts(detail));
             Assert.Equal("Where shall we go? 去哪里", Ui(() => Get<TextBox>(detail, "textBox_title").Text));
             Assert.Contains("A. Museum 博物馆", Ui(() => Get<TextBox>(detail, "textBox_options").Text));
